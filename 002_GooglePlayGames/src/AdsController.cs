@@ -84,6 +84,7 @@ public class AdsController : MonoBehaviour {
     }
     private void LoadInterstitial()
     {
+        HZInterstitialAd.fetch("default");
     }
     public void ShowInterstitial()
     {

@@ -62,9 +62,8 @@ public class FieldSpawner : MonoBehaviour
 			transform.position = new Vector3 (0, transform.position.y + FIELD_LENGTH, 0);
 		}
 
-		// fieldObjects is indexed by fieldOrderIndex directly, so the shuffled fieldOrder values
-		// never choose a section; only the index counter cycles 0..5.
-		GameObject spawnedFieldObj = fieldObjects [fieldOrderIndex];
+		// The shuffled fieldOrder chooses the section; the index counter cycles 0..5 through it.
+		GameObject spawnedFieldObj = fieldObjects [fieldOrder [fieldOrderIndex]];
 		spawnedFieldObj.SetActive (true);
 		spawnedFieldObj.transform.position = transform.position;
 		spawnedFieldObj.transform.parent = fieldsHolderParent.transform;

@@ -5,10 +5,9 @@ public class TriggerSpawnNextField : MonoBehaviour {
 	public FieldSpawner fieldSpawner;
 
 	/// <summary>
-	/// Fires on every physics step while the player overlaps, so SpawnNextField is called
-	/// repeatedly.
+	/// Fires once as the player enters, so each pass spawns one section.
 	/// </summary>
-	void OnTriggerStay2D(Collider2D other)
+	void OnTriggerEnter2D(Collider2D other)
 	{
         if (other.tag == "Player")
         {

@@ -1,0 +1,151 @@
+// The engine's part of the game, and no more: registers the scenes and prefabs, sets the screen and
+// paths, loads scene 0, runs frames at 60 a second of game time and feeds the commands' input.
+using System;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Host
+{
+	public const float FrameTime = 1f / 60f;
+
+	static readonly CultureInfo Invariant = CultureInfo.InvariantCulture;
+
+	/// <summary>Sets up a new game: screen, paths, scenes and prefabs, then loads scene 0.</summary>
+	public static void Start (string persistentDataPath)
+	{
+		Engine.Reset ();
+		UnityEngine.Random.InitState (1);
+		Screen.width = 1080;
+		Screen.height = 1920;
+		Application.platform = RuntimePlatform.Android;
+		Application.persistentDataPath = persistentDataPath;
+		Directory.CreateDirectory (persistentDataPath);
+		Application.dataPath = Path.Combine (AppContext.BaseDirectory, "002_GooglePlayGames");
+		Scenes.Register ();
+		Engine.LoadLevel (0);
+	}
+
+	public static void Wait (float seconds)
+	{
+		for (int i = Mathf.RoundToInt (seconds / FrameTime); i > 0; i--) Engine.Step (FrameTime);
+	}
+
+	/// <summary>Runs one command line of the start's script; false for an unknown command.</summary>
+	public static bool Execute (string line)
+	{
+		int hash = line.IndexOf ('#');
+		if (hash >= 0) line = line.Substring (0, hash);
+		string[] words = line.Trim ().Split ((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0) return true;
+		switch (words[0]) {
+		case "wait":
+			Wait (float.Parse (words[1], Invariant));
+			return true;
+		case "touch":
+			Input.SetTouch (true, new Vector3 (float.Parse (words[1], Invariant), float.Parse (words[2], Invariant), 0));
+			return true;
+		case "release":
+			Input.SetTouch (false, Input.mousePosition);
+			return true;
+		case "key":
+			Input.PressKey ((KeyCode)Enum.Parse (typeof (KeyCode), words[1]));
+			return true;
+		case "click":
+			Click (words[1], words[1..]);
+			return true;
+		case "set":
+			Set (words[1], string.Join (" ", words, 2, words.Length - 2));
+			return true;
+		case "pause":
+			Engine.SendToAll ("OnApplicationPause", words[1] == "on");
+			return true;
+		case "screen":
+			Console.Write (ScreenText ());
+			return true;
+		}
+		return false;
+	}
+
+	static Type FindType (string name)
+	{
+		Type type = typeof (GameController).Assembly.GetType (name) ?? typeof (GameObject).Assembly.GetType ("UnityEngine." + name)
+			?? typeof (GameObject).Assembly.GetType ("UnityEngine.UI." + name);
+		if (type == null) throw new ArgumentException ("No type " + name);
+		return type;
+	}
+
+	static Component Active (Type type)
+	{
+		Component c = (Component)UnityEngine.Object.FindObjectOfType (type);
+		if (c == null) throw new InvalidOperationException ("No active " + type.Name);
+		return c;
+	}
+
+	/// <summary>What a button's onClick does: calls a public method on the active object of that type.</summary>
+	public static object Click (string target, string[] words)
+	{
+		string[] parts = target.Split ('.');
+		Type type = FindType (parts[0]);
+		MethodInfo method = Array.Find (type.GetMethods (BindingFlags.Public | BindingFlags.Instance),
+			m => m.Name == parts[1] && m.GetParameters ().Length == words.Length - 1);
+		if (method == null) throw new ArgumentException ("No method " + target);
+		ParameterInfo[] parameters = method.GetParameters ();
+		object[] args = new object[parameters.Length];
+		for (int i = 0; i < args.Length; i++) args[i] = Parse (words[i + 1], parameters[i].ParameterType);
+		try {
+			return method.Invoke (Active (type), args);
+		} catch (TargetInvocationException e) {
+			// Unity logs an exception thrown by a button's listener and goes on.
+			Engine.Exceptions.Add (e.InnerException);
+			Debug.LogError (e.InnerException.GetType ().Name + ": " + e.InnerException.Message + " (" + target + ")\n" + e.InnerException.StackTrace);
+			return null;
+		}
+	}
+
+	/// <summary>What the inspector does: sets a public field of the active object of that type.</summary>
+	public static void Set (string target, string value)
+	{
+		string[] parts = target.Split ('.');
+		Type type = FindType (parts[0]);
+		FieldInfo field = type.GetField (parts[1], BindingFlags.Public | BindingFlags.Instance | BindingFlags.NonPublic);
+		if (field == null) throw new ArgumentException ("No field " + target);
+		field.SetValue (Active (type), Parse (value, field.FieldType));
+	}
+
+	static object Parse (string text, Type type)
+	{
+		if (type == typeof (string)) return text;
+		if (type.IsEnum) return Enum.Parse (type, text);
+		return Convert.ChangeType (text, type, Invariant);
+	}
+
+	/// <summary>What the screen shows: every active object with an enabled Text or Image, indented by hierarchy.</summary>
+	public static string ScreenText ()
+	{
+		StringBuilder sb = new StringBuilder ();
+		foreach (GameObject go in Engine.SceneObjects ())
+			if (go.transform.parent == null) Describe (go.transform, 0, sb);
+		return sb.ToString ();
+	}
+
+	static bool Describe (Transform t, int depth, StringBuilder sb)
+	{
+		if (!t.gameObject.activeInHierarchy) return false;
+		StringBuilder mine = new StringBuilder ();
+		Text text = t.GetComponent<Text> ();
+		Image image = t.GetComponent<Image> ();
+		if (text != null && text.enabled) mine.Append (" \"" + text.text.Replace ("\n", "\\n") + "\"");
+		if (image != null && image.enabled)
+			mine.Append (" [" + (image.sprite == null ? "no sprite" : image.sprite.name) + (image.fillAmount < 1f ? " " + image.fillAmount.ToString ("0.00", Invariant) : "") + "]");
+		StringBuilder below = new StringBuilder ();
+		bool any = false;
+		foreach (Transform child in t) any |= Describe (child, depth + 1, below);
+		if (mine.Length == 0 && !any) return false;
+		sb.Append (new string (' ', depth * 2)).Append (t.name).Append (mine).Append ('\n').Append (below);
+		return true;
+	}
+}

@@ -1,0 +1,26 @@
+// The start: `dotnet run --project example -- example/play.txt` plays a command script (or standard input)
+// on the engine stand-in and saves PlayerPrefs at the end.
+using System;
+using System.IO;
+using UnityEngine;
+
+public static class Program
+{
+	public static int Main (string[] args)
+	{
+		Host.Start (Path.GetFullPath ("save"));
+		TextReader input = args.Length > 0 ? new StreamReader (args[0]) : Console.In;
+		int lineNumber = 0;
+		string line;
+		while ((line = input.ReadLine ()) != null) {
+			lineNumber++;
+			if (line.Trim ().Length > 0 && !line.TrimStart ().StartsWith ("#")) Console.WriteLine ("> " + line.Trim ());
+			if (!Host.Execute (line)) {
+				Console.Error.WriteLine ("line " + lineNumber + ": unknown command: " + line);
+				return 1;
+			}
+		}
+		PlayerPrefs.Save ();
+		return 0;
+	}
+}

@@ -1,0 +1,83 @@
+// Stand-in for the Google Play Games plug-in's platform (the sign-in service is not here): Activate() makes
+// it Social.Active; its local user signs in on Authenticate and calls back true; SignOut signs out.
+// Signed in, ReportScore keeps the best score per leaderboard id and ReportProgress the highest progress per
+// achievement id (both call back true); signed out they keep nothing and call back false.
+// ShowLeaderboardUI / ShowAchievementsUI print what it holds.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+
+namespace GooglePlayGames
+{
+	public class PlayGamesPlatform : ISocialPlatform
+	{
+		static PlayGamesPlatform instance;
+
+		/// <summary>Best score reported per leaderboard id.</summary>
+		public readonly Dictionary<string, long> scores = new Dictionary<string, long> ();
+		/// <summary>Highest progress (100 = unlocked) reported per achievement id.</summary>
+		public readonly Dictionary<string, double> achievements = new Dictionary<string, double> ();
+
+		readonly PlayGamesLocalUser user = new PlayGamesLocalUser ();
+
+		public static PlayGamesPlatform Instance {
+			get { return instance ?? (instance = new PlayGamesPlatform ()); }
+		}
+
+		public static PlayGamesPlatform Activate ()
+		{
+			Social.Active = Instance;
+			Debug.Log ("[PlayGames] activated");
+			return Instance;
+		}
+
+		public ILocalUser localUser { get { return user; } }
+
+		public void SignOut ()
+		{
+			user.authenticated = false;
+			Debug.Log ("[PlayGames] signed out");
+		}
+
+		public void ReportScore (long score, string board, Action<bool> callback)
+		{
+			bool ok = user.authenticated;
+			if (ok && (!scores.TryGetValue (board, out long best) || score > best)) scores[board] = score;
+			Debug.Log ("[PlayGames] ReportScore " + score + " on " + board + (ok ? "" : " refused: not signed in"));
+			if (callback != null) callback (ok);
+		}
+
+		public void ReportProgress (string achievementID, double progress, Action<bool> callback)
+		{
+			bool ok = user.authenticated;
+			if (ok && (!achievements.TryGetValue (achievementID, out double held) || progress > held)) achievements[achievementID] = progress;
+			Debug.Log ("[PlayGames] ReportProgress " + achievementID + " " + progress + (ok ? "" : " refused: not signed in"));
+			if (callback != null) callback (ok);
+		}
+
+		public void ShowLeaderboardUI ()
+		{
+			Debug.Log ("[PlayGames] Leaderboards (" + scores.Count + ")");
+			foreach (var pair in scores) Debug.Log ("[PlayGames]   " + pair.Key + ": " + pair.Value);
+		}
+
+		public void ShowAchievementsUI ()
+		{
+			Debug.Log ("[PlayGames] Achievements (" + achievements.Count + ")");
+			foreach (var pair in achievements) Debug.Log ("[PlayGames]   " + pair.Key + ": " + pair.Value + "%");
+		}
+
+		class PlayGamesLocalUser : ILocalUser
+		{
+			public bool authenticated { get; set; }
+
+			public void Authenticate (Action<bool> callback)
+			{
+				authenticated = true;
+				Debug.Log ("[PlayGames] signed in");
+				if (callback != null) callback (true);
+			}
+		}
+	}
+}

@@ -1,0 +1,92 @@
+// Stand-in for UnityEngine.Component, Behaviour and MonoBehaviour (the Unity engine is not here): the
+// script base classes, with Invoke, InvokeRepeating, CancelInvoke and coroutines run by the engine stand-in.
+using System.Collections;
+
+namespace UnityEngine
+{
+	public class Component : Object
+	{
+		public GameObject gameObject { get; internal set; }
+
+		public Transform transform { get { return gameObject.transform; } }
+
+		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
+
+		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+
+		public Component GetComponent (System.Type type) { return gameObject.GetComponent (type); }
+
+		public T GetComponent<T> () { return gameObject.GetComponent<T> (); }
+
+		public T[] GetComponents<T> () { return gameObject.GetComponents<T> (); }
+
+		public T GetComponentInChildren<T> (bool includeInactive = false) { return gameObject.GetComponentInChildren<T> (includeInactive); }
+
+		public T[] GetComponentsInChildren<T> (bool includeInactive = false) { return gameObject.GetComponentsInChildren<T> (includeInactive); }
+
+		public T GetComponentInParent<T> () { return gameObject.GetComponentInParent<T> (); }
+
+		public bool CompareTag (string value) { return gameObject.tag == value; }
+
+		public void SendMessage (string methodName) { gameObject.SendMessage (methodName); }
+
+		public void SendMessage (string methodName, object value, SendMessageOptions options = SendMessageOptions.RequireReceiver) { gameObject.SendMessage (methodName, value, options); }
+	}
+
+	public class Behaviour : Component
+	{
+		internal bool enabledFlag = true;
+
+		public bool enabled {
+			get { return enabledFlag; }
+			set {
+				if (value == enabledFlag) return;
+				enabledFlag = value;
+				Engine.EnabledChanged (this);
+			}
+		}
+
+		public bool isActiveAndEnabled { get { return enabledFlag && gameObject.activeInHierarchy; } }
+	}
+
+	public class MonoBehaviour : Behaviour
+	{
+		internal bool awoken, started, onEnableSent;
+
+		public static void print (object message) { Debug.Log (message); }
+
+		public void Invoke (string methodName, float time) { Engine.AddInvoke (this, methodName, time, -1f); }
+
+		public void InvokeRepeating (string methodName, float time, float repeatRate) { Engine.AddInvoke (this, methodName, time, repeatRate); }
+
+		public void CancelInvoke () { Engine.CancelInvoke (this, null); }
+
+		public void CancelInvoke (string methodName) { Engine.CancelInvoke (this, methodName); }
+
+		public bool IsInvoking (string methodName) { return Engine.IsInvoking (this, methodName); }
+
+		public Coroutine StartCoroutine (IEnumerator routine) { return Engine.StartCoroutine (this, routine); }
+
+		public void StopCoroutine (Coroutine routine) { Engine.StopCoroutine (this, routine); }
+
+		public void StopAllCoroutines () { Engine.StopCoroutine (this, null); }
+	}
+
+	public class Coroutine : YieldInstruction
+	{
+		internal IEnumerator routine;
+		internal MonoBehaviour owner;
+		internal bool done;
+	}
+
+	public class YieldInstruction { }
+
+	public sealed class WaitForSeconds : YieldInstruction
+	{
+		internal float seconds;
+
+		public WaitForSeconds (float seconds) { this.seconds = seconds; }
+	}
+
+	public sealed class WaitForEndOfFrame : YieldInstruction { }
+}

@@ -1,0 +1,96 @@
+// Stand-in for Unity UI's controls (the Unity UI package is not here): Selectable, Button, Slider,
+// ScrollRect and CanvasGroup keep their state. A Button's Press (the host's finger on it) invokes onClick
+// when the button is interactable, enabled, active and no CanvasGroup above it blocks interaction;
+// setting a Slider's value clamps it to minValue..maxValue and, when it changes, calls onValueChanged.
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine
+{
+	public class CanvasGroup : Behaviour
+	{
+		public float alpha = 1f;
+		public bool interactable = true;
+		public bool blocksRaycasts = true;
+	}
+}
+
+namespace UnityEngine.UI
+{
+	public class Selectable : UIBehaviour
+	{
+		public bool interactable = true;
+
+		/// <summary>Interactable, and every CanvasGroup on this object and above it lets interaction through.</summary>
+		public virtual bool IsInteractable ()
+		{
+			if (!interactable) return false;
+			for (Transform t = transform; t != null; t = t.parent)
+				foreach (CanvasGroup group in t.GetComponents<CanvasGroup> ())
+					if (group.enabled && !group.interactable) return false;
+			return true;
+		}
+	}
+
+	public class Button : Selectable
+	{
+		public class ButtonClickedEvent : UnityEvent { }
+
+		public ButtonClickedEvent onClick = new ButtonClickedEvent ();
+
+		/// <summary>The host's click: invokes onClick if the button can be used now; returns whether it did.</summary>
+		public bool Press ()
+		{
+			if (!IsActive () || !IsInteractable ()) return false;
+			onClick.Invoke ();
+			return true;
+		}
+	}
+
+	public class Slider : Selectable
+	{
+		public class SliderEvent : UnityEvent<float> { }
+
+		float m_MinValue;
+		float m_MaxValue = 1f;
+		float m_Value;
+
+		public SliderEvent onValueChanged = new SliderEvent ();
+
+		public float minValue {
+			get { return m_MinValue; }
+			set {
+				if (m_MinValue == value) return;
+				m_MinValue = value;
+				Set (m_Value);
+			}
+		}
+
+		public float maxValue {
+			get { return m_MaxValue; }
+			set {
+				if (m_MaxValue == value) return;
+				m_MaxValue = value;
+				Set (m_Value);
+			}
+		}
+
+		public float value {
+			get { return m_Value; }
+			set { Set (value); }
+		}
+
+		void Set (float input)
+		{
+			float v = Mathf.Clamp (input, m_MinValue, m_MaxValue);
+			if (m_Value == v) return;
+			m_Value = v;
+			onValueChanged.Invoke (v);
+		}
+	}
+
+	public class ScrollRect : UIBehaviour
+	{
+		public Vector2 velocity;
+	}
+}
