@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -17,15 +18,44 @@ public abstract class GameTest : IDisposable
 	protected GameTest ()
 	{
 		Console.SetOut (output);
+		Launch ();
+	}
+
+	/// <summary>The app started on this device: its saved prefs as they are, the process (plug-ins, statics) new.</summary>
+	void Launch ()
+	{
 		HeyzapAds.Reset ();
 		Tapdaq.Reset ();
 		Everyplay.Reset ();
 		Unibiller.Reset ();
 		ELANManager.Schedule.Clear ();
 		UnityEngine.Analytics.Analytics.events.Clear ();
+		AndroidJavaObject.calls.Clear ();
+		GooglePlayGames.PlayGamesPlatform.Instance.scores.Clear ();
+		GooglePlayGames.PlayGamesPlatform.Instance.achievements.Clear ();
+		GooglePlayGames.PlayGamesPlatform.Instance.SignOut ();
 		UnityEngine.Social.Active = null;
-		I2.Loc.LocalizationManager.CurrentLanguage = "English (United States)";
+		// The game's static flags as a new process has them.
+		GameController.isGamePaused = false;
+		UIController.IsPlayerSelectionNeeded = false;
+		SetStatic (typeof (AdsHeyzap), "isInit", false);
+		SetStatic (typeof (AdsTapdaq), "didTryToShow", false);
+		SetStatic (typeof (AdsController), "cpgAdShown", false);
 		Host.Start (saveFolder);
+		I2.Loc.LocalizationManager.CurrentLanguage = "English (United States)";
+	}
+
+	/// <summary>The app closed (its prefs saved) and started again, back at the main menu.</summary>
+	protected void Relaunch ()
+	{
+		PlayerPrefs.Save ();
+		Launch ();
+		ToMenu ();
+	}
+
+	static void SetStatic (Type type, string field, object value)
+	{
+		type.GetField (field, BindingFlags.Static | BindingFlags.NonPublic).SetValue (null, value);
 	}
 
 	public void Dispose ()

@@ -1,5 +1,6 @@
 // Stand-in for the Google Play Games plug-in's platform (the sign-in service is not here): Activate() makes
-// it Social.Active; its local user signs in on Authenticate and calls back true; SignOut signs out.
+// it Social.Active; its local user signs in on Authenticate and calls back true (false while a test sets
+// SignInFails); SignOut signs out.
 // Signed in, ReportScore keeps the best score per leaderboard id and ReportProgress the highest progress per
 // achievement id (both call back true); signed out they keep nothing and call back false.
 // ShowLeaderboardUI / ShowAchievementsUI print what it holds.
@@ -31,6 +32,9 @@ namespace GooglePlayGames
 			Debug.Log ("[PlayGames] activated");
 			return Instance;
 		}
+
+		/// <summary>Set by a test: the service can't be reached, so sign-in fails.</summary>
+		public static bool SignInFails;
 
 		public ILocalUser localUser { get { return user; } }
 
@@ -74,9 +78,9 @@ namespace GooglePlayGames
 
 			public void Authenticate (Action<bool> callback)
 			{
-				authenticated = true;
-				Debug.Log ("[PlayGames] signed in");
-				if (callback != null) callback (true);
+				authenticated = !SignInFails;
+				Debug.Log ("[PlayGames] " + (authenticated ? "signed in" : "sign-in failed"));
+				if (callback != null) callback (authenticated);
 			}
 		}
 	}

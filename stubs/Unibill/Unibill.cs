@@ -2,9 +2,9 @@
 // the inventory file Resources/unibillInventory.json ({"items":[{"id","name","price"}]}) and raises
 // onBillerReady. initiatePurchase answers onPurchaseFailed (unpaid) unless a test's own call to
 // SetPaidForTest has set that product paid; then onPurchaseCompleteEvent is raised and the product's
-// purchase count rises. restoreTransactions re-raises onPurchaseCompleteEvent for every product the store
-// account owns, then onTransactionsRestored(true); clearTransactions forgets the local receipts (the store
-// account keeps them, as a store does). The host/test reads GetPurchaseCount and AllPurchasableItems and
+// purchase count rises. restoreTransactions answers on the next frame: it re-raises onPurchaseCompleteEvent
+// for every product the store account owns, then onTransactionsRestored(true); clearTransactions forgets the
+// local receipts (the store account keeps them, as a store does). The host/test reads GetPurchaseCount and AllPurchasableItems and
 // clears everything with Reset.
 using System;
 using System.Collections.Generic;
@@ -126,9 +126,15 @@ public static class Unibiller
 		if (onPurchaseCompleteEvent != null) onPurchaseCompleteEvent (new PurchaseEvent (item, "test-receipt:" + item.Id + ":" + receipts[item.Id]));
 	}
 
+	/// <summary>The store answers a restore later, as a store does: on the next frame.</summary>
 	public static void restoreTransactions ()
 	{
 		Debug.Log ("[Unibill] restoring " + storeAccount.Count + " owned products");
+		new GameObject ("[Unibill]").AddComponent<UnibillRestoreAnswer> ();
+	}
+
+	internal static void AnswerRestore ()
+	{
 		foreach (string id in new List<string> (storeAccount)) {
 			PurchasableItem item = ItemById (id);
 			if (item != null) Complete (item, true);
@@ -158,5 +164,15 @@ public static class Unibiller
 		receipts.Clear ();
 		storeAccount.Clear ();
 		paidForTest.Clear ();
+	}
+}
+
+/// <summary>Brings the store's answer to a restore on the frame after it was asked.</summary>
+internal sealed class UnibillRestoreAnswer : MonoBehaviour
+{
+	void Update ()
+	{
+		Destroy (gameObject);
+		Unibiller.AnswerRestore ();
 	}
 }

@@ -170,7 +170,7 @@ namespace UnityEngine
 			pendingLevel = -1;
 			LoadedLevel = -1;
 			Time.Reset ();
-			Input.EndFrame ();
+			Input.Reset ();
 		}
 
 		// ---- objects ----

@@ -49,6 +49,13 @@ namespace UnityEngine
 
 		public static bool GetKeyDown (KeyCode key) { return keysDown.Contains (key); }
 
+		internal static void Reset ()
+		{
+			held = wasHeld = released = false;
+			mousePosition = Vector3.zero;
+			keysDown.Clear ();
+		}
+
 		internal static void EndFrame ()
 		{
 			released = false;

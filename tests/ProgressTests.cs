@@ -1,0 +1,489 @@
+// Jobs 12-17: unlocks, player select, customize, options, purchases and Play Games; then the rules they rest on.
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using CodeStage.AntiCheat.ObscuredTypes;
+using GooglePlayGames;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class ProgressTests : GameTest
+{
+	const string RemoveAdsId = "com.ixbedor.touchdownhero2.removeads";
+	const string UnlockAllId = "com.ixbedor.touchdownhero2.unlockall";
+	const string BoostId = "com.ixbedor.touchdownhero2.boost.";
+
+	[Fact]
+	public void Job12_FirstLaunchUnlocksStartersAndAFinishedRunUnlocksTeamsAndAwayKit ()
+	{
+		ToMenu ();
+		Assert.True (Flag ("random") && Flag ("default") && Flag ("default_isNew"));
+		Assert.False (Flag ("philadelphia"));
+		PlayerUnlocker unlocker = PlayerUnlocker.GetInstance ();
+		Assert.Equal (1, unlocker.GetUnlockedTeamsAmount ());
+
+		// A best of 4 from earlier runs and 14 touchdowns with the default team: this run's touchdown makes 15.
+		ObscuredPrefs.SetInt ("HighScore", 4);
+		ObscuredPrefs.SetInt ("Touchdownsdefault", 14);
+		Do ("click GameController.StartGame", "set PlayerController.godMode true", "wait 1", "click GameController.Touchdown", "click GameController.GameOver");
+
+		Assert.True (Flag ("philadelphia") && Flag ("washington"));
+		Assert.False (Flag ("atlanta"));
+		Assert.Equal (15, ObscuredPrefs.GetInt ("Touchdownsdefault"));
+		Assert.True (Flag ("default_away_unlocked") && Flag ("default_isNewAway") && Flag ("NewUnlock"));
+		Assert.Equal (3, unlocker.GetUnlockedTeamsAmount ());
+		Assert.Equal (1, unlocker.GetUnlockedAwaysAmount ());
+		NoExceptions ();
+	}
+
+	[Fact]
+	public void Job13_PlayerSelectBrowsesCardsShowsPricesAndTheLikedHeroIsChosenAndWorn ()
+	{
+		OpenPlayerSelect ();
+		UIPlayerSelect select = UIPlayerSelect.GetInstance ();
+		Assert.Equal ("Team Blue", select.nameText.text);
+		Assert.Equal ("SELECT", select.selectText.text);
+
+		Do ("click UIPlayerSelect.ButtonRight", "wait 1");
+		Assert.Equal ("Buffalo", select.nameText.text);
+		Assert.Equal ("Score 17 TDs\nin one game\nor 400 TDs in total", select.requirementsText.text);
+		Assert.Equal ("LOCKED", select.selectText.text);
+		Assert.False (select.selectButton.interactable);
+		Assert.Equal (-280f, select.playerHolder.anchoredPosition.x, 1);
+		Assert.True (Card (3).transform.localPosition.y < Card (2).transform.localPosition.y - 1);
+
+		Do ("click UIPlayerSelect.ShowBoost");
+		Assert.Equal ("BOOST AND UNLOCK", select.boostTitle.text);
+		Assert.Equal ("$0.99", select.boostPrice.text);
+		Do ("click UIPlayerSelect.HideBoost", "click UIPlayerSelect.ShowUnlockAll");
+		Assert.Equal ("$4.99", select.unlockAllPrice.text);
+		Assert.True (select.unlockAllPurchaseButton.interactable);
+		Do ("click UIPlayerSelect.HideUnlockAll");
+
+		for (int i = 0; i < 32; i++) Do ("click UIPlayerSelect.ButtonRight", "wait 0.05");
+		Do ("wait 0.5");
+		Assert.Equal ("Hero", select.nameText.text);
+		Assert.True (select.likeButton.gameObject.activeSelf);
+		Assert.False (select.selectButton.gameObject.activeSelf);
+		Assert.False (select.buttonRight.activeSelf);
+
+		Do ("click UIPlayerSelect.LikeButton", "wait 1.1");
+		Assert.Contains ("[Application] OpenURL https://m.facebook.com/ixbedor", Output);
+		Assert.True (Flag ("tdhero"));
+		Assert.True (select.selectButton.gameObject.activeSelf && select.selectButton.interactable);
+
+		Do ("click UIPlayerSelect.SelectButton", "wait 0.6");
+		Assert.Equal ("tdhero", ObscuredPrefs.GetString ("CurrentPlayer"));
+		Assert.Equal ("Body90", Named ("SelectedPlayer").GetComponent<PlayerSkin> ().body.sprite.name);
+		Assert.False (select.gameObject.activeSelf);
+		Assert.True (Named ("MainMenu").activeSelf);
+		NoExceptions ();
+	}
+
+	[Fact]
+	public void Job14_CustomizeShowsTheKitAndCyclesSkinSleevesAndHomeAway ()
+	{
+		ToMenu ();
+		ObscuredPrefs.SetInt ("Touchdownsdefault", 15);
+		Do ("click PlayerUnlocker.CheckAwayUnlocks", "click UIController.ShowPlayerSelect", "wait 0.6", "click UIPlayerSelect.CustomizeButton");
+		UIPlayerCustomize customize = Find<UIPlayerCustomize> ();
+		UIFrontPlayerShop card = Card (1);
+		UIPlayerSpritesData sprites = UIPlayerSpritesData.GetInstance ();
+		Assert.Equal ("TOUCHDOWNS:    <size=64>15</size>", customize.lockedText.text);
+		Assert.Equal ("HOME", customize.unlockedText.text);
+		Assert.True (customize.homeAwayRight.interactable);
+
+		string skin = PlayerPrefs.GetString ("SkinColordefault");
+		Do ("click UIPlayerSelect.SkinColorNext");
+		Assert.Equal (NextSkin (skin), PlayerPrefs.GetString ("SkinColordefault"));
+		Assert.Equal (NextSkin (skin), PlayerPrefs.GetString ("SkinColor"));
+		Assert.Equal (sprites.GetHeadSprite ("default_" + NextSkin (skin)), card.head.sprite);
+		Do ("click UIPlayerSelect.SkinColorPrevious");
+		Assert.Equal (skin, PlayerPrefs.GetString ("SkinColordefault"));
+
+		Do ("click UIPlayerSelect.SleeveNext");
+		Assert.Equal ("sleeve_black", PlayerPrefs.GetString ("Sleevesdefault"));
+		Do ("click UIPlayerSelect.SleeveNext", "click UIPlayerSelect.SleevePrevious", "click UIPlayerSelect.ToggleSleeves");
+		Assert.Equal ("sleeve_white", PlayerPrefs.GetString ("Sleevesdefault"));
+		Assert.Equal (sprites.GetArmSprite ("sleeve_white"), card.arml.sprite);
+
+		ToggleHomeAway ();
+		Assert.True (Flag ("default_away"));
+		Assert.Equal ("AWAY", customize.unlockedText.text);
+		Assert.Equal (sprites.GetBodySprite ("default_away"), card.body.sprite);
+		// Away sleeves go on to skin, then the team colour; going home drops the team sleeve.
+		Do ("click UIPlayerSelect.SleeveNext", "click UIPlayerSelect.SleeveNext");
+		Assert.Equal ("sleeve_team", PlayerPrefs.GetString ("Sleevesdefault"));
+		Assert.Equal (sprites.GetArmSprite ("sleeve_default"), card.arml.sprite);
+		ToggleHomeAway ();
+		Assert.Equal ("HOME", customize.unlockedText.text);
+		Assert.Equal ("sleeve_skin", PlayerPrefs.GetString ("Sleevesdefault"));
+		Assert.Equal (sprites.GetBodySprite ("default"), card.body.sprite);
+
+		Do ("click UIPlayerSelect.EndCustomizationButton");
+		Assert.False (customize.gameObject.activeSelf);
+		NoExceptions ();
+	}
+
+	[Fact]
+	public void Job15_OptionsSetAudioHandFingerDistanceLanguageAndLogInLabel ()
+	{
+		OpenOptions ();
+		UIOptions options = Find<UIOptions> ();
+		Do ("click UIOptions.ButtonSFX", "click UIOptions.ButtonMusic");
+		Assert.Equal (-100f, Mixer ("SfxVolume"));
+		Assert.Equal (-100f, Mixer ("MusicVolume"));
+		Assert.Equal ("false", PlayerPrefs.GetString ("sfx"));
+		Assert.Equal ("false", PlayerPrefs.GetString ("music"));
+		Assert.Equal ("SfxOff", options.sfxIcon.sprite.name);
+		Do ("click UIOptions.ButtonSFX");
+		Assert.Equal (0f, Mixer ("SfxVolume"));
+		Assert.Equal ("true", PlayerPrefs.GetString ("sfx"));
+
+		Do ("click UIOptions.ButtonHandSwitch");
+		Assert.True (Flag ("LeftHanded"));
+		Assert.Equal ("LEFT HANDED", options.handSideText.text);
+
+		options.fingerDistanceSlider.value = 2.25f;
+		Assert.Equal (2.25f, PlayerController.GetInstance ().touchDistance);
+		Assert.Equal (2.25f, ObscuredPrefs.GetFloat ("FingerDistance"));
+		Do ("click UIOptions.SetDefaultFingerDistance");
+		Assert.Equal (1.5f, PlayerController.GetInstance ().touchDistance);
+		Assert.Equal (1.5f, ObscuredPrefs.GetFloat ("FingerDistance"));
+
+		string[] labels = { "ZURDO", "CANHOTO", "GAUCHER", "LEFT HANDED" };
+		foreach (string label in labels) {
+			Do ("click UIOptions.ToggleLanguages");
+			Assert.Equal (label, options.handSideText.text);
+		}
+		Assert.Equal ("English (United States)", I2.Loc.LocalizationManager.CurrentLanguage);
+
+		Text login = Named ("LogInButton").GetComponentInChildren<Text> ();
+		Assert.Equal ("LOG OUT", login.text);
+		Do ("click UIOptions.LogInLogOut", "wait 0.6");
+		Assert.False (Social.localUser.authenticated);
+		Assert.Equal ("LOG IN", login.text);
+		Do ("click UIOptions.LogInLogOut", "wait 0.6");
+		Assert.Equal ("LOG OUT", login.text);
+		NoExceptions ();
+	}
+
+	[Fact]
+	public void Job16_PurchasesReadInventoryPricesGrantPaidRemoveAdsAndRestore ()
+	{
+		OpenOptions ();
+		Assert.Equal ("$1.99", UnibillIntegration.removeAdsPrice);
+		Assert.Equal ("$4.99", UnibillIntegration.unlockAllPrice);
+		Assert.Equal ("$0.99", UnibillIntegration.boostPrice);
+
+		Unibiller.SetPaidForTest (RemoveAdsId);
+		Do ("click UIOptions.ButtonRemoveAds", "wait 0.1");
+		Assert.True (Flag ("AdsRemoved"));
+		Assert.False (Flag ("UnlockAll"));
+		Assert.Equal (1, PlayerUnlocker.GetInstance ().GetUnlockedTeamsAmount ());
+		Assert.Equal (1, Unibiller.GetPurchaseCount (RemoveAdsId));
+		Assert.False (Find<UIOptions> ().removeAds.activeSelf);
+		Assert.False (Named ("LoadingIAP").activeSelf);
+
+		Do ("click UIOptions.ButtonRestore", "wait 0.1");
+		Assert.Contains ("[Unibill] purchase of " + RemoveAdsId + " restored", Output);
+		Assert.Contains ("Transactions restored.", Output);
+		Assert.False (Named ("LoadingIAP").activeSelf);
+		NoExceptions ();
+	}
+
+	[Fact]
+	public void Job17_PlayGamesSignsInAtLaunchGetsScoresAndAchievementsAndShowsItsScreens ()
+	{
+		ToMenu ();
+		Assert.Same (PlayGamesPlatform.Instance, Social.Active);
+		Assert.True (Social.localUser.authenticated);
+		Assert.Contains ("You've logged in", Output);
+
+		Do ("click GameController.StartGame", "set PlayerController.godMode true", "wait 1", "click GameController.Touchdown",
+			"wait 3.1", "click GameController.Touchdown", "click GameController.GameOver");
+		Assert.Equal (2, PlayGamesPlatform.Instance.scores["YOUR_LEADERBOARD_ID_BEST"]);
+		Assert.Equal (2, PlayGamesPlatform.Instance.scores["YOUR_LEADERBOARD_ID_TOTAL"]);
+		Assert.Equal (100, PlayGamesPlatform.Instance.achievements["YOUR_ACHIEVEMENT_ID_PHILADELPHIA"]);
+
+		Do ("click UIGameOver.ShowLeaderboards", "click UIGameOver.ShowAchievements");
+		Assert.Contains ("[PlayGames] Leaderboards (", Output);
+		Assert.Contains ("[PlayGames] Achievements (", Output);
+
+		Do ("click SocialController.LogOut");
+		Assert.False (Social.localUser.authenticated);
+		Do ("click SocialController.LogIn");
+		Assert.True (Social.localUser.authenticated);
+		NoExceptions ();
+	}
+
+	// ---- PlayerUnlocker ----
+
+	[Fact]
+	public void Unlocker_BestTotalAndGamesPlayedEachUnlockAtTheirGoal ()
+	{
+		ToMenu ();
+		ObscuredPrefs.SetInt ("HighScore", 2);
+		ObscuredPrefs.SetInt ("TotalScore", 15);
+		ObscuredPrefs.SetInt ("GamesPlayed", 25);
+		Do ("click PlayerUnlocker.CheckTeamUnlocks");
+		// best 2 of philadelphia, not 4 of washington; total 15 of atlanta (best 5), not 30 of carolina; 25 games of chicago, not 50.
+		Assert.True (Flag ("philadelphia") && Flag ("atlanta") && Flag ("chicago"));
+		Assert.False (Flag ("washington") || Flag ("carolina") || Flag ("newyork2"));
+		// A goal of 0 is no goal: twice-in-a-row teams and tdhero stay locked.
+		Assert.False (Flag ("tampabay") || Flag ("tdhero"));
+		Assert.True (Flag ("chicago_isNew"));
+		NoExceptions ();
+	}
+
+	[Fact]
+	public void Unlocker_TwiceInARowNeedsBothRunsAndTdheroOnlyTheLike ()
+	{
+		ToMenu ();
+		Runs (6, 4);
+		Assert.False (Flag ("tampabay"));
+		Runs (4, 6);
+		Assert.False (Flag ("tampabay"));
+		Runs (5, 5);
+		Assert.True (Flag ("tampabay"));
+		Assert.False (Flag ("jacksonville"));
+
+		ObscuredPrefs.SetInt ("HighScore", 100);
+		ObscuredPrefs.SetInt ("TotalScore", 1000);
+		ObscuredPrefs.SetInt ("GamesPlayed", 1000);
+		Runs (100, 100);
+		Assert.True (Flag ("cleveland") && Flag ("cincinnati"));
+		Assert.False (Flag ("tdhero"));
+		ObscuredPrefs.SetBool ("Liked", true);
+		Do ("click PlayerUnlocker.CheckTeamUnlocks");
+		Assert.True (Flag ("tdhero"));
+		NoExceptions ();
+	}
+
+	[Fact]
+	public void Unlocker_AwayKitNeeds15TouchdownsForDefaultAnd100ForOtherTeams ()
+	{
+		ToMenu ();
+		Assert.False (AwayAfter ("default", 14));
+		Assert.True (AwayAfter ("default", 15));
+		Assert.False (AwayAfter ("philadelphia", 99));
+		Assert.True (AwayAfter ("philadelphia", 100));
+		Assert.Equal (2, PlayerUnlocker.GetInstance ().GetUnlockedAwaysAmount ());
+		NoExceptions ();
+	}
+
+	[Fact]
+	public void Unlocker_FirstLaunchUnlocksAndTheMigrationRunOnlyOnce ()
+	{
+		ToMenu ();
+		// An install from before the twice-in-a-row rule: a best of 13 and no migration yet.
+		ObscuredPrefs.SetInt ("HighScore", 13);
+		ObscuredPrefs.SetBool ("BugfixUnlock", false);
+		ObscuredPrefs.SetBool ("NewUnlock", false);
+		NoExceptions ();
+		Relaunch ();
+
+		Assert.Equal (13, ObscuredPrefs.GetInt ("LastRunScore"));
+		Assert.Equal (13, ObscuredPrefs.GetInt ("LastLastRunScore"));
+		Assert.True (Flag ("tampabay") && Flag ("jacksonville") && Flag ("dallas") && Flag ("kansas") && Flag ("newyork1"));
+		Assert.False (Flag ("cincinnati"));
+		Assert.True (PlayerUnlocker.GetInstance ().uiNewBadge.GetComponent<Image> ().enabled);
+		NoExceptions ();
+
+		Relaunch ();
+		Assert.Equal (2, Regex.Matches (Output, "Checked team unlocks after update").Count);
+		Assert.Single (Regex.Matches (Output, "Unlocked team: random"));
+		NoExceptions ();
+	}
+
+	// ---- UnibillIntegration ----
+
+	[Fact]
+	public void Billing_NeverPassesWithoutTheTestsOwnPayment ()
+	{
+		OpenPlayerSelect ();
+		Do ("click UIPlayerSelect.ButtonRight", "wait 0.2", "click UIPlayerSelect.ShowBoost", "click UIPlayerSelect.BoostIAP",
+			"click UIPlayerSelect.HideBoost", "click UIPlayerSelect.ShowUnlockAll", "click UIPlayerSelect.UnlockAllIAP", "click UIPlayerSelect.HideUnlockAll",
+			"click UIController.HidePlayerSelect", "click UIController.ShowOptions", "wait 0.6", "click UIOptions.ButtonRemoveAds", "wait 0.1");
+
+		Assert.Equal (3, Regex.Matches (Output, "UNPAID: the store took no payment").Count);
+		Assert.False (Named ("LoadingIAP").activeSelf);
+		Assert.False (Flag ("AdsRemoved") || Flag ("UnlockAll") || Flag ("buffalo") || Flag ("buffalo_boosted"));
+		Assert.Equal (1, PlayerUnlocker.GetInstance ().GetUnlockedTeamsAmount ());
+		Assert.Equal (0, Unibiller.GetPurchaseCount (RemoveAdsId) + Unibiller.GetPurchaseCount (UnlockAllId) + Unibiller.GetPurchaseCount (BoostId + "buffalo"));
+		Assert.True (Find<UIOptions> ().removeAds.activeSelf);
+
+		// Nothing bought, nothing to restore: the overlay still closes.
+		Do ("click UIOptions.ButtonRestore", "wait 0.1");
+		Assert.Contains ("Transactions restored.", Output);
+		Assert.False (Named ("LoadingIAP").activeSelf);
+		Assert.False (Flag ("AdsRemoved"));
+		NoExceptions ();
+	}
+
+	[Fact]
+	public void Billing_PaidBoostAndUnlockAllGrantOnlyTheirOwnThingAndAnOwnedOneNeedsNoNewPayment ()
+	{
+		OpenPlayerSelect ();
+		Unibiller.SetPaidForTest (BoostId + "buffalo");
+		Do ("click UIPlayerSelect.ButtonRight", "wait 0.2", "click UIPlayerSelect.ShowBoost", "click UIPlayerSelect.BoostIAP");
+		Assert.True (Flag ("buffalo") && Flag ("buffalo_boosted") && Flag ("AdsRemoved"));
+		Assert.False (Flag ("UnlockAll") || Flag ("miami") || Flag ("default_boosted"));
+		Assert.Equal (2, PlayerUnlocker.GetInstance ().GetUnlockedTeamsAmount ());
+		Assert.False (UIPlayerSelect.GetInstance ().boostPopUp.activeSelf);
+
+		Unibiller.SetPaidForTest (UnlockAllId);
+		Do ("click UIPlayerSelect.ShowUnlockAll", "click UIPlayerSelect.UnlockAllIAP", "wait 0.1");
+		Assert.True (Flag ("UnlockAll") && Flag ("tdhero") && Flag ("seattle_away_unlocked"));
+		Assert.Equal (34, PlayerUnlocker.GetInstance ().GetUnlockedTeamsAmount ());
+		Assert.False (Flag ("miami_boosted"));
+		Assert.False (UIPlayerSelect.GetInstance ().unlockAllPopUp.activeSelf);
+		Assert.False (Named ("LoadingIAP").activeSelf);
+
+		// Owned: granted again at once, the store not asked to take payment twice.
+		Do ("click UIPlayerSelect.UnlockAllIAP");
+		Assert.Single (Regex.Matches (Output, "purchase of " + UnlockAllId + " complete"));
+		Assert.Equal (2, Regex.Matches (Output, "UnlockAll Purchased!").Count);
+		Assert.Equal (1, Unibiller.GetPurchaseCount (UnlockAllId));
+		NoExceptions ();
+	}
+
+	// ---- rules under player select, customize, options and Play Games ----
+
+	[Fact]
+	public void PlayerSelect_RandomPicksOnlyUnlockedTeams ()
+	{
+		ToMenu ();
+		ObscuredPrefs.SetInt ("HighScore", 4);
+		Do ("click PlayerUnlocker.CheckTeamUnlocks", "click UIController.ShowPlayerSelect", "wait 0.6", "click UIPlayerSelect.ButtonLeft", "wait 0.2");
+		Assert.Equal ("Random", UIPlayerSelect.GetInstance ().nameText.text);
+		Assert.Equal ("3/34\nUNLOCKED!", UIPlayerSelect.GetInstance ().requirementsText.text);
+		HashSet<string> picked = new HashSet<string> ();
+		for (int i = 0; i < 12; i++) {
+			Do ("click UIPlayerSelect.ChooseTeam");
+			picked.Add (ObscuredPrefs.GetString ("CurrentPlayer"));
+		}
+		Assert.True (Flag ("IsRandom"));
+		Assert.Equal (new[] { "default", "philadelphia", "washington" }, picked.OrderBy (s => s));
+		NoExceptions ();
+	}
+
+	[Fact]
+	public void Customize_LockedAwayKitShowsGoal15ForDefaultAnd100ForOtherTeams ()
+	{
+		ToMenu ();
+		ObscuredPrefs.SetInt ("HighScore", 17);
+		Do ("click PlayerUnlocker.CheckTeamUnlocks", "click UIController.ShowPlayerSelect", "wait 0.6", "click UIPlayerSelect.CustomizeButton");
+		UIPlayerCustomize customize = Find<UIPlayerCustomize> ();
+		Assert.Equal ("0/15 TDs to unlock the away uniform", customize.lockedText.text);
+		Assert.False (customize.homeAwayLeft.interactable || customize.homeAwayRight.interactable);
+		Do ("click UIPlayerSelect.EndCustomizationButton", "click UIPlayerSelect.ButtonRight", "wait 0.2", "click UIPlayerSelect.CustomizeButton");
+		Assert.Equal ("Buffalo", UIPlayerSelect.GetInstance ().nameTextCustomize.text);
+		Assert.Equal ("0/100 TDs to unlock the away uniform", customize.lockedText.text);
+		NoExceptions ();
+	}
+
+	[Fact]
+	public void Options_AutoRecordOffLocksTheFaceCamLinksOpenAndTheTutorialClearsItsBadge ()
+	{
+		OpenOptions ();
+		UIOptions options = Find<UIOptions> ();
+		Do ("click UIOptions.ButtonFaceCam");
+		Assert.True (Flag ("UseFaceCam"));
+		Assert.Equal ("ButtonDown", options.faceCamImage.sprite.name);
+		Do ("click UIOptions.ButtonAutoRecord");
+		Assert.True (Flag ("DisableRecording"));
+		Assert.False (options.faceCamButton.interactable);
+		Assert.Equal ("ButtonDisabled", options.faceCamImage.sprite.name);
+		Assert.Equal ("RecordOff", options.recordIcon.sprite.name);
+		Do ("click UIOptions.ButtonAutoRecord");
+		Assert.True (options.faceCamButton.interactable);
+		Assert.Equal ("ButtonDown", options.faceCamImage.sprite.name);
+
+		Do ("click UIOptions.ButtonOtherGames", "click UIOptions.ButtonLike");
+		Assert.Contains ("OpenURL https://play.google.com/store/apps/developer?id=Example+Studio", Output);
+		Assert.Contains ("OpenURL https://m.facebook.com/ixbedor", Output);
+
+		Assert.True (OptionsBadge ().enabled);
+		Do ("click UIOptions.Tutorial");
+		Assert.True (Named ("SkillTutorial").activeSelf);
+		Application.LoadLevel (1);
+		Wait (0.5f);
+		Assert.False (OptionsBadge ().enabled);
+		NoExceptions ();
+	}
+
+	[Fact]
+	public void Social_SignedOutReportsNothingScreensSignInFirstAndARefusalStopsSignInAtLaunch ()
+	{
+		ToMenu ();
+		Do ("click SocialController.LogOut", "click GameController.StartGame", "wait 0.5", "click GameController.GameOver");
+		Assert.Contains ("Cannot report score to leaderboard. User not authenticated", Output);
+		Assert.DoesNotContain ("[PlayGames] ReportScore", Output);
+
+		Do ("click UIGameOver.ShowLeaderboards");
+		Assert.True (Social.localUser.authenticated);
+		Assert.Contains ("[PlayGames] Leaderboards (", Output);
+
+		// A failed sign-in shows the error dialog and stops sign-in at the next launch; without the refusal it signs in.
+		PlayGamesPlatform.SignInFails = true;
+		try {
+			Relaunch ();
+		} finally {
+			PlayGamesPlatform.SignInFails = false;
+		}
+		Assert.Contains ("Failed to sign in", UnityAndroidExtras.instance.lastShown);
+		Assert.True (Flag ("CanceledLogin"));
+		Relaunch ();
+		Assert.False (Social.localUser.authenticated);
+		ObscuredPrefs.SetBool ("CanceledLogin", false);
+		Relaunch ();
+		Assert.True (Social.localUser.authenticated);
+		NoExceptions ();
+	}
+
+	// ---- helpers ----
+
+	static bool Flag (string key) { return ObscuredPrefs.GetBool (key); }
+
+	static Image OptionsBadge () { return Named ("OptionsButton").transform.GetChild (0).GetComponent<Image> (); }
+
+	static UIFrontPlayerShop Card (int index) { return UIPlayerSelect.GetInstance ().playerHolder.GetChild (index).GetComponent<UIFrontPlayerShop> (); }
+
+	static float Mixer (string parameter)
+	{
+		AudioManager.GetInstance ().audioMixer.GetFloat (parameter, out float value);
+		return value;
+	}
+
+	static string NextSkin (string skin)
+	{
+		string[] cycle = { "european", "african", "asian", "latino" };
+		return cycle[(System.Array.IndexOf (cycle, skin) + 1) % cycle.Length];
+	}
+
+	void OpenPlayerSelect () { ToMenu (); Do ("click UIController.ShowPlayerSelect", "wait 0.6"); }
+
+	void OpenOptions () { ToMenu (); Do ("click UIController.ShowOptions", "wait 0.6"); }
+
+	/// <summary>The home/away arrows: toggle the kit, then the panel's label.</summary>
+	void ToggleHomeAway () { Do ("click UIPlayerSelect.ToggleHomeAway", "click UIPlayerCustomize.UpdateHomeAwayText"); }
+
+	/// <summary>The last two runs' scores as game over leaves them, then the unlock check.</summary>
+	void Runs (int lastLast, int last)
+	{
+		ObscuredPrefs.SetInt ("LastLastRunScore", lastLast);
+		ObscuredPrefs.SetInt ("LastRunScore", last);
+		Do ("click PlayerUnlocker.CheckTeamUnlocks");
+	}
+
+	bool AwayAfter (string team, int touchdowns)
+	{
+		ObscuredPrefs.SetString ("CurrentPlayer", team);
+		ObscuredPrefs.SetInt ("Touchdowns" + team, touchdowns);
+		Do ("click PlayerUnlocker.CheckAwayUnlocks");
+		return Flag (team + "_away_unlocked");
+	}
+}
