@@ -11,12 +11,8 @@ public static class HeyzapAds
 {
 	public const int FLAG_NO_OPTIONS = 0;
 
-	/// <summary>The publisher id given to start, null before (readable by the host).</summary>
-	public static string PublisherId { get; private set; }
-
 	public static void start (string publisherId, int options)
 	{
-		PublisherId = publisherId;
 		Debug.Log ("[Heyzap] started for publisher " + publisherId + " (options " + options + ")");
 	}
 
@@ -25,7 +21,6 @@ public static class HeyzapAds
 	/// <summary>For hosts and tests: a fresh SDK (no listeners, no fetched ads, banner hidden).</summary>
 	public static void Reset ()
 	{
-		PublisherId = null;
 		HZInterstitialAd.slot.Reset ();
 		HZIncentivizedAd.slot.Reset ();
 		HZBannerAd.Reset ();
@@ -122,7 +117,6 @@ public static class HZBannerAd
 {
 	public delegate void AdDisplayListener (string adState, string adTag);
 
-	public const string POSITION_TOP = "top";
 	public const string POSITION_BOTTOM = "bottom";
 
 	static AdDisplayListener listener;

@@ -68,8 +68,6 @@ namespace UnityEngine
 		public Coroutine StartCoroutine (IEnumerator routine) { return Engine.StartCoroutine (this, routine); }
 
 		public void StopCoroutine (Coroutine routine) { Engine.StopCoroutine (this, routine); }
-
-		public void StopAllCoroutines () { Engine.StopCoroutine (this, null); }
 	}
 
 	public class Coroutine : YieldInstruction

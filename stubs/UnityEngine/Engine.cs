@@ -92,8 +92,6 @@ namespace UnityEngine
 			throw new ArgumentException ("Level '" + sceneName + "' is not in the build settings");
 		}
 
-		internal static string SceneName (int index) { return scenes.TryGetValue (index, out var s) ? s.Key : ""; }
-
 		internal static void RequestLoad (int index) { pendingLevel = index; }
 
 		internal static AsyncOperation RequestLoadAsync (int index)

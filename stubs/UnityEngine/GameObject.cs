@@ -143,15 +143,5 @@ namespace UnityEngine
 				if (go.tag == tag && go.activeInHierarchy) return go;
 			return null;
 		}
-
-		public static GameObject FindGameObjectWithTag (string tag) { return FindWithTag (tag); }
-
-		public static GameObject[] FindGameObjectsWithTag (string tag)
-		{
-			List<GameObject> list = new List<GameObject> ();
-			foreach (GameObject go in Engine.SceneObjects ())
-				if (go.tag == tag && go.activeInHierarchy) list.Add (go);
-			return list.ToArray ();
-		}
 	}
 }

@@ -40,7 +40,6 @@ namespace UnityEngine
 
 		public Material material;
 		public string sortingLayerName = "Default";
-		public int sortingOrder;
 	}
 
 	public class SpriteRenderer : Renderer
@@ -119,14 +118,6 @@ namespace UnityEngine
 
 		/// <summary>Unity uploads the pixels to the graphics card here; there is none.</summary>
 		public void Apply () { }
-
-		public Color GetPixel (int x, int y)
-		{
-			x = Mathf.Clamp (x, 0, width - 1);
-			y = Mathf.Clamp (y, 0, height - 1);
-			int i = (y * width + x) * 4;
-			return new Color (pixels[i] / 255f, pixels[i + 1] / 255f, pixels[i + 2] / 255f, pixels[i + 3] / 255f);
-		}
 
 		/// <summary>The pixels as a PNG file: 8-bit RGBA, top row first, no filtering.</summary>
 		public byte[] EncodeToPNG ()

@@ -80,8 +80,6 @@ namespace UnityEngine
 
 		public static int loadedLevel { get { return Engine.LoadedLevel; } }
 
-		public static string loadedLevelName { get { return Engine.SceneName (Engine.LoadedLevel); } }
-
 		public static void LoadLevel (int index) { Engine.RequestLoad (index); }
 
 		public static void LoadLevel (string name) { Engine.RequestLoad (Engine.SceneIndex (name)); }
@@ -147,8 +145,6 @@ namespace UnityEngine
 		public static void SetFloat (string key, float value) { Set (key, value); }
 
 		public static void SetString (string key, string value) { Set (key, value); }
-
-		public static bool HasKey (string key) { Load (); return values.ContainsKey (key); }
 
 		public static void DeleteKey (string key) { Load (); values.Remove (key); }
 

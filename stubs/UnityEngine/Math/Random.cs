@@ -3,19 +3,11 @@ namespace UnityEngine
 {
 	public static class Random
 	{
-		static int s_Seed = System.Environment.TickCount;
-		static System.Random s_Rng = new System.Random(s_Seed);
+		static System.Random s_Rng = new System.Random();
 
-		// Setting the seed (or calling InitState) restarts the sequence, so a host can make runs repeatable.
-		public static int seed
-		{
-			get { return s_Seed; }
-			set { InitState(value); }
-		}
-
+		// Calling InitState restarts the sequence, so a host can make runs repeatable.
 		public static void InitState(int seed)
 		{
-			s_Seed = seed;
 			s_Rng = new System.Random(seed);
 		}
 

@@ -19,13 +19,7 @@ namespace UnityEngine.Events
 	{
 		readonly List<UnityAction> listeners = new List<UnityAction> ();
 
-		public int listenerCount { get { return listeners.Count; } }
-
 		public void AddListener (UnityAction call) { listeners.Add (call); }
-
-		public void RemoveListener (UnityAction call) { listeners.Remove (call); }
-
-		public void RemoveAllListeners () { listeners.Clear (); }
 
 		internal override UnityEventBase Copy ()
 		{
@@ -44,13 +38,7 @@ namespace UnityEngine.Events
 	{
 		readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>> ();
 
-		public int listenerCount { get { return listeners.Count; } }
-
 		public void AddListener (UnityAction<T0> call) { listeners.Add (call); }
-
-		public void RemoveListener (UnityAction<T0> call) { listeners.Remove (call); }
-
-		public void RemoveAllListeners () { listeners.Clear (); }
 
 		internal override UnityEventBase Copy ()
 		{
