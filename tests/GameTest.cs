@@ -78,6 +78,22 @@ public abstract class GameTest : IDisposable
 
 	protected static GameObject Named (string name) { return Engine.SceneObjects ().First (go => go.name == name); }
 
+	/// <summary>Runs frames until the condition holds, at most that many seconds.</summary>
+	protected static void WaitUntil (Func<bool> condition, float seconds)
+	{
+		for (float t = 0; !condition (); t += Host.FrameTime) {
+			Assert.True (t < seconds, "waited " + seconds + " s in vain");
+			Host.Wait (Host.FrameTime);
+		}
+	}
+
+	/// <summary>A parameter of the game's audio mixer.</summary>
+	protected static float Mixer (string parameter)
+	{
+		Assert.True (AudioManager.GetInstance ().audioMixer.GetFloat (parameter, out float value), parameter);
+		return value;
+	}
+
 	/// <summary>Scene 0 loads scene 1: the main menu.</summary>
 	protected void ToMenu ()
 	{

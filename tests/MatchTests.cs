@@ -33,22 +33,6 @@ public class MatchTests : GameTest
 
 	static string SpriteOf (string path) { return Ui (path).GetComponent<Image> ().sprite.name; }
 
-	static float Mixer (string name)
-	{
-		float value;
-		Assert.True (Audio.audioMixer.GetFloat (name, out value));
-		return value;
-	}
-
-	/// <summary>Runs frames until the condition holds (at most <paramref name="seconds"/>).</summary>
-	static void WaitUntil (Func<bool> condition, float seconds)
-	{
-		for (float t = 0; !condition (); t += Host.FrameTime) {
-			Assert.True (t < seconds, "waited " + seconds + " s in vain");
-			Host.Wait (Host.FrameTime);
-		}
-	}
-
 	/// <summary>From the menu, a run in which the first opponent that meets the runner tackles him, with no touchdown yet.</summary>
 	void TackleWithoutScore ()
 	{

@@ -452,12 +452,6 @@ public class ProgressTests : GameTest
 
 	static UIFrontPlayerShop Card (int index) { return UIPlayerSelect.GetInstance ().playerHolder.GetChild (index).GetComponent<UIFrontPlayerShop> (); }
 
-	static float Mixer (string parameter)
-	{
-		AudioManager.GetInstance ().audioMixer.GetFloat (parameter, out float value);
-		return value;
-	}
-
 	static string NextSkin (string skin)
 	{
 		string[] cycle = { "european", "african", "asian", "latino" };

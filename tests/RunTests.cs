@@ -141,7 +141,7 @@ public class RunTests : GameTest
 		StartSteering ();
 		FieldSpawner fields = Find<FieldSpawner> ();
 		Field first = fields.GetCurrentField ();
-		RunUntil (() => fields.GetSpawnedField () != first, 10);
+		WaitUntil (() => fields.GetSpawnedField () != first, 10);
 		Field next = fields.GetSpawnedField ();
 		Assert.Same (fields.fieldObjects[FieldOrder ()[1]], next.gameObject);
 		Assert.Equal (first.transform.position.y + FieldSpawner.FIELD_LENGTH, next.transform.position.y, 3);
@@ -151,10 +151,10 @@ public class RunTests : GameTest
 		Assert.Single (wave.Select (Colour).Distinct ());
 		Assert.DoesNotContain (Colour (wave[0]), Clashes (next.name));
 		// Entering it makes it current; the first switches off once he is two sections and 15 past it.
-		RunUntil (() => fields.GetCurrentField () == next, 10);
+		WaitUntil (() => fields.GetCurrentField () == next, 10);
 		Assert.InRange (Player.transform.position.y - next.transform.position.y, -0.4f, 5.8f);
 		Assert.True (first.gameObject.activeSelf);
-		RunUntil (() => !first.gameObject.activeSelf, 20);
+		WaitUntil (() => !first.gameObject.activeSelf, 20);
 		Assert.True (Player.transform.position.y > first.transform.position.y + 2 * FieldSpawner.FIELD_LENGTH + 15);
 		Assert.True (next.gameObject.activeSelf);
 		NoExceptions ();
@@ -381,13 +381,5 @@ public class RunTests : GameTest
 		go.transform.position = at;
 		go.SetActive (true);
 		return go;
-	}
-
-	void RunUntil (Func<bool> done, float seconds)
-	{
-		for (float t = 0; !done (); t += 0.1f) {
-			Assert.True (t < seconds, "timed out");
-			Wait (0.1f);
-		}
 	}
 }

@@ -14,23 +14,11 @@ public class ServicesTests : GameTest
 {
 	// ---- helpers ----
 
-	void WaitFor (Func<bool> done, float maxSeconds)
-	{
-		for (float t = 0; t < maxSeconds && !done (); t += Host.FrameTime) Wait (Host.FrameTime);
-		Assert.True (done (), "condition not reached in " + maxSeconds + " s");
-	}
-
 	/// <summary>From the menu: a run until the first tackler stops the runner (about 3 s in).</summary>
 	void RunUntilTackled ()
 	{
 		Do ("click GameController.StartGame");
-		WaitFor (() => GameController.isTackled, 10);
-	}
-
-	static float Mixer (string parameter)
-	{
-		Assert.True (AudioManager.GetInstance ().audioMixer.GetFloat (parameter, out float value), parameter);
-		return value;
+		WaitUntil (() => GameController.isTackled, 10);
 	}
 
 	/// <summary>Whether the UI object of that name (a screen or panel, not a same-named sound) is on.</summary>
@@ -66,7 +54,7 @@ public class ServicesTests : GameTest
 		Assert.Equal (0f, Mixer ("MusicVolume"));
 		Assert.Equal (0f, Mixer ("SfxVolume"));
 		// The second tackle ends the run: banner off, the sixth game's interstitial one second later.
-		WaitFor (() => GameController.GetInstance ().IsGameOver (), 15);
+		WaitUntil (() => GameController.GetInstance ().IsGameOver (), 15);
 		Assert.False (HZBannerAd.IsShown);
 		Wait (1.1f);
 		Assert.Contains ("[Heyzap] showing interstitial", Output);
@@ -111,7 +99,7 @@ public class ServicesTests : GameTest
 		Assert.True (Everyplay.IsRecording ());
 		Assert.True (Everyplay.FaceCamSessionRunning);
 		Assert.False (Everyplay.FaceCamPreviewVisible);
-		WaitFor (() => GameController.isTackled, 10);
+		WaitUntil (() => GameController.isTackled, 10);
 		Do ("click UITackled.GiveUp", "wait 1.4");
 		Assert.True (Everyplay.IsRecording ());
 		Wait (0.2f);
@@ -176,7 +164,7 @@ public class ServicesTests : GameTest
 	[Fact]
 	public void Job23_AudioSetUpOnceMutesGroupsAndPlaysTheRun ()
 	{
-		WaitFor (() => AudioManager.GetInstance () != null, 2);
+		WaitUntil (() => AudioManager.GetInstance () != null, 2);
 		Assert.Equal (0f, AudioListener.volume);
 		Wait (0.3f);
 		Assert.Equal (1f, AudioListener.volume);
@@ -249,7 +237,7 @@ public class ServicesTests : GameTest
 		// A weak kick falls short: game over after 2 s, then the button reloads the scene.
 		Do ("click ChallangeKickController.ActionButton");
 		Assert.Equal ("POWER", Info ());
-		WaitFor (() => power.fillAmount < 0.15f, 3);
+		WaitUntil (() => power.fillAmount < 0.15f, 3);
 		Do ("click ChallangeKickController.ActionButton", "click ChallangeKickController.ActionButton");
 		int overs = Sound ("GameOver").playCount;
 		Wait (1.9f);
@@ -437,7 +425,7 @@ public class ServicesTests : GameTest
 		Do ("key Escape", "wait 0.05");
 		Assert.False (Active ("Pause"));
 		Assert.Equal (1f, Time.timeScale);
-		WaitFor (() => GameController.isTackled, 10);
+		WaitUntil (() => GameController.isTackled, 10);
 		Do ("key Escape", "wait 0.05");
 		Assert.True (GameController.GetInstance ().IsGameOver ());
 		Assert.True (Active ("GameOver"));
@@ -460,9 +448,9 @@ public class ServicesTests : GameTest
 		Image power = Bar ("PowerBar");
 		Assert.Equal (1f, Rate (power), 2);
 		for (int goal = 1; goal <= 2; goal++) {
-			WaitFor (() => power.fillAmount > 0.8f, 3);
+			WaitUntil (() => power.fillAmount > 0.8f, 3);
 			Do ("click ChallangeKickController.ActionButton");
-			WaitFor (() => Bar ("AimBar").fillAmount > 0.85f, 3);
+			WaitUntil (() => Bar ("AimBar").fillAmount > 0.85f, 3);
 			Do ("click ChallangeKickController.ActionButton", "wait 0.3");
 			// In flight the button does nothing: no new round.
 			Do ("click ChallangeKickController.ActionButton");
@@ -482,7 +470,7 @@ public class ServicesTests : GameTest
 	/// <summary>A bar's fill speed per second, measured over one frame away from its ends.</summary>
 	float Rate (Image bar)
 	{
-		WaitFor (() => bar.fillAmount > 0.1f && bar.fillAmount < 0.85f, 3);
+		WaitUntil (() => bar.fillAmount > 0.1f && bar.fillAmount < 0.85f, 3);
 		float before = bar.fillAmount;
 		Wait (Host.FrameTime);
 		return Mathf.Abs (bar.fillAmount - before) / Host.FrameTime;
