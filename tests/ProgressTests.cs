@@ -11,9 +11,12 @@ using Xunit;
 
 public class ProgressTests : GameTest
 {
-	const string RemoveAdsId = "com.ixbedor.touchdownhero2.removeads";
-	const string UnlockAllId = "com.ixbedor.touchdownhero2.unlockall";
-	const string BoostId = "com.ixbedor.touchdownhero2.boost.";
+	// The products as the inventory lists them (the ids the scripts buy).
+	static string Product (string suffix) { return Unibiller.AllPurchasableItems.Single (i => i.Id.EndsWith ("." + suffix)).Id; }
+
+	static string RemoveAdsId { get { return Product ("removeads"); } }
+
+	static string UnlockAllId { get { return Product ("unlockall"); } }
 
 	[Fact]
 	public void Job12_FirstLaunchUnlocksStartersAndAFinishedRunUnlocksTeamsAndAwayKit ()
@@ -312,7 +315,7 @@ public class ProgressTests : GameTest
 		Assert.False (Named ("LoadingIAP").activeSelf);
 		Assert.False (Flag ("AdsRemoved") || Flag ("UnlockAll") || Flag ("buffalo") || Flag ("buffalo_boosted"));
 		Assert.Equal (1, PlayerUnlocker.GetInstance ().GetUnlockedTeamsAmount ());
-		Assert.Equal (0, Unibiller.GetPurchaseCount (RemoveAdsId) + Unibiller.GetPurchaseCount (UnlockAllId) + Unibiller.GetPurchaseCount (BoostId + "buffalo"));
+		Assert.Equal (0, Unibiller.GetPurchaseCount (RemoveAdsId) + Unibiller.GetPurchaseCount (UnlockAllId) + Unibiller.GetPurchaseCount (Product ("boost.buffalo")));
 		Assert.True (Find<UIOptions> ().removeAds.activeSelf);
 
 		// Nothing bought, nothing to restore: the overlay still closes.
@@ -327,7 +330,7 @@ public class ProgressTests : GameTest
 	public void Billing_PaidBoostAndUnlockAllGrantOnlyTheirOwnThingAndAnOwnedOneNeedsNoNewPayment ()
 	{
 		OpenPlayerSelect ();
-		Unibiller.SetPaidForTest (BoostId + "buffalo");
+		Unibiller.SetPaidForTest (Product ("boost.buffalo"));
 		Do ("click UIPlayerSelect.ButtonRight", "wait 0.2", "click UIPlayerSelect.ShowBoost", "click UIPlayerSelect.BoostIAP");
 		Assert.True (Flag ("buffalo") && Flag ("buffalo_boosted") && Flag ("AdsRemoved"));
 		Assert.False (Flag ("UnlockAll") || Flag ("miami") || Flag ("default_boosted"));
