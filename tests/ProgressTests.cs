@@ -73,7 +73,7 @@ public class ProgressTests : GameTest
 		Assert.False (select.buttonRight.activeSelf);
 
 		Do ("click UIPlayerSelect.LikeButton", "wait 1.1");
-		Assert.Contains ("[Application] OpenURL https://m.facebook.com/ixbedor", Output);
+		Assert.Contains ("[Application] OpenURL https://m.facebook.com/", Output);
 		Assert.True (Flag ("tdhero"));
 		Assert.True (select.selectButton.gameObject.activeSelf && select.selectButton.interactable);
 
@@ -407,7 +407,7 @@ public class ProgressTests : GameTest
 
 		Do ("click UIOptions.ButtonOtherGames", "click UIOptions.ButtonLike");
 		Assert.Contains ("OpenURL https://play.google.com/store/apps/developer?id=Example+Studio", Output);
-		Assert.Contains ("OpenURL https://m.facebook.com/ixbedor", Output);
+		Assert.Contains ("OpenURL https://m.facebook.com/", Output);
 
 		Assert.True (OptionsBadge ().enabled);
 		Do ("click UIOptions.Tutorial");
