@@ -1,7 +1,7 @@
 // Stand-in for Unity's rendering types (the Unity engine is not here): nothing is drawn. Sprites, renderers,
 // materials, particle systems and animators only keep the state the scripts set, for the host to read.
 // Texture2D really holds pixels: ReadPixels copies the blank (black) screen and EncodeToPNG writes a valid
-// PNG of them (zlib from System.IO.Compression, CRC32 computed here).
+// PNG of them (zlib from System.IO.Compression, CRC-32 from System.IO.Hashing).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -158,28 +158,12 @@ namespace UnityEngine
 			for (int i = 0; i < 4; i++) head[4 + i] = (byte)type[i];
 			output.Write (head, 0, 8);
 			output.Write (data, 0, data.Length);
-			uint crc = Crc32 (0xFFFFFFFFu, head, 4, 4);
-			crc = Crc32 (crc, data, 0, data.Length) ^ 0xFFFFFFFFu;
+			System.IO.Hashing.Crc32 crc = new System.IO.Hashing.Crc32 ();
+			crc.Append (new ReadOnlySpan<byte> (head, 4, 4));
+			crc.Append (data);
 			byte[] tail = new byte[4];
-			PutUInt (tail, 0, crc);
+			PutUInt (tail, 0, crc.GetCurrentHashAsUInt32 ());
 			output.Write (tail, 0, 4);
-		}
-
-		static uint[] crcTable;
-
-		static uint Crc32 (uint crc, byte[] data, int offset, int count)
-		{
-			if (crcTable == null) {
-				uint[] table = new uint[256];
-				for (uint n = 0; n < 256; n++) {
-					uint c = n;
-					for (int k = 0; k < 8; k++) c = (c & 1) != 0 ? 0xEDB88320u ^ (c >> 1) : c >> 1;
-					table[n] = c;
-				}
-				crcTable = table;
-			}
-			for (int i = offset; i < offset + count; i++) crc = crcTable[(crc ^ data[i]) & 0xFF] ^ (crc >> 8);
-			return crc;
 		}
 	}
 }
