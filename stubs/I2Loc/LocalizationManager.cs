@@ -1,9 +1,11 @@
 // Stand-in for the I2 Localization asset (not served): LocalizationManager reads the terms file
 // I2Languages.csv through Resources.Load("I2Languages") (first line "Key,<language>,...", one term a line,
-// fields with commas double-quoted, "" inside quotes is a quote) and answers terms in the current language.
+// fields with commas double-quoted; read with the framework's TextFieldParser) and answers terms in the
+// current language.
 // A missing term gives null, as the real asset does; an unknown language name leaves the language unchanged.
 using System.Collections.Generic;
-using System.Text;
+using System.IO;
+using Microsoft.VisualBasic.FileIO;
 using UnityEngine;
 
 namespace I2.Loc
@@ -45,36 +47,21 @@ namespace I2.Loc
 				Debug.LogWarning ("[I2.Loc] Resources/I2Languages not found");
 				return false;
 			}
-			List<List<string>> rows = ParseCsv (asset.text);
-			languages = rows.Count > 0 ? rows[0].GetRange (1, rows[0].Count - 1) : new List<string> ();
+			List<string[]> rows = ParseCsv (asset.text);
+			languages = rows.Count > 0 ? new List<string> (rows[0][1..]) : new List<string> ();
 			terms = new Dictionary<string, string[]> ();
 			for (int i = 1; i < rows.Count; i++)
-				if (rows[i].Count > 0 && rows[i][0] != "") terms[rows[i][0]] = rows[i].GetRange (1, rows[i].Count - 1).ToArray ();
+				if (rows[i].Length > 0 && rows[i][0] != "") terms[rows[i][0]] = rows[i][1..];
 			return true;
 		}
 
-		static List<List<string>> ParseCsv (string text)
+		static List<string[]> ParseCsv (string text)
 		{
-			List<List<string>> rows = new List<List<string>> ();
-			List<string> row = new List<string> ();
-			StringBuilder field = new StringBuilder ();
-			bool quoted = false, any = false;
-			for (int i = 0; i < text.Length; i++) {
-				char c = text[i];
-				if (quoted) {
-					if (c != '"') field.Append (c);
-					else if (i + 1 < text.Length && text[i + 1] == '"') { field.Append ('"'); i++; }
-					else quoted = false;
-				} else if (c == '"') { quoted = true; any = true; }
-				else if (c == ',') { row.Add (field.ToString ()); field.Clear (); any = true; }
-				else if (c == '\n' || c == '\r') {
-					if (any || field.Length > 0) { row.Add (field.ToString ()); rows.Add (row); }
-					row = new List<string> ();
-					field.Clear ();
-					any = false;
-				} else { field.Append (c); any = true; }
+			List<string[]> rows = new List<string[]> ();
+			using (TextFieldParser parser = new TextFieldParser (new StringReader (text)) { HasFieldsEnclosedInQuotes = true, TrimWhiteSpace = false }) {
+				parser.SetDelimiters (",");
+				while (!parser.EndOfData) rows.Add (parser.ReadFields ());
 			}
-			if (any || field.Length > 0) { row.Add (field.ToString ()); rows.Add (row); }
 			return rows;
 		}
 	}
