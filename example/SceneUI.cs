@@ -1,8 +1,8 @@
 // Scene 0 "00_Loading", and the UI half of scene 1 "01_StandardGame": its screens (UIController and every
 // canvas it names, each with an Animator), its singletons (audio, skins, sprites data, unlocker, social, ads,
 // replay, notifications, billing, analytics, share, native alert), the shop card prefab and the audio mixer.
-// The player select screen is a prefab instance in the scene: UILoadShopData runs in edit mode, and ticking
-// its load and position flags there filled the holder with the cards from TDH2SHOP.csv, which the scene keeps
+// On the player select screen, UILoadShopData runs in edit mode: ticking its load and position flags there
+// filled the holder with the cards from TDH2SHOP.csv, which the scene keeps
 // (at play time UIPlayerSelect.Start counts the holder's children, so the cards must be there before it).
 using System.Reflection;
 using UnityEngine;
@@ -111,9 +111,7 @@ public static partial class Scenes
 		UiButton ("LeaderboardsButton", menu, c.ShowSocial);
 		unlocker.uiNewBadge = newBadge;
 
-		GameObject select = Object.Instantiate (Prefab ("UI/PlayerSelect", UiPlayerSelect));
-		select.name = "PlayerSelect";
-		select.transform.SetParent (ui, false);
+		GameObject select = UiPlayerSelect (ui);
 		UIPlayerSelect playerSelect = select.GetComponent<UIPlayerSelect> ();
 		// The chosen team's figure that player select dresses (the runner itself is made at run time by PlayerSpawner).
 		Transform figure = Kit.Go ("SelectedPlayer").transform;
@@ -259,11 +257,11 @@ public static partial class Scenes
 		c.customize = playerSelect.customizePanel; c.unlockAll = playerSelect.unlockAllPopUp; c.boost = playerSelect.boostPopUp;
 	}
 
-	/// <summary>The player select screen (saved inactive), its cards loaded in the editor. Its buttons reach the
-	/// screen through GetInstance, since this is the prefab and the scene holds a copy.</summary>
-	static GameObject UiPlayerSelect ()
+	/// <summary>The player select screen (saved inactive), its cards loaded in the editor.</summary>
+	static GameObject UiPlayerSelect (Transform parent)
 	{
-		GameObject root = UiCanvas ("PlayerSelect", null, false);
+		GameObject root = UiCanvas ("PlayerSelect", parent, false);
+		UIPlayerSelect s = root.Add<UIPlayerSelect> ();
 		Transform t = root.transform;
 		GameObject scroll = Kit.UI ("ScrollRect", t).At (0, 200);
 		RectTransform center = (RectTransform)Kit.UI ("Center", scroll.transform).transform;
@@ -277,14 +275,14 @@ public static partial class Scenes
 		Text best = Kit.Label ("BestScoreText", t, "0");
 		Text total = Kit.Label ("TotalText", t, "0");
 		Transform basic = Kit.UI ("BasicButtons", t).transform;
-		Button selectButton = UiButton ("SelectButton", basic, () => UIPlayerSelect.GetInstance ().SelectButton ());
+		Button selectButton = UiButton ("SelectButton", basic, s.SelectButton);
 		Text selectText = Kit.Label ("SelectText", selectButton.transform, "SELECT");
-		Button like = UiButton ("LikeButton", basic, () => UIPlayerSelect.GetInstance ().LikeButton ());
-		Button customize = UiButton ("CustomizeButton", basic, () => UIPlayerSelect.GetInstance ().CustomizeButton ());
-		GameObject buttonLeft = UiButton ("ButtonLeft", basic, () => UIPlayerSelect.GetInstance ().ButtonLeft ()).gameObject;
-		GameObject buttonRight = UiButton ("ButtonRight", basic, () => UIPlayerSelect.GetInstance ().ButtonRight ()).gameObject;
-		GameObject boostFlag = UiButton ("BoostFlag", basic, () => UIPlayerSelect.GetInstance ().ShowBoost ()).gameObject;
-		GameObject unlockAllFlag = UiButton ("UnlockAllFlag", basic, () => UIPlayerSelect.GetInstance ().ShowUnlockAll ()).gameObject;
+		Button like = UiButton ("LikeButton", basic, s.LikeButton);
+		Button customize = UiButton ("CustomizeButton", basic, s.CustomizeButton);
+		GameObject buttonLeft = UiButton ("ButtonLeft", basic, s.ButtonLeft).gameObject;
+		GameObject buttonRight = UiButton ("ButtonRight", basic, s.ButtonRight).gameObject;
+		GameObject boostFlag = UiButton ("BoostFlag", basic, s.ShowBoost).gameObject;
+		GameObject unlockAllFlag = UiButton ("UnlockAllFlag", basic, s.ShowUnlockAll).gameObject;
 		GameObject boosted = Kit.Picture ("BoostedIcons", basic, "BoostedIcons").gameObject;
 		UiButton ("BackButton", basic, () => UIController.GetInstance ().HidePlayerSelect ());
 
@@ -292,29 +290,29 @@ public static partial class Scenes
 		Text nameCustomize = Kit.Label ("NameText", custom);
 		Text locked = Kit.Label ("LockedText", custom);
 		Text homeAway = Kit.Label ("HomeAwayText", custom);
-		UnityAction toggleHomeAway = () => { UIPlayerSelect.GetInstance ().ToggleHomeAway (); UIPlayerSelect.GetInstance ().customizePanel.GetComponent<UIPlayerCustomize> ().UpdateHomeAwayText (); };
+		UnityAction toggleHomeAway = () => { s.ToggleHomeAway (); s.customizePanel.GetComponent<UIPlayerCustomize> ().UpdateHomeAwayText (); };
 		Button homeAwayLeft = UiButton ("HomeAwayLeft", custom, toggleHomeAway), homeAwayRight = UiButton ("HomeAwayRight", custom, toggleHomeAway);
-		UiButton ("SkinLeft", custom, () => UIPlayerSelect.GetInstance ().SkinColorPrevious ());
-		UiButton ("SkinRight", custom, () => UIPlayerSelect.GetInstance ().SkinColorNext ());
-		UiButton ("SleeveLeft", custom, () => UIPlayerSelect.GetInstance ().SleevePrevious ());
-		UiButton ("SleeveRight", custom, () => UIPlayerSelect.GetInstance ().SleeveNext ());
-		UiButton ("SleeveToggle", custom, () => UIPlayerSelect.GetInstance ().ToggleSleeves ());
-		UiButton ("DoneButton", custom, () => UIPlayerSelect.GetInstance ().EndCustomizationButton ());
+		UiButton ("SkinLeft", custom, s.SkinColorPrevious);
+		UiButton ("SkinRight", custom, s.SkinColorNext);
+		UiButton ("SleeveLeft", custom, s.SleevePrevious);
+		UiButton ("SleeveRight", custom, s.SleeveNext);
+		UiButton ("SleeveToggle", custom, s.ToggleSleeves);
+		UiButton ("DoneButton", custom, s.EndCustomizationButton);
 		custom.gameObject.Add<UIPlayerCustomize> (p => { p.homeAwayLeft = homeAwayLeft; p.homeAwayRight = homeAwayRight; p.lockedText = locked; p.unlockedText = homeAway; });
 
 		Transform boost = Kit.UI ("BoostPopUp", t, false).transform;
 		Text boostTitle = Kit.Label ("BoostTitle", boost);
 		Text nameBoost = Kit.Label ("NameText", boost);
-		Button boostBuy = UiButton ("BoostPurchaseButton", boost, () => UIPlayerSelect.GetInstance ().BoostIAP ());
+		Button boostBuy = UiButton ("BoostPurchaseButton", boost, s.BoostIAP);
 		Text boostPrice = Kit.Label ("BoostPrice", boostBuy.transform);
-		UiButton ("CloseButton", boost, () => UIPlayerSelect.GetInstance ().HideBoost ());
+		UiButton ("CloseButton", boost, s.HideBoost);
 		Transform all = Kit.UI ("UnlockAllPopUp", t, false).transform;
 		Kit.Label ("UnlockAllTitle", all, "UNLOCK ALL");
-		Button allBuy = UiButton ("UnlockAllPurchaseButton", all, () => UIPlayerSelect.GetInstance ().UnlockAllIAP ());
+		Button allBuy = UiButton ("UnlockAllPurchaseButton", all, s.UnlockAllIAP);
 		Text allPrice = Kit.Label ("UnlockAllPrice", allBuy.transform);
-		UiButton ("CloseButton", all, () => UIPlayerSelect.GetInstance ().HideUnlockAll ());
+		UiButton ("CloseButton", all, s.HideUnlockAll);
 
-		root.Add<UIPlayerSelect> (s => {
+		{
 			s.scrollRect = scroll.Add<ScrollRect> (); s.scrollRectCanvasGroup = scroll.Add<CanvasGroup> ();
 			s.playerHolder = (RectTransform)holder.transform; s.center = center; s.badgeImage = badge; s.newBadgeAway = newAway;
 			s.nameText = name; s.nameTextCustomize = nameCustomize; s.nameTextBoost = nameBoost; s.requirementsText = requirements;
@@ -325,7 +323,7 @@ public static partial class Scenes
 			s.buttonLeft = buttonLeft; s.buttonRight = buttonRight;
 			s.newBadge = Kit.Sprite ("BadgeNew"); s.mvpBadge = Kit.Sprite ("BadgeMvp"); s.superstarBadge = Kit.Sprite ("BadgeSuperstar");
 			s.championBadge = Kit.Sprite ("BadgeChampion"); s.legendBadge = Kit.Sprite ("BadgeLegend"); s.hallOfFameBadge = Kit.Sprite ("BadgeHallOfFame");
-		});
+		}
 
 		// The editor's part: UILoadShopData runs in edit mode, and ticking load and position loads and lays out the cards.
 		Kit.Settle (Kit.Tree (root));
@@ -333,7 +331,7 @@ public static partial class Scenes
 		shop.position = true;
 		typeof (UILoadShopData).GetMethod ("Update", BindingFlags.Instance | BindingFlags.NonPublic).Invoke (shop, null);
 		typeof (UIPlayerSelect).GetField ("playersArray", BindingFlags.Instance | BindingFlags.NonPublic)
-			.SetValue (root.GetComponent<UIPlayerSelect> (), holder.GetComponentsInChildren<UIFrontPlayerShop> (true));
+			.SetValue (s, holder.GetComponentsInChildren<UIFrontPlayerShop> (true));
 		return root;
 	}
 
