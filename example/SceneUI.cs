@@ -57,7 +57,7 @@ public static partial class Scenes
 		// Singletons (DontDestroyOnLoad roots), built first so they wake before the screens.
 		Transform am = Kit.Go ("AudioManager").transform;
 		am.gameObject.Add<AudioManager> (a => {
-			a.audioMixer = Mixer (); a.music = UiSound ("Music", am, true);
+			a.audioMixer = Mixer (); a.music = UiSound ("Music", am, true); a.music.playOnAwake = true;
 			a.crowd = UiSound ("Crowd", am, true); a.crowdCheer = UiSound ("CrowdCheer", am);
 			a.gameOver = UiSound ("GameOver", am); a.touchdown = UiSound ("Touchdown", am); a.wooBooDoo = UiSound ("WooBooDoo", am);
 			a.collision1 = UiSound ("Collision1", am); a.collision2 = UiSound ("Collision2", am); a.collisionSkill = UiSound ("CollisionSkill", am);

@@ -172,9 +172,12 @@ public class ServicesTests : GameTest
 		Assert.Equal ("true", PlayerPrefs.GetString ("sfx"));
 		Assert.Equal ("true", PlayerPrefs.GetString ("music"));
 		AudioManager first = AudioManager.GetInstance ();
+		Assert.True (first.music.isPlaying && first.music.loop);
 		Do ("click UIMainMenu.PlayStandard", "wait 0.1");
 		Assert.Same (first, AudioManager.GetInstance ());
 		Assert.Single (Engine.SceneObjects (), g => g.name == "AudioManager");
+		Assert.Single (Engine.SceneObjects (), g => g.name == "Music" && g.GetComponent<AudioSource> ().isPlaying);
+		Assert.True (first.music.isPlaying);
 		// The player turns sfx off; pausing mutes music only and leaves the choice saved, unpausing restores music.
 		Do ("click AudioManager.MuteSound");
 		Assert.Equal (-100f, Mixer ("SfxVolume"));

@@ -1,6 +1,7 @@
 // Stand-in for Unity's audio (the Unity engine is not here): no sound is made. AudioSource keeps whether
-// it plays, how often it was started, pitch, volume and loop; AudioListener its master volume; AudioMixer
-// the values of the parameters the host exposes (SetFloat/GetFloat on unknown names fail, as in Unity).
+// it plays, how often it was started, pitch, volume and loop, and starts itself on waking where the scene
+// sets playOnAwake; AudioListener keeps its master volume; AudioMixer the values of the parameters the host
+// exposes (SetFloat/GetFloat on unknown names fail, as in Unity).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -18,6 +19,8 @@ namespace UnityEngine
 		public float pitch = 1f;
 		public float volume = 1f;
 		public bool loop;
+		/// <summary>Set in the scene: the source starts itself when its object wakes (the engine calls Play).</summary>
+		public bool playOnAwake;
 
 		/// <summary>How many times Play started this source (for the host to read).</summary>
 		public int playCount { get; private set; }

@@ -222,6 +222,7 @@ namespace UnityEngine
 			foreach (Component c in go.components.ToArray ()) {
 				if (!go.activeInHierarchy) return;
 				if (c is MonoBehaviour mb && !mb.destroyed) Wake (mb);
+				else if (c is AudioSource source && source.playOnAwake && source.clip != null && source.enabled) source.Play ();
 			}
 		}
 
