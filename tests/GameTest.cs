@@ -1,6 +1,7 @@
 // Test base: a new launch of the game in the same process (engine, stand-ins and saved prefs all fresh),
 // driven through the start's own commands; the output of the run is captured for asserts.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -86,6 +87,20 @@ public abstract class GameTest : IDisposable
 			Host.Wait (Host.FrameTime);
 		}
 	}
+
+	protected static GameObject Player { get { return GameController.GetInstance ().GetPlayer (); } }
+
+	/// <summary>The sound of that name (not a same-named UI object).</summary>
+	protected static AudioSource Sound (string name) { return Engine.SceneObjects ().Select (g => g.name == name ? g.GetComponent<AudioSource> () : null).Single (a => a != null); }
+
+	/// <summary>The opponents on the field.</summary>
+	protected static List<GameObject> Opponents ()
+	{
+		return Engine.SceneObjects ().Where (g => g.activeInHierarchy && g.tag == "Opponent").ToList ();
+	}
+
+	/// <summary>An opponent's colour, from its object name ("OpponentRed(Clone)", "OpponentBigRed(Clone)").</summary>
+	protected static string Colour (GameObject opponent) { return opponent.name.Replace ("(Clone)", "").Replace ("Opponent", "").Replace ("Big", ""); }
 
 	/// <summary>A parameter of the game's audio mixer.</summary>
 	protected static float Mixer (string parameter)

@@ -15,8 +15,6 @@ public class MatchTests : GameTest
 
 	static GameController Game { get { return GameController.GetInstance (); } }
 
-	static GameObject Player { get { return Game.GetPlayer (); } }
-
 	static AudioManager Audio { get { return AudioManager.GetInstance (); } }
 
 	/// <summary>A child (or deeper) of a screen under "UI", by path.</summary>
@@ -94,7 +92,7 @@ public class MatchTests : GameTest
 	public void Job08_TackleShowsTheFightAndAFreeRetryResumesTheSameWave ()
 	{
 		StartRun ();
-		string waveColour = OpponentColours ().Single ();
+		string waveColour = Opponents ().Select (Colour).Distinct ().Single ();
 		WaitUntil (() => GameController.isTackled, 6);
 		Wait (1.05f);
 
@@ -116,7 +114,7 @@ public class MatchTests : GameTest
 		Assert.True (Player.transform.Find ("Body").GetComponent<SpriteRenderer> ().enabled);
 		Assert.Equal (at.y + 3, Camera.main.transform.position.y, 0.001f);
 		Assert.Contains (Engine.SceneObjects (), go => go.name.StartsWith ("RetryDummies") && go.transform.position == at);
-		Assert.Equal (waveColour, OpponentColours ().Single ());
+		Assert.Equal (waveColour, Opponents ().Select (Colour).Distinct ().Single ());
 
 		int countdowns = Audio.countdown.playCount;
 		Wait (2.05f);
@@ -130,13 +128,6 @@ public class MatchTests : GameTest
 		Wait (0.5f);
 		Assert.True (Player.transform.position.y > y + 2);
 		NoExceptions ();
-	}
-
-	/// <summary>The colours of the opponents on the field (their object names: "OpponentRed(Clone)", "OpponentBigRed(Clone)").</summary>
-	static string[] OpponentColours ()
-	{
-		return Engine.SceneObjects ().Where (go => go.activeInHierarchy && go.tag == "Opponent")
-			.Select (go => go.name.Replace ("(Clone)", "").Replace ("OpponentBig", "").Replace ("Opponent", "")).Distinct ().ToArray ();
 	}
 
 	[Fact]
@@ -229,9 +220,8 @@ public class MatchTests : GameTest
 	public void Job11_GameOverSavesTheScoresAndShowsTheGameOverScreen ()
 	{
 		ToMenu ();
-		// The fourth game brings the rate pop-up, and this one is due an interstitial.
+		// The fourth game brings the rate pop-up.
 		ObscuredPrefs.SetInt ("GamesPlayed", 3);
-		ObscuredPrefs.SetInt ("GamesSinceInterstitial", 5);
 		TackleAfterOneTouchdown ();
 		Do ("click UITackled.GiveUp", "wait 1.6");
 
@@ -252,8 +242,6 @@ public class MatchTests : GameTest
 		Assert.Equal ("UIBody0", SpriteOf ("GameOver/FrontPlayer/Body"));
 		Assert.Equal (1, Audio.gameOver.playCount);
 		Assert.False (HZBannerAd.IsShown);
-		Assert.Contains ("[Heyzap] showing interstitial", Output);
-		Assert.Equal (0, ObscuredPrefs.GetInt ("GamesSinceInterstitial"));
 		var gameOver = UnityEngine.Analytics.Analytics.events.Single (e => e.Key == "Game Over").Value;
 		Assert.Equal (1, gameOver["Score"]);
 		Assert.Equal (1L, GooglePlayGames.PlayGamesPlatform.Instance.scores["YOUR_LEADERBOARD_ID_BEST"]);

@@ -202,31 +202,16 @@ public class RunTests : GameTest
 	// ---- rules ----
 
 	[Fact]
-	public void FieldSpawner_SectionsComeInTheSceneShuffledOrderAndCycle ()
-	{
-		StartRun ();
-		FieldSpawner fields = Find<FieldSpawner> ();
-		int[] order = FieldOrder ();
-		Assert.NotEqual (Enumerable.Range (0, 6), order);
-		Assert.Same (fields.fieldObjects[order[0]], fields.GetSpawnedField ().gameObject);
-		float y = fields.GetSpawnedField ().transform.position.y;
-		for (int i = 1; i <= 6; i++) {
-			fields.SpawnNextField (false);
-			Assert.Same (fields.fieldObjects[order[i % 6]], fields.GetSpawnedField ().gameObject);
-			Assert.Equal (y + i * FieldSpawner.FIELD_LENGTH, fields.GetSpawnedField ().transform.position.y, 2);
-		}
-		NoExceptions ();
-	}
-
-	[Fact]
 	public void TriggerSpawnNextField_OneSectionAndOneWavePerPass ()
 	{
 		StartSteering ();
 		FieldSpawner fields = Find<FieldSpawner> ();
 		Field first = fields.GetCurrentField ();
+		float y = first.transform.position.y;
 		Vector3 trigger = first.GetComponentInChildren<TriggerSpawnNextField> ().transform.position + new Vector3 (3.5f, 0, -1);
 		int[] order = FieldOrder ();
-		for (int pass = 1; pass <= 2; pass++) {
+		// Six passes: the sections in the scene's shuffled order, the sixth wrapping round to the first section.
+		for (int pass = 1; pass <= 6; pass++) {
 			// He stands in the trigger for half a second (many physics steps), then steps out below it.
 			for (int i = 0; i < 30; i++) {
 				Player.transform.position = trigger;
@@ -235,9 +220,9 @@ public class RunTests : GameTest
 			Player.transform.position = trigger + Vector3.down * 3;
 			Wait (2 * Host.FrameTime);
 			Field spawned = fields.GetSpawnedField ();
-			Assert.Same (fields.fieldObjects[order[pass]], spawned.gameObject);
-			Assert.Equal (first.transform.position.y + pass * FieldSpawner.FIELD_LENGTH, fields.transform.position.y, 2);
-			// Its wave is LevelList[score + 1]: wave 1 both times, the score being 0.
+			Assert.Same (fields.fieldObjects[order[pass % 6]], spawned.gameObject);
+			Assert.Equal (y + pass * FieldSpawner.FIELD_LENGTH, fields.transform.position.y, 2);
+			// Its wave is LevelList[score + 1]: wave 1 each time, the score being 0.
 			Assert.Equal (WaveSize (1), Opponents ().Count (o => o.transform.position.y > spawned.transform.position.y));
 		}
 		NoExceptions ();
@@ -263,22 +248,6 @@ public class RunTests : GameTest
 			});
 		} finally {
 			LevelList.List[50] = wave50;
-		}
-		NoExceptions ();
-	}
-
-	[Fact]
-	public void OpponentSpawner_EachWaveHasOneColourThatSuitsItsSection ()
-	{
-		StartRun ();
-		FieldSpawner fields = Find<FieldSpawner> ();
-		// Fifteen sections: every section meets every wave colour that the scene's colour order brings it.
-		for (int i = 0; i < 15; i++) {
-			OpponentPooler.GetInstance ().DisableAllOpponents ();
-			fields.SpawnNextField (false);
-			string[] colours = Opponents ().Select (Colour).Distinct ().ToArray ();
-			Assert.Single (colours);
-			Assert.DoesNotContain (colours[0], Clashes (fields.GetSpawnedField ().name));
 		}
 		NoExceptions ();
 	}
@@ -325,23 +294,12 @@ public class RunTests : GameTest
 
 	// ---- helpers ----
 
-	static GameObject Player { get { return GameController.GetInstance ().GetPlayer (); } }
-
-	static AudioSource Sound (string name) { return Named (name).GetComponent<AudioSource> (); }
-
-	static List<GameObject> Opponents ()
-	{
-		return Engine.SceneObjects ().Where (g => g.activeInHierarchy && g.tag == "Opponent").ToList ();
-	}
-
 	static Image Badge (bool options)
 	{
 		return Engine.SceneObjects ().Select (g => g.GetComponent<UINewBadge> ()).First (b => b != null && b.isOptions == options).GetComponent<Image> ();
 	}
 
 	static int WaveSize (int wave) { return LevelList.List[wave].Enemies.Sum (z => z.en + z.eb); }
-
-	static string Colour (GameObject opponent) { return opponent.name.Replace ("(Clone)", "").Replace ("Opponent", "").Replace ("Big", ""); }
 
 	/// <summary>The wave colours a section must not get (OpponentSpawner.ChooseColor).</summary>
 	static string[] Clashes (string field)

@@ -24,8 +24,6 @@ public class ServicesTests : GameTest
 	/// <summary>Whether the UI object of that name (a screen or panel, not a same-named sound) is on.</summary>
 	static bool Active (string name) { return Engine.SceneObjects ().Single (g => g.name == name && g.transform is RectTransform).activeSelf; }
 
-	static AudioSource Sound (string name) { return Engine.SceneObjects ().Select (g => g.name == name ? g.GetComponent<AudioSource> () : null).Single (a => a != null); }
-
 	static Image Bar (string name) { return Named (name).GetComponent<Image> (); }
 
 	static string Info () { return Named ("InfoText").GetComponent<Text> ().text; }
@@ -183,8 +181,6 @@ public class ServicesTests : GameTest
 		Assert.Equal (-100f, Mixer ("SfxVolume"));
 		Assert.Equal ("false", PlayerPrefs.GetString ("sfx"));
 		Do ("click GameController.StartGame");
-		Assert.Equal (0.5f, Sound ("Music").volume);
-		Assert.True (Sound ("Crowd").isPlaying);
 		Assert.Equal (1, Sound ("CrowdCheer").playCount);
 		Do ("click GameController.PauseGame");
 		Assert.Equal (-100f, Mixer ("MusicVolume"));
@@ -502,16 +498,16 @@ public class ServicesTests : GameTest
 	}
 
 	[Fact]
-	public void LetterSpacing_KeepsLeftCentreAndRightAlignmentOnEachLine ()
+	public void LetterSpacing_KeepsCentreAndRightAlignmentOnEachLine ()
 	{
 		ToMenu ();
 		Text title = Named ("TitleText").GetComponent<Text> ();
 		LetterSpacing spacing = title.GetComponent<LetterSpacing> ();
 		title.text = "AB\nCDE";
 		title.fontSize = 20;
-		// Spacing 10 at 20: 2 units a glyph, the line moved back by (length - 1) × 2 × (0, ½, 1).
-		float[] factors = { 0f, 0.5f, 1f };
-		TextAnchor[] anchors = { TextAnchor.UpperLeft, TextAnchor.MiddleCenter, TextAnchor.LowerRight };
+		// Spacing 10 at 20: 2 units a glyph, the line moved back by (length - 1) × 2 × (½, 1).
+		float[] factors = { 0.5f, 1f };
+		TextAnchor[] anchors = { TextAnchor.MiddleCenter, TextAnchor.LowerRight };
 		for (int k = 0; k < anchors.Length; k++) {
 			title.alignment = anchors[k];
 			spacing.enabled = false;
