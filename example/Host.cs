@@ -1,11 +1,13 @@
 // The engine's part of the game, and no more: registers the scenes and prefabs, sets the screen and
 // paths, loads scene 0, runs frames at 60 a second of game time and feeds the commands' input.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Text;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 public static class Host
@@ -55,7 +57,10 @@ public static class Host
 			Input.PressKey ((KeyCode)Enum.Parse (typeof (KeyCode), words[1]));
 			return true;
 		case "click":
-			Click (words[1], words[1..]);
+			Click (words[1]);
+			return true;
+		case "slide":
+			Slide (words[1], float.Parse (words[2], Invariant));
 			return true;
 		case "set":
 			Set (words[1], string.Join (" ", words, 2, words.Length - 2));
@@ -78,42 +83,69 @@ public static class Host
 		return type;
 	}
 
-	static Component Active (Type type)
+	/// <summary>The one active object named NAME (or Parent/NAME) with a component of that kind; null, with a
+	/// line saying so, where none or several are.</summary>
+	static Component Control (string path, Func<Component, bool> kind)
 	{
-		Component c = (Component)UnityEngine.Object.FindObjectOfType (type);
-		if (c == null) throw new InvalidOperationException ("No active " + type.Name);
-		return c;
+		string[] names = path.Split ('/');
+		List<Component> found = new List<Component> ();
+		foreach (GameObject go in Engine.SceneObjects ()) {
+			if (!go.activeInHierarchy || !IsPath (go.transform, names)) continue;
+			Component c = Array.Find (go.GetComponents<Component> (), x => kind (x));
+			if (c != null) found.Add (c);
+		}
+		if (found.Count == 1) return found[0];
+		Console.WriteLine (path + ": " + (found.Count == 0 ? "no active control has that name" : found.Count + " active controls have that name (Parent/NAME picks one)"));
+		return null;
 	}
 
-	/// <summary>What a button's onClick does: calls a public method on the active object of that type.</summary>
-	public static object Click (string target, string[] words)
+	static bool IsPath (Transform t, string[] names)
 	{
-		string[] parts = target.Split ('.');
-		Type type = FindType (parts[0]);
-		MethodInfo method = Array.Find (type.GetMethods (BindingFlags.Public | BindingFlags.Instance),
-			m => m.Name == parts[1] && m.GetParameters ().Length == words.Length - 1);
-		if (method == null) throw new ArgumentException ("No method " + target);
-		ParameterInfo[] parameters = method.GetParameters ();
-		object[] args = new object[parameters.Length];
-		for (int i = 0; i < args.Length; i++) args[i] = Parse (words[i + 1], parameters[i].ParameterType);
+		for (int i = names.Length - 1; i >= 0; i--, t = t.parent)
+			if (t == null || t.name != names[i]) return false;
+		return true;
+	}
+
+	/// <summary>A finger on the active control named NAME: a Button's onClick when it is interactable, an
+	/// EventTrigger's pointer-down entries when it is enabled.</summary>
+	static void Click (string path)
+	{
+		Component control = Control (path, c => c is Button || c is EventTrigger);
+		if (control == null) return;
+		EventTrigger trigger = control as EventTrigger;
 		try {
-			return method.Invoke (Active (type), args);
-		} catch (TargetInvocationException e) {
-			// Unity logs an exception thrown by a button's listener and goes on.
-			Engine.Exceptions.Add (e.InnerException);
-			Debug.LogError (e.InnerException.GetType ().Name + ": " + e.InnerException.Message + " (" + target + ")\n" + e.InnerException.StackTrace);
-			return null;
+			if (trigger == null ? ((Button)control).Press () : trigger.isActiveAndEnabled) {
+				if (trigger != null)
+					foreach (EventTrigger.Entry entry in trigger.triggers)
+						if (entry.eventID == EventTriggerType.PointerDown) entry.callback.Invoke (new BaseEventData ());
+			} else Console.WriteLine (path + ": the control does not take the tap now");
+		} catch (Exception e) {
+			// Unity logs an exception thrown by a control's listener and goes on.
+			Engine.Exceptions.Add (e);
+			Debug.LogError (e.GetType ().Name + ": " + e.Message + " (" + path + ")\n" + e.StackTrace);
 		}
 	}
 
-	/// <summary>What the inspector does: sets a public field of the active object of that type.</summary>
+	/// <summary>A finger drags the active slider named NAME to a value (clamped to its range), firing its onValueChanged.</summary>
+	static void Slide (string path, float value)
+	{
+		Slider slider = (Slider)Control (path, c => c is Slider);
+		if (slider != null) slider.value = value;
+	}
+
+	/// <summary>What the inspector does: sets a public or [SerializeField] field of the active object of that type.</summary>
 	public static void Set (string target, string value)
 	{
 		string[] parts = target.Split ('.');
 		Type type = FindType (parts[0]);
 		FieldInfo field = type.GetField (parts[1], BindingFlags.Public | BindingFlags.Instance | BindingFlags.NonPublic);
-		if (field == null) throw new ArgumentException ("No field " + target);
-		field.SetValue (Active (type), Parse (value, field.FieldType));
+		if (field == null || field.IsDefined (typeof (NonSerializedAttribute)) || !field.IsPublic && field.GetCustomAttribute<SerializeField> () == null) {
+			Console.WriteLine (target + ": the inspector shows no such field");
+			return;
+		}
+		Component c = (Component)UnityEngine.Object.FindObjectOfType (type);
+		if (c == null) throw new InvalidOperationException ("No active " + type.Name);
+		field.SetValue (c, Parse (value, field.FieldType));
 	}
 
 	static object Parse (string text, Type type)

@@ -230,7 +230,7 @@ public static partial class Scenes
 
 		Transform skills = UiCanvas ("SlowMoSkills", ui).transform;
 		UISlowMoSkills skillsUI = skills.gameObject.Add<UISlowMoSkills> ();
-		CanvasGroup[] left = UiSkillButton ("Left", skills), right = UiSkillButton ("Right", skills);
+		CanvasGroup[] left = UiSkillButton ("Left", skills, skillsUI.ButtonSkillDash), right = UiSkillButton ("Right", skills, skillsUI.ButtonSkillDash);
 		GameObject disable = UiButton ("DisableSlowMoButton", skills, skillsUI.DisableSlowMoButton).gameObject;
 		GameObject skillsPause = UiButton ("PauseButton", skills, () => GameController.GetInstance ().PauseGame ()).gameObject;
 		skillsUI.left = left[0].transform.parent.gameObject; skillsUI.right = right[0].transform.parent.gameObject;
@@ -365,11 +365,14 @@ public static partial class Scenes
 		return new[] { body, head, arml, armr, legs };
 	}
 
-	/// <summary>A skill side: the button (EventTrigger, CanvasGroup) and its filling icon; returns both CanvasGroups.</summary>
-	static CanvasGroup[] UiSkillButton (string side, Transform parent)
+	/// <summary>A skill side: the button (EventTrigger with its pointer-down entry wired as the inspector wires it,
+	/// CanvasGroup) and its filling icon; returns both CanvasGroups.</summary>
+	static CanvasGroup[] UiSkillButton (string side, Transform parent, UnityAction action)
 	{
 		GameObject button = Kit.Picture ("SkillButton", Kit.UI (side, parent).transform, "SkillButton").gameObject;
-		button.Add<EventTrigger> ();
+		EventTrigger.Entry down = new EventTrigger.Entry { eventID = EventTriggerType.PointerDown };
+		down.callback.AddListener (data => action ());
+		button.Add<EventTrigger> (t => t.triggers.Add (down));
 		GameObject icon = Kit.Picture ("SkillIcon", button.transform, "SkillDash").gameObject;
 		icon.Add<UISkillIconFill> ();
 		return new[] { button.Add<CanvasGroup> (), icon.Add<CanvasGroup> () };

@@ -68,9 +68,15 @@ public abstract class GameTest : IDisposable
 	/// <summary>Everything the game printed so far.</summary>
 	protected string Output { get { return output.ToString (); } }
 
+	/// <summary>Runs the start's commands; a tap, drag or setting that the start refuses fails the test.</summary>
 	protected void Do (params string[] lines)
 	{
-		foreach (string line in lines) Assert.True (Host.Execute (line), line);
+		foreach (string line in lines) {
+			int before = Output.Length;
+			Assert.True (Host.Execute (line), line);
+			string[] words = line.Split (' ');
+			if (words[0] == "click" || words[0] == "slide" || words[0] == "set") Assert.DoesNotContain (words[1] + ": ", Output.Substring (before));
+		}
 	}
 
 	protected void Wait (float seconds) { Host.Wait (seconds); }
@@ -120,7 +126,16 @@ public abstract class GameTest : IDisposable
 	protected void StartRun ()
 	{
 		ToMenu ();
-		Do ("click GameController.StartGame");
+		Do ("click PlayButton");
+	}
+
+	/// <summary>From the menu, a run that scores one touchdown (godMode), then steers into the opponents and is tackled.</summary>
+	protected void TackleAfterOneTouchdown ()
+	{
+		Do ("click PlayButton");
+		Do ("set PlayerController.godMode true", "wait 4", "set PlayerController.godMode false", "touch 300 1200");
+		WaitUntil (() => GameController.isTackled, 8);
+		Assert.Equal (1, GameController.GetInstance ().GetScore ());
 	}
 
 	/// <summary>No script threw while the test ran (the engine logs and keeps them, as Unity does).</summary>

@@ -34,24 +34,15 @@ public class MatchTests : GameTest
 	/// <summary>From the menu, a run in which the first opponent that meets the runner tackles him, with no touchdown yet.</summary>
 	void TackleWithoutScore ()
 	{
-		Do ("click GameController.StartGame");
+		Do ("click PlayButton");
 		WaitUntil (() => GameController.isTackled, 6);
 		Assert.Equal (0, Game.GetScore ());
-	}
-
-	/// <summary>From the menu, a run that scores one touchdown (godMode), then steers into the opponents and is tackled.</summary>
-	void TackleAfterOneTouchdown ()
-	{
-		Do ("click GameController.StartGame");
-		Do ("set PlayerController.godMode true", "wait 4", "set PlayerController.godMode false", "touch 300 1200");
-		WaitUntil (() => GameController.isTackled, 8);
-		Assert.Equal (1, Game.GetScore ());
 	}
 
 	/// <summary>Play again from the game-over screen: the scene reloads to the main menu.</summary>
 	void PlayAgain ()
 	{
-		Do ("release", "click UIGameOver.PlayAgain", "wait 0.5");
+		Do ("release", "click PlayAgainButton", "wait 0.5");
 		Assert.True (Shown ("MainMenu"));
 	}
 
@@ -65,7 +56,7 @@ public class MatchTests : GameTest
 		ObscuredPrefs.SetString ("CurrentPlayer", "miami");
 		Application.LoadLevel (1);
 		Wait (0.1f);
-		Do ("click GameController.StartGame", "set PlayerController.godMode true");
+		Do ("click PlayButton", "set PlayerController.godMode true");
 		WaitUntil (() => Game.GetScore () == 1, 9);
 		Wait (0.2f);
 
@@ -106,7 +97,7 @@ public class MatchTests : GameTest
 		Assert.False (Shown ("Tackled/RetryVideoButton"));
 		Assert.Equal ("4", TextOf ("Tackled/CountdownText"));
 
-		Do ("click UITackled.RetryFree");
+		Do ("click RetryFreeButton");
 		at = Player.transform.position;
 		Assert.False (Shown ("Tackled"));
 		Assert.True (Shown ("Retry"));
@@ -151,7 +142,7 @@ public class MatchTests : GameTest
 		Assert.True (Ui ("SlowMoSkills/Right/SkillButton").GetComponent<CanvasGroup> ().interactable);
 		Assert.Equal (1f, Ui ("SlowMoSkills/Right/SkillButton/SkillIcon").GetComponent<Image> ().fillAmount);
 
-		Do ("click UISlowMoSkills.ButtonSkillDash");
+		Do ("click SkillButton");
 		Assert.Equal (1f, Time.timeScale);
 		Assert.Equal (1, Audio.skillUsed.playCount);
 		float y = Player.transform.position.y;
@@ -159,6 +150,9 @@ public class MatchTests : GameTest
 		Assert.Equal (y + 2.5f, Player.transform.position.y, 0.05f);
 		Assert.False (SlowMoController.GetInstance ().CanUseSkill ());
 		Assert.Contains ("Outro", Ui ("SlowMoSkills").GetComponent<Animator> ().pendingTriggers);
+		// With the bar empty the skill button takes no tap.
+		Host.Execute ("click SkillButton");
+		Assert.Equal (1, Audio.skillUsed.playCount);
 		Wait (0.5f);
 		y = Player.transform.position.y;
 		Wait (0.25f);
@@ -179,7 +173,7 @@ public class MatchTests : GameTest
 	public void Job10_PauseStopsTimeMutesAndOffersTheToggles ()
 	{
 		StartRun ();
-		Do ("set PlayerController.godMode true", "wait 0.5", "click GameController.PauseGame");
+		Do ("set PlayerController.godMode true", "wait 0.5", "click InGame/PauseButton");
 		float y = Player.transform.position.y;
 		Wait (0.5f);
 
@@ -192,7 +186,7 @@ public class MatchTests : GameTest
 		Assert.Equal ("MusicOn", SpriteOf ("Pause/MusicButton"));
 		Assert.Equal ("RIGHT HANDED", TextOf ("Pause/HandButton/HandSideText"));
 
-		Do ("click UIPause.ButtonSFX", "click UIPause.ButtonHandSwitch");
+		Do ("click Pause/SfxButton", "click Pause/HandButton");
 		Assert.Equal ("SfxOff", SpriteOf ("Pause/SfxButton"));
 		Assert.Equal ("false", PlayerPrefs.GetString ("sfx"));
 		Assert.Equal ("LeftHand", SpriteOf ("Pause/HandButton"));
@@ -200,7 +194,7 @@ public class MatchTests : GameTest
 		Assert.True (Ui ("SlowMoSkills/Left").activeSelf);
 		Assert.False (Ui ("SlowMoSkills/Right").activeSelf);
 
-		Do ("click UIPause.Unpause", "wait 0.5");
+		Do ("click Pause/ResumeButton", "wait 0.5");
 		Assert.False (Shown ("Pause"));
 		Assert.Equal (1f, Time.timeScale);
 		Assert.True (Player.transform.position.y > y + 2);
@@ -212,7 +206,7 @@ public class MatchTests : GameTest
 		Assert.True (Shown ("Pause"));
 		Assert.Equal (0f, Time.timeScale);
 		Assert.True (GameController.isGamePaused);
-		Do ("pause off", "click UIPause.Unpause");
+		Do ("pause off", "click Pause/ResumeButton");
 		NoExceptions ();
 	}
 
@@ -223,7 +217,7 @@ public class MatchTests : GameTest
 		// The fourth game brings the rate pop-up.
 		ObscuredPrefs.SetInt ("GamesPlayed", 3);
 		TackleAfterOneTouchdown ();
-		Do ("click UITackled.GiveUp", "wait 1.6");
+		Do ("click GiveUpButton", "wait 1.6");
 
 		Assert.True (Game.IsGameOver ());
 		Assert.Equal (1, ObscuredPrefs.GetInt ("HighScore"));
@@ -261,15 +255,19 @@ public class MatchTests : GameTest
 	public void GameController_TouchdownsWithin3sOfTheLastContactAreIgnored ()
 	{
 		ToMenu ();
-		Do ("wait 0.6", "click GameController.Touchdown");
+		Wait (0.6f);
+		Game.Touchdown ();
 		Assert.Equal (1, Game.GetScore ());
 		// 2 s later: ignored, and the guard restarts from this contact...
-		Do ("wait 2", "click GameController.Touchdown");
+		Wait (2);
+		Game.Touchdown ();
 		Assert.Equal (1, Game.GetScore ());
 		// ...so 4 s after the touchdown but 2 s after the last contact still counts nothing.
-		Do ("wait 2", "click GameController.Touchdown");
+		Wait (2);
+		Game.Touchdown ();
 		Assert.Equal (1, Game.GetScore ());
-		Do ("wait 3.1", "click GameController.Touchdown");
+		Wait (3.1f);
+		Game.Touchdown ();
 		Assert.Equal (2, Game.GetScore ());
 		Assert.Equal (2, Audio.touchdown.playCount);
 	}
@@ -279,7 +277,7 @@ public class MatchTests : GameTest
 	{
 		ToMenu ();
 		TackleWithoutScore ();
-		Do ("click UITackled.RetryFree", "wait 3.1");
+		Do ("click RetryFreeButton", "wait 3.1");
 		Assert.True (GameController.isGameStarted);
 		WaitUntil (() => GameController.isTackled, 8);
 
@@ -302,7 +300,7 @@ public class MatchTests : GameTest
 		ObscuredPrefs.SetInt ("TotalScore", 7);
 		ObscuredPrefs.SetInt ("LastRunScore", 3);
 		TackleWithoutScore ();
-		Do ("click UITackled.GiveUp");
+		Do ("click GiveUpButton");
 
 		Assert.Equal (5, ObscuredPrefs.GetInt ("HighScore"));
 		Assert.Equal (7, ObscuredPrefs.GetInt ("TotalScore"));
@@ -321,15 +319,22 @@ public class MatchTests : GameTest
 		// reaching 15 raises it to Superstar (2).
 		ObscuredPrefs.SetInt ("defaultBadge", 1);
 		Wait (0.6f);
-		for (int i = 1; i <= 10; i++) Do ("click GameController.Touchdown", "wait 3.05");
+		for (int i = 1; i <= 10; i++) {
+			Game.Touchdown ();
+			Wait (3.05f);
+		}
 		Assert.Equal (10, Game.GetScore ());
 		Assert.Equal ("BadgeMvp", SpriteOf ("Score/TouchdownGraphic"));
 		Assert.Equal (1, ObscuredPrefs.GetInt ("defaultBadge"));
 		Assert.Equal (0, Game.GetBadgeAchievedThisRun ());
 
-		Do ("click GameController.Touchdown", "wait 0.1");
+		Game.Touchdown ();
+		Wait (0.1f);
 		Assert.Equal ("Touchdown", SpriteOf ("Score/TouchdownGraphic"));
-		for (int i = 12; i <= 15; i++) Do ("wait 3.05", "click GameController.Touchdown");
+		for (int i = 12; i <= 15; i++) {
+			Wait (3.05f);
+			Game.Touchdown ();
+		}
 		Wait (0.1f);
 		Assert.Equal ("BadgeSuperstar", SpriteOf ("Score/TouchdownGraphic"));
 		Assert.Equal (2, ObscuredPrefs.GetInt ("defaultBadge"));
@@ -355,7 +360,7 @@ public class MatchTests : GameTest
 		Assert.Contains ("EndSlowMo", Camera.main.GetComponent<Animator> ().pendingTriggers);
 
 		// The dash empties the bar: it drains to 0, then fills again at 1/10 a second.
-		Do ("click UISlowMoSkills.ButtonSkillDash", "wait 0.8");
+		Do ("click SkillButton", "wait 0.8");
 		Assert.InRange (SlowMoController.GetInstance ().GetFillBarAmount (), 0f, 0.02f);
 		float fill = SlowMoController.GetInstance ().GetFillBarAmount ();
 		Do ("wait 1");
@@ -364,7 +369,7 @@ public class MatchTests : GameTest
 		// A boosted team fills twice as fast.
 		ObscuredPrefs.SetBool ("default_boosted", true);
 		Application.LoadLevel (1);
-		Do ("wait 0.1", "click GameController.StartGame", "wait 0.25");
+		Do ("wait 0.1", "click PlayButton", "wait 0.25");
 		Assert.Equal (0.95f, SlowMoController.GetInstance ().GetFillBarAmount (), 0.002f);
 		Assert.Equal ("BarBoosted", SpriteOf ("InGame/SlowMoBar/SlowMoBarFill"));
 	}
@@ -377,22 +382,22 @@ public class MatchTests : GameTest
 		TackleAfterOneTouchdown ();
 		Assert.True (Shown ("Tackled/RetryVideoButton"));
 		Assert.False (Shown ("Tackled/RetryFreeButton"));
-		Do ("click UITackled.Retry");
+		Do ("click RetryVideoButton");
 		Assert.Contains ("[Heyzap] showing rewarded video", Output);
 		Assert.True (Shown ("Retry"));
 		Assert.False (Shown ("Tackled"));
 
 		// No video to be had: the error holds the count at 0 without a game over, until it is closed.
-		Do ("click UIRetry.GiveUp");
+		Find<UIRetry> ().GiveUp ();
 		PlayAgain ();
 		HeyzapAds.Reset ();
 		TackleAfterOneTouchdown ();
-		Do ("click UITackled.Retry");
+		Do ("click RetryVideoButton");
 		Assert.True (Shown ("Tackled/NoAdError"));
 		Wait (6.2f);
 		Assert.Equal ("0", TextOf ("Tackled/CountdownText"));
 		Assert.False (Game.IsGameOver ());
-		Do ("click UITackled.HideError");
+		Do ("click OkButton");
 		Assert.True (Game.IsGameOver ());
 
 		// Ads removed: retry is free; left alone, the count runs 5 down, then the game is over.

@@ -30,7 +30,9 @@ public class ProgressTests : GameTest
 		// A best of 4 from earlier runs and 14 touchdowns with the default team: this run's touchdown makes 15.
 		ObscuredPrefs.SetInt ("HighScore", 4);
 		ObscuredPrefs.SetInt ("Touchdownsdefault", 14);
-		Do ("click GameController.StartGame", "set PlayerController.godMode true", "wait 1", "click GameController.Touchdown", "click GameController.GameOver");
+		Do ("click PlayButton", "set PlayerController.godMode true", "wait 1");
+		GameController.GetInstance ().Touchdown ();
+		GameController.GetInstance ().GameOver ();
 
 		Assert.True (Flag ("philadelphia") && Flag ("washington"));
 		Assert.False (Flag ("atlanta"));
@@ -49,7 +51,7 @@ public class ProgressTests : GameTest
 		Assert.Equal ("Team Blue", select.nameText.text);
 		Assert.Equal ("SELECT", select.selectText.text);
 
-		Do ("click UIPlayerSelect.ButtonRight", "wait 1");
+		Do ("click ButtonRight", "wait 1");
 		Assert.Equal ("Buffalo", select.nameText.text);
 		Assert.Equal ("Score 17 TDs\nin one game\nor 400 TDs in total", select.requirementsText.text);
 		Assert.Equal ("LOCKED", select.selectText.text);
@@ -57,26 +59,26 @@ public class ProgressTests : GameTest
 		Assert.Equal (-280f, select.playerHolder.anchoredPosition.x, 1);
 		Assert.True (Card (3).transform.localPosition.y < Card (2).transform.localPosition.y - 1);
 
-		Do ("click UIPlayerSelect.ShowBoost");
+		Do ("click BoostFlag");
 		Assert.Equal ("BOOST AND UNLOCK", select.boostTitle.text);
 		Assert.Equal ("$0.99", select.boostPrice.text);
-		Do ("click UIPlayerSelect.HideBoost", "click UIPlayerSelect.ShowUnlockAll");
+		Do ("click BoostPopUp/CloseButton", "click UnlockAllFlag");
 		Assert.Equal ("$4.99", select.unlockAllPrice.text);
 		Assert.True (select.unlockAllPurchaseButton.interactable);
-		Do ("click UIPlayerSelect.HideUnlockAll");
+		Do ("click UnlockAllPopUp/CloseButton");
 
-		for (int i = 0; i < 32; i++) Do ("click UIPlayerSelect.ButtonRight", "wait 0.05");
+		for (int i = 0; i < 32; i++) Do ("click ButtonRight", "wait 0.05");
 		Do ("wait 0.5");
 		Assert.Equal ("Hero", select.nameText.text);
 		Assert.True (select.likeButton.gameObject.activeSelf);
 		Assert.False (select.selectButton.gameObject.activeSelf);
 		Assert.False (select.buttonRight.activeSelf);
 
-		Do ("click UIPlayerSelect.LikeButton", "wait 1.1");
+		Do ("click BasicButtons/LikeButton", "wait 1.1");
 		Assert.True (Flag ("tdhero"));
 		Assert.True (select.selectButton.gameObject.activeSelf && select.selectButton.interactable);
 
-		Do ("click UIPlayerSelect.SelectButton", "wait 0.6");
+		Do ("click SelectButton", "wait 0.6");
 		Assert.Equal ("tdhero", ObscuredPrefs.GetString ("CurrentPlayer"));
 		Assert.Equal ("Body90", Named ("SelectedPlayer").GetComponent<PlayerSkin> ().body.sprite.name);
 		Assert.False (select.gameObject.activeSelf);
@@ -89,7 +91,8 @@ public class ProgressTests : GameTest
 	{
 		ToMenu ();
 		ObscuredPrefs.SetInt ("Touchdownsdefault", 15);
-		Do ("click PlayerUnlocker.CheckAwayUnlocks", "click UIController.ShowPlayerSelect", "wait 0.6", "click UIPlayerSelect.CustomizeButton");
+		PlayerUnlocker.GetInstance ().CheckAwayUnlocks ();
+		Do ("click MainMenu/PlayerSelectButton", "wait 0.6", "click CustomizeButton");
 		UIPlayerCustomize customize = Find<UIPlayerCustomize> ();
 		UIFrontPlayerShop card = Card (1);
 		UIPlayerSpritesData sprites = UIPlayerSpritesData.GetInstance ();
@@ -98,16 +101,16 @@ public class ProgressTests : GameTest
 		Assert.True (customize.homeAwayRight.interactable);
 
 		string skin = PlayerPrefs.GetString ("SkinColordefault");
-		Do ("click UIPlayerSelect.SkinColorNext");
+		Do ("click SkinRight");
 		Assert.Equal (NextSkin (skin), PlayerPrefs.GetString ("SkinColordefault"));
 		Assert.Equal (NextSkin (skin), PlayerPrefs.GetString ("SkinColor"));
 		Assert.Equal (sprites.GetHeadSprite ("default_" + NextSkin (skin)), card.head.sprite);
-		Do ("click UIPlayerSelect.SkinColorPrevious");
+		Do ("click SkinLeft");
 		Assert.Equal (skin, PlayerPrefs.GetString ("SkinColordefault"));
 
-		Do ("click UIPlayerSelect.SleeveNext");
+		Do ("click SleeveRight");
 		Assert.Equal ("sleeve_black", PlayerPrefs.GetString ("Sleevesdefault"));
-		Do ("click UIPlayerSelect.SleeveNext", "click UIPlayerSelect.SleevePrevious", "click UIPlayerSelect.ToggleSleeves");
+		Do ("click SleeveRight", "click SleeveLeft", "click SleeveToggle");
 		Assert.Equal ("sleeve_white", PlayerPrefs.GetString ("Sleevesdefault"));
 		Assert.Equal (sprites.GetArmSprite ("sleeve_white"), card.arml.sprite);
 
@@ -116,7 +119,7 @@ public class ProgressTests : GameTest
 		Assert.Equal ("AWAY", customize.unlockedText.text);
 		Assert.Equal (sprites.GetBodySprite ("default_away"), card.body.sprite);
 		// Away sleeves go on to skin, then the team colour; going home drops the team sleeve.
-		Do ("click UIPlayerSelect.SleeveNext", "click UIPlayerSelect.SleeveNext");
+		Do ("click SleeveRight", "click SleeveRight");
 		Assert.Equal ("sleeve_team", PlayerPrefs.GetString ("Sleevesdefault"));
 		Assert.Equal (sprites.GetArmSprite ("sleeve_default"), card.arml.sprite);
 		ToggleHomeAway ();
@@ -124,7 +127,7 @@ public class ProgressTests : GameTest
 		Assert.Equal ("sleeve_skin", PlayerPrefs.GetString ("Sleevesdefault"));
 		Assert.Equal (sprites.GetBodySprite ("default"), card.body.sprite);
 
-		Do ("click UIPlayerSelect.EndCustomizationButton");
+		Do ("click DoneButton");
 		Assert.False (customize.gameObject.activeSelf);
 		NoExceptions ();
 	}
@@ -134,40 +137,40 @@ public class ProgressTests : GameTest
 	{
 		OpenOptions ();
 		UIOptions options = Find<UIOptions> ();
-		Do ("click UIOptions.ButtonSFX", "click UIOptions.ButtonMusic");
+		Do ("click Options/SfxButton", "click Options/MusicButton");
 		Assert.Equal (-100f, Mixer ("SfxVolume"));
 		Assert.Equal (-100f, Mixer ("MusicVolume"));
 		Assert.Equal ("false", PlayerPrefs.GetString ("sfx"));
 		Assert.Equal ("false", PlayerPrefs.GetString ("music"));
 		Assert.Equal ("SfxOff", options.sfxIcon.sprite.name);
-		Do ("click UIOptions.ButtonSFX");
+		Do ("click Options/SfxButton");
 		Assert.Equal (0f, Mixer ("SfxVolume"));
 		Assert.Equal ("true", PlayerPrefs.GetString ("sfx"));
 
-		Do ("click UIOptions.ButtonHandSwitch");
+		Do ("click Options/HandButton");
 		Assert.True (Flag ("LeftHanded"));
 		Assert.Equal ("LEFT HANDED", options.handSideText.text);
 
 		options.fingerDistanceSlider.value = 2.25f;
 		Assert.Equal (2.25f, PlayerController.GetInstance ().touchDistance);
 		Assert.Equal (2.25f, ObscuredPrefs.GetFloat ("FingerDistance"));
-		Do ("click UIOptions.SetDefaultFingerDistance");
+		Do ("click DefaultFingerDistanceButton");
 		Assert.Equal (1.5f, PlayerController.GetInstance ().touchDistance);
 		Assert.Equal (1.5f, ObscuredPrefs.GetFloat ("FingerDistance"));
 
 		string[] labels = { "ZURDO", "CANHOTO", "GAUCHER", "LEFT HANDED" };
 		foreach (string label in labels) {
-			Do ("click UIOptions.ToggleLanguages");
+			Do ("click LanguagesButton");
 			Assert.Equal (label, options.handSideText.text);
 		}
 		Assert.Equal ("English (United States)", I2.Loc.LocalizationManager.CurrentLanguage);
 
 		Text login = Named ("LogInButton").GetComponentInChildren<Text> ();
 		Assert.Equal ("LOG OUT", login.text);
-		Do ("click UIOptions.LogInLogOut", "wait 0.6");
+		Do ("click LogInButton", "wait 0.6");
 		Assert.False (Social.localUser.authenticated);
 		Assert.Equal ("LOG IN", login.text);
-		Do ("click UIOptions.LogInLogOut", "wait 0.6");
+		Do ("click LogInButton", "wait 0.6");
 		Assert.Equal ("LOG OUT", login.text);
 		NoExceptions ();
 	}
@@ -181,7 +184,7 @@ public class ProgressTests : GameTest
 		Assert.Equal ("$0.99", UnibillIntegration.boostPrice);
 
 		Unibiller.SetPaidForTest (RemoveAdsId);
-		Do ("click UIOptions.ButtonRemoveAds", "wait 0.1");
+		Do ("click Options/RemoveAdsButton", "wait 0.1");
 		Assert.True (Flag ("AdsRemoved"));
 		Assert.False (Flag ("UnlockAll"));
 		Assert.Equal (1, PlayerUnlocker.GetInstance ().GetUnlockedTeamsAmount ());
@@ -189,7 +192,7 @@ public class ProgressTests : GameTest
 		Assert.False (Find<UIOptions> ().removeAds.activeSelf);
 		Assert.False (Named ("LoadingIAP").activeSelf);
 
-		Do ("click UIOptions.ButtonRestore", "wait 0.1");
+		Do ("click RestoreButton", "wait 0.1");
 		Assert.Contains ("[Unibill] purchase of " + RemoveAdsId + " restored", Output);
 		Assert.Contains ("Transactions restored.", Output);
 		Assert.False (Named ("LoadingIAP").activeSelf);
@@ -204,19 +207,22 @@ public class ProgressTests : GameTest
 		Assert.True (Social.localUser.authenticated);
 		Assert.Contains ("You've logged in", Output);
 
-		Do ("click GameController.StartGame", "set PlayerController.godMode true", "wait 1", "click GameController.Touchdown",
-			"wait 3.1", "click GameController.Touchdown", "click GameController.GameOver");
+		Do ("click PlayButton", "set PlayerController.godMode true", "wait 1");
+		GameController.GetInstance ().Touchdown ();
+		Wait (3.1f);
+		GameController.GetInstance ().Touchdown ();
+		GameController.GetInstance ().GameOver ();
 		Assert.Equal (2, PlayGamesPlatform.Instance.scores["YOUR_LEADERBOARD_ID_BEST"]);
 		Assert.Equal (2, PlayGamesPlatform.Instance.scores["YOUR_LEADERBOARD_ID_TOTAL"]);
 		Assert.Equal (100, PlayGamesPlatform.Instance.achievements["YOUR_ACHIEVEMENT_ID_PHILADELPHIA"]);
 
-		Do ("click UIGameOver.ShowLeaderboards", "click UIGameOver.ShowAchievements");
+		Do ("click GameOver/LeaderboardsButton", "click GameOver/AchievementsButton");
 		Assert.Contains ("[PlayGames] Leaderboards (", Output);
 		Assert.Contains ("[PlayGames] Achievements (", Output);
 
-		Do ("click SocialController.LogOut");
+		SocialController.GetInstance ().LogOut ();
 		Assert.False (Social.localUser.authenticated);
-		Do ("click SocialController.LogIn");
+		SocialController.GetInstance ().LogIn ();
 		Assert.True (Social.localUser.authenticated);
 		NoExceptions ();
 	}
@@ -230,7 +236,7 @@ public class ProgressTests : GameTest
 		ObscuredPrefs.SetInt ("HighScore", 2);
 		ObscuredPrefs.SetInt ("TotalScore", 15);
 		ObscuredPrefs.SetInt ("GamesPlayed", 25);
-		Do ("click PlayerUnlocker.CheckTeamUnlocks");
+		PlayerUnlocker.GetInstance ().CheckTeamUnlocks ();
 		// best 2 of philadelphia, not 4 of washington; total 15 of atlanta (best 5), not 30 of carolina; 25 games of chicago, not 50.
 		Assert.True (Flag ("philadelphia") && Flag ("atlanta") && Flag ("chicago"));
 		Assert.False (Flag ("washington") || Flag ("carolina") || Flag ("newyork2"));
@@ -259,7 +265,7 @@ public class ProgressTests : GameTest
 		Assert.True (Flag ("cleveland") && Flag ("cincinnati"));
 		Assert.False (Flag ("tdhero"));
 		ObscuredPrefs.SetBool ("Liked", true);
-		Do ("click PlayerUnlocker.CheckTeamUnlocks");
+		PlayerUnlocker.GetInstance ().CheckTeamUnlocks ();
 		Assert.True (Flag ("tdhero"));
 		NoExceptions ();
 	}
@@ -303,9 +309,9 @@ public class ProgressTests : GameTest
 	public void Billing_NeverPassesWithoutTheTestsOwnPayment ()
 	{
 		OpenPlayerSelect ();
-		Do ("click UIPlayerSelect.ButtonRight", "wait 0.2", "click UIPlayerSelect.ShowBoost", "click UIPlayerSelect.BoostIAP",
-			"click UIPlayerSelect.HideBoost", "click UIPlayerSelect.ShowUnlockAll", "click UIPlayerSelect.UnlockAllIAP", "click UIPlayerSelect.HideUnlockAll",
-			"click UIController.HidePlayerSelect", "click UIController.ShowOptions", "wait 0.6", "click UIOptions.ButtonRemoveAds", "wait 0.1");
+		Do ("click ButtonRight", "wait 0.2", "click BoostFlag", "click BoostPurchaseButton",
+			"click BoostPopUp/CloseButton", "click UnlockAllFlag", "click UnlockAllPurchaseButton", "click UnlockAllPopUp/CloseButton",
+			"click BackButton", "click OptionsButton", "wait 0.6", "click Options/RemoveAdsButton", "wait 0.1");
 
 		Assert.False (Named ("LoadingIAP").activeSelf);
 		Assert.False (Flag ("AdsRemoved") || Flag ("UnlockAll") || Flag ("buffalo") || Flag ("buffalo_boosted"));
@@ -313,7 +319,7 @@ public class ProgressTests : GameTest
 		Assert.True (Find<UIOptions> ().removeAds.activeSelf);
 
 		// Nothing bought, nothing to restore: the overlay still closes.
-		Do ("click UIOptions.ButtonRestore", "wait 0.1");
+		Do ("click RestoreButton", "wait 0.1");
 		Assert.Contains ("Transactions restored.", Output);
 		Assert.False (Named ("LoadingIAP").activeSelf);
 		Assert.False (Flag ("AdsRemoved"));
@@ -325,14 +331,14 @@ public class ProgressTests : GameTest
 	{
 		OpenPlayerSelect ();
 		Unibiller.SetPaidForTest (Product ("boost.buffalo"));
-		Do ("click UIPlayerSelect.ButtonRight", "wait 0.2", "click UIPlayerSelect.ShowBoost", "click UIPlayerSelect.BoostIAP");
+		Do ("click ButtonRight", "wait 0.2", "click BoostFlag", "click BoostPurchaseButton");
 		Assert.True (Flag ("buffalo") && Flag ("buffalo_boosted") && Flag ("AdsRemoved"));
 		Assert.False (Flag ("UnlockAll") || Flag ("miami") || Flag ("default_boosted"));
 		Assert.Equal (2, PlayerUnlocker.GetInstance ().GetUnlockedTeamsAmount ());
 		Assert.False (UIPlayerSelect.GetInstance ().boostPopUp.activeSelf);
 
 		Unibiller.SetPaidForTest (UnlockAllId);
-		Do ("click UIPlayerSelect.ShowUnlockAll", "click UIPlayerSelect.UnlockAllIAP", "wait 0.1");
+		Do ("click UnlockAllFlag", "click UnlockAllPurchaseButton", "wait 0.1");
 		Assert.True (Flag ("UnlockAll") && Flag ("tdhero") && Flag ("seattle_away_unlocked"));
 		Assert.Equal (34, PlayerUnlocker.GetInstance ().GetUnlockedTeamsAmount ());
 		Assert.False (Flag ("miami_boosted"));
@@ -340,7 +346,7 @@ public class ProgressTests : GameTest
 		Assert.False (Named ("LoadingIAP").activeSelf);
 
 		// Owned: granted again at once, the store not asked to take payment twice.
-		Do ("click UIPlayerSelect.UnlockAllIAP");
+		UIPlayerSelect.GetInstance ().UnlockAllIAP ();
 		Assert.Single (Regex.Matches (Output, "purchase of " + UnlockAllId + " complete"));
 		Assert.Equal (2, Regex.Matches (Output, "UnlockAll Purchased!").Count);
 		Assert.Equal (1, Unibiller.GetPurchaseCount (UnlockAllId));
@@ -354,12 +360,13 @@ public class ProgressTests : GameTest
 	{
 		ToMenu ();
 		ObscuredPrefs.SetInt ("HighScore", 4);
-		Do ("click PlayerUnlocker.CheckTeamUnlocks", "click UIController.ShowPlayerSelect", "wait 0.6", "click UIPlayerSelect.ButtonLeft", "wait 0.2");
+		PlayerUnlocker.GetInstance ().CheckTeamUnlocks ();
+		Do ("click MainMenu/PlayerSelectButton", "wait 0.6", "click ButtonLeft", "wait 0.2");
 		Assert.Equal ("Random", UIPlayerSelect.GetInstance ().nameText.text);
 		Assert.Equal ("3/34\nUNLOCKED!", UIPlayerSelect.GetInstance ().requirementsText.text);
 		HashSet<string> picked = new HashSet<string> ();
 		for (int i = 0; i < 12; i++) {
-			Do ("click UIPlayerSelect.ChooseTeam");
+			UIPlayerSelect.GetInstance ().ChooseTeam ();
 			picked.Add (ObscuredPrefs.GetString ("CurrentPlayer"));
 		}
 		Assert.True (Flag ("IsRandom"));
@@ -372,11 +379,12 @@ public class ProgressTests : GameTest
 	{
 		ToMenu ();
 		ObscuredPrefs.SetInt ("HighScore", 17);
-		Do ("click PlayerUnlocker.CheckTeamUnlocks", "click UIController.ShowPlayerSelect", "wait 0.6", "click UIPlayerSelect.CustomizeButton");
+		PlayerUnlocker.GetInstance ().CheckTeamUnlocks ();
+		Do ("click MainMenu/PlayerSelectButton", "wait 0.6", "click CustomizeButton");
 		UIPlayerCustomize customize = Find<UIPlayerCustomize> ();
 		Assert.Equal ("0/15 TDs to unlock the away uniform", customize.lockedText.text);
 		Assert.False (customize.homeAwayLeft.interactable || customize.homeAwayRight.interactable);
-		Do ("click UIPlayerSelect.EndCustomizationButton", "click UIPlayerSelect.ButtonRight", "wait 0.2", "click UIPlayerSelect.CustomizeButton");
+		Do ("click DoneButton", "click ButtonRight", "wait 0.2", "click CustomizeButton");
 		Assert.Equal ("Buffalo", UIPlayerSelect.GetInstance ().nameTextCustomize.text);
 		Assert.Equal ("0/100 TDs to unlock the away uniform", customize.lockedText.text);
 		NoExceptions ();
@@ -387,24 +395,24 @@ public class ProgressTests : GameTest
 	{
 		OpenOptions ();
 		UIOptions options = Find<UIOptions> ();
-		Do ("click UIOptions.ButtonFaceCam");
+		Do ("click FaceCamButton");
 		Assert.True (Flag ("UseFaceCam"));
 		Assert.Equal ("ButtonDown", options.faceCamImage.sprite.name);
-		Do ("click UIOptions.ButtonAutoRecord");
+		Do ("click AutoRecordButton");
 		Assert.True (Flag ("DisableRecording"));
 		Assert.False (options.faceCamButton.interactable);
 		Assert.Equal ("ButtonDisabled", options.faceCamImage.sprite.name);
 		Assert.Equal ("RecordOff", options.recordIcon.sprite.name);
-		Do ("click UIOptions.ButtonAutoRecord");
+		Do ("click AutoRecordButton");
 		Assert.True (options.faceCamButton.interactable);
 		Assert.Equal ("ButtonDown", options.faceCamImage.sprite.name);
 
-		Do ("click UIOptions.ButtonOtherGames", "click UIOptions.ButtonLike");
+		Do ("click OtherGamesButton", "click Options/LikeButton");
 		Assert.Contains ("OpenURL https://play.google.com/store/apps/developer?id=Example+Studio", Output);
 		Assert.Contains ("OpenURL https://m.facebook.com/", Output);
 
 		Assert.True (OptionsBadge ().enabled);
-		Do ("click UIOptions.Tutorial");
+		Do ("click TutorialButton");
 		Assert.True (Named ("SkillTutorial").activeSelf);
 		Application.LoadLevel (1);
 		Wait (0.5f);
@@ -416,11 +424,13 @@ public class ProgressTests : GameTest
 	public void Social_SignedOutReportsNothingScreensSignInFirstAndARefusalStopsSignInAtLaunch ()
 	{
 		ToMenu ();
-		Do ("click SocialController.LogOut", "click GameController.StartGame", "wait 0.5", "click GameController.GameOver");
+		SocialController.GetInstance ().LogOut ();
+		Do ("click PlayButton", "wait 0.5");
+		GameController.GetInstance ().GameOver ();
 		Assert.Contains ("Cannot report score to leaderboard. User not authenticated", Output);
 		Assert.DoesNotContain ("[PlayGames] ReportScore", Output);
 
-		Do ("click UIGameOver.ShowLeaderboards");
+		Do ("click GameOver/LeaderboardsButton");
 		Assert.True (Social.localUser.authenticated);
 		Assert.Contains ("[PlayGames] Leaderboards (", Output);
 
@@ -455,26 +465,26 @@ public class ProgressTests : GameTest
 		return cycle[(System.Array.IndexOf (cycle, skin) + 1) % cycle.Length];
 	}
 
-	void OpenPlayerSelect () { ToMenu (); Do ("click UIController.ShowPlayerSelect", "wait 0.6"); }
+	void OpenPlayerSelect () { ToMenu (); Do ("click MainMenu/PlayerSelectButton", "wait 0.6"); }
 
-	void OpenOptions () { ToMenu (); Do ("click UIController.ShowOptions", "wait 0.6"); }
+	void OpenOptions () { ToMenu (); Do ("click OptionsButton", "wait 0.6"); }
 
 	/// <summary>The home/away arrows: toggle the kit, then the panel's label.</summary>
-	void ToggleHomeAway () { Do ("click UIPlayerSelect.ToggleHomeAway", "click UIPlayerCustomize.UpdateHomeAwayText"); }
+	void ToggleHomeAway () { Do ("click HomeAwayLeft"); }
 
 	/// <summary>The last two runs' scores as game over leaves them, then the unlock check.</summary>
 	void Runs (int lastLast, int last)
 	{
 		ObscuredPrefs.SetInt ("LastLastRunScore", lastLast);
 		ObscuredPrefs.SetInt ("LastRunScore", last);
-		Do ("click PlayerUnlocker.CheckTeamUnlocks");
+		PlayerUnlocker.GetInstance ().CheckTeamUnlocks ();
 	}
 
 	bool AwayAfter (string team, int touchdowns)
 	{
 		ObscuredPrefs.SetString ("CurrentPlayer", team);
 		ObscuredPrefs.SetInt ("Touchdowns" + team, touchdowns);
-		Do ("click PlayerUnlocker.CheckAwayUnlocks");
+		PlayerUnlocker.GetInstance ().CheckAwayUnlocks ();
 		return Flag (team + "_away_unlocked");
 	}
 }

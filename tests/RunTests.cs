@@ -57,20 +57,20 @@ public class RunTests : GameTest
 		Assert.True (Named ("OptionsButton").GetComponent<Button> ().Press ());
 		Assert.Equal (1, click.playCount);
 		Assert.True (ui.uiOptions.activeSelf);
-		Do ("click UIMainMenu.HideOptionsCanvas");
+		UIMainMenu.GetInstance ().HideOptionsCanvas ();
 		Assert.False (ui.uiOptions.activeSelf);
 		// Standard reloads scene 1, where the new unlocks now light the team badge; challenge opens scene 2.
 		GameController before = Find<GameController> ();
-		Do ("click UIMainMenu.PlayStandard", "wait 0.1");
+		Do ("click StandardButton", "wait 0.1");
 		Assert.Equal (1, Application.loadedLevel);
 		Assert.NotSame (before, Find<GameController> ());
 		Assert.True (Badge (false).enabled);
 		ui = UIController.GetInstance ();
-		Do ("click UIMainMenu.ShowPlayerSelectionCanvas");
+		UIMainMenu.GetInstance ().ShowPlayerSelectionCanvas ();
 		Assert.True (ui.uiPlayerSelect.activeSelf);
-		Do ("click UIMainMenu.HidePlayerSelectionCanvas");
+		UIMainMenu.GetInstance ().HidePlayerSelectionCanvas ();
 		Assert.False (ui.uiPlayerSelect.activeSelf);
-		Do ("click UIMainMenu.PlayChallange", "wait 0.1");
+		Do ("click ChallangeButton", "wait 0.1");
 		Assert.Equal (2, Application.loadedLevel);
 		NoExceptions ();
 	}
@@ -95,8 +95,8 @@ public class RunTests : GameTest
 		Assert.True (SlowMoController.GetInstance ().CanSlowMo ());
 		Assert.True (Everyplay.IsRecording ());
 		Assert.False (UIController.GetInstance ().uiMainMenu.activeSelf);
-		// A second press while running starts nothing again.
-		Do ("click GameController.StartGame");
+		// A second start while running starts nothing again.
+		GameController.GetInstance ().StartGame ();
 		Assert.Equal (1, ObscuredPrefs.GetInt ("GamesPlayed"));
 		Assert.Equal (0.5f, Sound ("Music").volume);
 		NoExceptions ();
@@ -114,7 +114,7 @@ public class RunTests : GameTest
 		Assert.InRange (fragmentY - fragment.localPosition.y, 0.9f, 1.1f);
 		Assert.Equal (Vector3.zero, player.position);
 		AssertAngle (Facing (couch, player), couch.eulerAngles.z);
-		Do ("click GameController.StartGame", "set PlayerController.godMode true", "touch 540 700", "wait 0.5");
+		Do ("click PlayButton", "set PlayerController.godMode true", "touch 540 700", "wait 0.5");
 		Assert.InRange (player.position.y, 2.4f, 5f);
 		// He ran into the photographer: flash and a camera sound.
 		Assert.True (Find<DummyPhoto> ().flash.activeSelf);
@@ -181,7 +181,9 @@ public class RunTests : GameTest
 		Assert.True (Time.timeScale < 1f);
 		GameObject target = wave.Single (o => o.GetComponentInChildren<OpponentTargeted> ().GetComponent<SpriteRenderer> ().enabled);
 		// The dash's skill collider knocks it (and any other in the way) away: a sound and a particle each.
-		Do ("touch 540 700", "click PlayerController.UseSkillDash", "wait 0.5");
+		Do ("touch 540 700");
+		Player.GetComponent<PlayerController> ().UseSkillDash ();
+		Wait (0.5f);
 		GameObject[] hit = wave.Where (o => o.GetComponent<Animator> ().pendingTriggers.Contains ("JumpAway")).ToArray ();
 		Assert.Contains (target, hit);
 		Assert.Equal (hit.Length, Sound ("CollisionSkill").playCount);

@@ -17,7 +17,7 @@ public class ServicesTests : GameTest
 	/// <summary>From the menu: a run until the first tackler stops the runner (about 3 s in).</summary>
 	void RunUntilTackled ()
 	{
-		Do ("click GameController.StartGame");
+		Do ("click PlayButton");
 		WaitUntil (() => GameController.isTackled, 10);
 	}
 
@@ -38,11 +38,11 @@ public class ServicesTests : GameTest
 		ObscuredPrefs.SetInt ("GamesSinceInterstitial", 5);
 		ToMenu ();
 		Assert.Equal (1, Tapdaq.InterstitialsShown);
-		RunUntilTackled ();
+		TackleAfterOneTouchdown ();
 		Assert.True (HZBannerAd.IsShown);
 		// The video retry: the listener notes the groups that were on (muting them and stopping time while the
 		// video shows), rewards the retry, then restores sound and time.
-		Do ("click UITackled.Retry");
+		Do ("click RetryVideoButton");
 		Assert.Contains ("[Heyzap] showing rewarded video", Output);
 		Assert.True (GameController.GetInstance ().GetDidRetry ());
 		Assert.True (Active ("Retry"));
@@ -66,10 +66,10 @@ public class ServicesTests : GameTest
 	{
 		ToMenu ();
 		RunUntilTackled ();
-		Do ("click UITackled.GiveUp", "wait 0.1");
+		Do ("click GiveUpButton", "wait 0.1");
 		AndroidJavaObject.calls.Clear ();
 		int events = UnityEngine.Analytics.Analytics.events.Count;
-		Do ("click UIGameOver.ShareNative", "wait 0.05");
+		Do ("click ShareButton", "wait 0.05");
 		string png = Directory.GetFiles (Application.persistentDataPath, "*.png").Single ();
 		Assert.Equal (new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, File.ReadAllBytes (png).Take (4));
 		Assert.Contains (AndroidJavaObject.calls, c => c.Contains ("parse(\"file://" + png + "\")"));
@@ -77,10 +77,11 @@ public class ServicesTests : GameTest
 		Assert.Contains (AndroidJavaObject.calls, c => c.Contains ("startActivity("));
 		Assert.Equal ("Shared", UnityEngine.Analytics.Analytics.events[events].Key);
 		Assert.Equal (0, UnityEngine.Analytics.Analytics.events[events].Value["Score"]);
-		Do ("click UIGameOver.ShareEveryplay", "wait 0.05");
+		Find<UIGameOver> ().ShareEveryplay ();
+		Wait (0.05f);
 		Assert.Equal (1, Everyplay.SharingModalsShown);
 		Assert.Contains ("[Everyplay] sharing modal: replay", Output);
-		Do ("click EveryplayController.OpenEveryplay");
+		EveryplayController.GetInstance ().OpenEveryplay ();
 		Assert.Equal ("/feed/game", Everyplay.LastPathShown);
 		NoExceptions ();
 	}
@@ -89,22 +90,22 @@ public class ServicesTests : GameTest
 	public void Job20_ReplayRecordsTheRunWithFaceCamAndTagsTeamAndScore ()
 	{
 		ToMenu ();
-		Do ("click UIController.ShowOptions", "click UIOptions.ButtonFaceCam", "click UIOptions.ButtonClose", "wait 0.6");
+		Do ("click OptionsButton", "click FaceCamButton", "click Options/CloseButton", "wait 0.6");
 		Assert.True (ObscuredPrefs.GetBool ("UseFaceCam"));
-		Do ("click GameController.StartGame", "wait 0.9");
+		Do ("click PlayButton", "wait 0.9");
 		Assert.False (Everyplay.IsRecording ());
 		Wait (0.2f);
 		Assert.True (Everyplay.IsRecording ());
 		Assert.True (Everyplay.FaceCamSessionRunning);
 		Assert.False (Everyplay.FaceCamPreviewVisible);
 		WaitUntil (() => GameController.isTackled, 10);
-		Do ("click UITackled.GiveUp", "wait 1.4");
+		Do ("click GiveUpButton", "wait 1.4");
 		Assert.True (Everyplay.IsRecording ());
 		Wait (0.2f);
 		Assert.False (Everyplay.IsRecording ());
 		Assert.Equal (1, Everyplay.RecordingsMade);
 		Assert.False (Everyplay.FaceCamSessionRunning);
-		Do ("click UIGameOver.ShareEveryplay");
+		Find<UIGameOver> ().ShareEveryplay ();
 		Assert.Equal (0, Everyplay.Metadata["Score"]);
 		Assert.Equal ("Team Blue", Everyplay.Metadata["Team"]);
 		NoExceptions ();
@@ -122,7 +123,7 @@ public class ServicesTests : GameTest
 		Assert.All (schedule, n => Assert.Contains (n.message, english));
 		// An old notification is cancelled, and the next launch of the scene schedules in the new language.
 		ELANManager.Schedule.Add (new ELANNotification { ID = 77, delay = 10 });
-		Do ("click UIController.ShowOptions", "click UIOptions.ToggleLanguages", "click UIMainMenu.PlayStandard", "wait 0.1");
+		Do ("click OptionsButton", "click LanguagesButton", "click StandardButton", "wait 0.1");
 		Assert.Equal (new[] { 0, 1, 6, 12 }, ELANManager.Schedule.Select (n => n.ID).OrderBy (i => i));
 		string[] spanish = Enumerable.Range (1, 7).Select (i => I2.Loc.LocalizationManager.GetTermTranslation ("NOTIFICATION" + i)).ToArray ();
 		Assert.Empty (spanish.Intersect (english));
@@ -140,7 +141,7 @@ public class ServicesTests : GameTest
 		Assert.True (Sound ("ButtonClick").playCount > clicks);
 		Do ("key Escape", "wait 0.05");
 		Assert.False (Active ("Quit"));
-		Do ("click UIController.ShowOptions");
+		Do ("click OptionsButton");
 		Animator options = Named ("Options").GetComponent<Animator> ();
 		Assert.Contains ("Intro", options.pendingTriggers);
 		Do ("key Escape", "wait 0.3");
@@ -150,9 +151,9 @@ public class ServicesTests : GameTest
 		Wait (0.3f);
 		Assert.False (Active ("Options"));
 		Assert.True (Active ("MainMenu"));
-		Do ("key Escape", "wait 0.05", "click UIQuit.Resume");
+		Do ("key Escape", "wait 0.05", "click Quit/ResumeButton");
 		Assert.False (Active ("Quit"));
-		Do ("key Escape", "wait 0.05", "click UIQuit.Quit", "wait 0.1");
+		Do ("key Escape", "wait 0.05", "click QuitButton", "wait 0.1");
 		Assert.DoesNotContain ("[Application] Quit", Output);
 		Wait (0.15f);
 		Assert.Contains ("[Application] Quit", Output);
@@ -171,24 +172,24 @@ public class ServicesTests : GameTest
 		Assert.Equal ("true", PlayerPrefs.GetString ("music"));
 		AudioManager first = AudioManager.GetInstance ();
 		Assert.True (first.music.isPlaying && first.music.loop);
-		Do ("click UIMainMenu.PlayStandard", "wait 0.1");
+		Do ("click StandardButton", "wait 0.1");
 		Assert.Same (first, AudioManager.GetInstance ());
 		Assert.Single (Engine.SceneObjects (), g => g.name == "AudioManager");
 		Assert.Single (Engine.SceneObjects (), g => g.name == "Music" && g.GetComponent<AudioSource> ().isPlaying);
 		Assert.True (first.music.isPlaying);
 		// The player turns sfx off; pausing mutes music only and leaves the choice saved, unpausing restores music.
-		Do ("click AudioManager.MuteSound");
+		AudioManager.GetInstance ().MuteSound ();
 		Assert.Equal (-100f, Mixer ("SfxVolume"));
 		Assert.Equal ("false", PlayerPrefs.GetString ("sfx"));
-		Do ("click GameController.StartGame");
+		Do ("click PlayButton");
 		Assert.Equal (1, Sound ("CrowdCheer").playCount);
-		Do ("click GameController.PauseGame");
+		Do ("click InGame/PauseButton");
 		Assert.Equal (-100f, Mixer ("MusicVolume"));
 		Assert.Equal ("true", PlayerPrefs.GetString ("music"));
-		Do ("click GameController.UnpauseGame");
+		Do ("click Pause/ResumeButton");
 		Assert.Equal (0f, Mixer ("MusicVolume"));
 		Assert.Equal (-100f, Mixer ("SfxVolume"));
-		Do ("click AudioManager.UnmuteSound");
+		AudioManager.GetInstance ().UnmuteSound ();
 		Assert.Equal (0f, Mixer ("SfxVolume"));
 		// Tackled in slow motion: whistle and the slow-motion effects reset.
 		Do ("touch 540 700", "wait 1.3", "release");
@@ -209,7 +210,7 @@ public class ServicesTests : GameTest
 	public void Job24_KickMiniGameScoresFailsReloadsAndReturns ()
 	{
 		ToMenu ();
-		Do ("click UIMainMenu.PlayChallange", "wait 0.1");
+		Do ("click ChallangeButton", "wait 0.1");
 		Assert.Equal (2, Application.loadedLevel);
 		Assert.Single (Engine.SceneObjects (), g => g.name.StartsWith ("Field") && g.name.EndsWith ("(Clone)"));
 		Image power = Bar ("PowerBar"), aim = Bar ("AimBar");
@@ -218,13 +219,13 @@ public class ServicesTests : GameTest
 		Wait (0.1f);
 		Assert.NotEqual (p, power.fillAmount);
 		Assert.Equal (a, aim.fillAmount);
-		Do ("click ChallangeKickController.ActionButton");
+		Do ("click ActionButton");
 		Assert.Equal ("AIM", Info ());
 		p = power.fillAmount;
 		Wait (0.05f);
 		Assert.Equal (p, power.fillAmount);
 		Assert.NotEqual (a, aim.fillAmount);
-		Do ("click ChallangeKickController.ActionButton");
+		Do ("click ActionButton");
 		Vector2 v = Named ("Ball").GetComponent<Rigidbody2D> ().velocity;
 		Assert.Equal (20f * power.fillAmount, v.y, 3);
 		Assert.Equal (4f * (1f - aim.fillAmount), Mathf.Abs (v.x), 3);
@@ -234,10 +235,10 @@ public class ServicesTests : GameTest
 		Assert.Equal ("GOOD JOB! \nSCORE: 1", Info ());
 		Assert.Equal (touchdowns + 1, Sound ("Touchdown").playCount);
 		// A weak kick falls short: game over after 2 s, then the button reloads the scene.
-		Do ("click ChallangeKickController.ActionButton");
+		Do ("click ActionButton");
 		Assert.Equal ("POWER", Info ());
 		WaitUntil (() => power.fillAmount < 0.15f, 3);
-		Do ("click ChallangeKickController.ActionButton", "click ChallangeKickController.ActionButton");
+		Do ("click ActionButton", "click ActionButton");
 		int overs = Sound ("GameOver").playCount;
 		Wait (1.9f);
 		Assert.Equal ("", Info ());
@@ -245,11 +246,11 @@ public class ServicesTests : GameTest
 		Assert.Equal ("GAME OVER", Info ());
 		Assert.Equal (overs + 1, Sound ("GameOver").playCount);
 		ChallangeKickController before = Find<ChallangeKickController> ();
-		Do ("click ChallangeKickController.ActionButton", "wait 0.05");
+		Do ("click ActionButton", "wait 0.05");
 		Assert.Equal (2, Application.loadedLevel);
 		Assert.NotSame (before, Find<ChallangeKickController> ());
 		Assert.Equal ("0", Named ("ScoreText").GetComponent<Text> ().text);
-		Do ("click ChallangeKickController.BackToMainMenu", "wait 0.05");
+		Do ("click MenuButton", "wait 0.05");
 		Assert.Equal (0, Application.loadedLevel);
 		NoExceptions ();
 	}
@@ -258,7 +259,7 @@ public class ServicesTests : GameTest
 	public void Job25_ShopDataClearsLoadsAndPositionsCards ()
 	{
 		ToMenu ();
-		Do ("click UIController.ShowPlayerSelect", "wait 0.1");
+		Do ("click MainMenu/PlayerSelectButton", "wait 0.1");
 		Transform holder = Find<UILoadShopData> ().transform;
 		Assert.Equal (35, holder.childCount);
 		Do ("set UILoadShopData.clear true", "wait 0.02");
@@ -341,10 +342,10 @@ public class ServicesTests : GameTest
 	{
 		ToMenu ();
 		GameObject pool = Named ("Opponents");
-		Do ("click UIMainMenu.PlayStandard", "wait 0.1");
+		Do ("click StandardButton", "wait 0.1");
 		Assert.True (pool != null);
 		Assert.Equal (1, Application.loadedLevel);
-		Do ("click GameController.StartGame", "wait 0.5");
+		Do ("click PlayButton", "wait 0.5");
 		// As an opponent hit by the skill makes it.
 		GameObject particle = (GameObject)UnityEngine.Object.Instantiate (PlayerController.GetInstance ().collisionParticlePrefab, Vector3.zero, Quaternion.identity);
 		Wait (0.9f);
@@ -352,9 +353,9 @@ public class ServicesTests : GameTest
 		Wait (0.2f);
 		Assert.True (particle == null);
 		Animator camera = Find<CameraAnimation> ().GetComponent<Animator> ();
-		Do ("click GameController.PauseGame", "wait 0.05");
+		Do ("click InGame/PauseButton", "wait 0.05");
 		Assert.Equal (0f, camera.speed);
-		Do ("click GameController.UnpauseGame", "wait 0.05");
+		Do ("click Pause/ResumeButton", "wait 0.05");
 		Assert.Equal (1f, camera.speed);
 		NoExceptions ();
 	}
@@ -367,21 +368,25 @@ public class ServicesTests : GameTest
 		ToMenu ();
 		ObscuredPrefs.SetBool ("AdsRemoved", true);
 		ObscuredPrefs.SetInt ("GamesSinceInterstitial", 5);
-		Do ("click AdsController.HandleInterstitials", "wait 1.1");
+		AdsController.GetInstance ().HandleInterstitials ();
+		Wait (1.1f);
 		Assert.Equal (5, ObscuredPrefs.GetInt ("GamesSinceInterstitial"));
 		Assert.Empty (HZInterstitialAd.AvailableTags);
 		Assert.DoesNotContain ("showing interstitial", Output);
 		ObscuredPrefs.SetBool ("AdsRemoved", false);
 		ObscuredPrefs.SetInt ("GamesSinceInterstitial", 0);
-		Do ("click AdsController.HandleInterstitials", "wait 1.1");
+		AdsController.GetInstance ().HandleInterstitials ();
+		Wait (1.1f);
 		Assert.Empty (HZInterstitialAd.AvailableTags);
-		Do ("click AdsController.HandleInterstitials", "wait 1.1");
+		AdsController.GetInstance ().HandleInterstitials ();
+		Wait (1.1f);
 		Assert.Contains ("default", HZInterstitialAd.AvailableTags);
 		Assert.Equal (2, ObscuredPrefs.GetInt ("GamesSinceInterstitial"));
 		Assert.Equal (0, Count ("[Heyzap] showing interstitial"));
 		int games = 2;
 		while (Count ("[Heyzap] showing interstitial") == 0 && games < 6) {
-			Do ("click AdsController.HandleInterstitials", "wait 1.1");
+			AdsController.GetInstance ().HandleInterstitials ();
+			Wait (1.1f);
 			games++;
 		}
 		Assert.Equal (1, Count ("[Heyzap] showing interstitial"));
@@ -392,13 +397,14 @@ public class ServicesTests : GameTest
 	public void UIController_BackButtonClosesPlayerSelectPanelsFirstAndTutorialBeforeOptions ()
 	{
 		ToMenu ();
-		Do ("click UIController.ShowPlayerSelect", "wait 0.6");
+		Do ("click MainMenu/PlayerSelectButton", "wait 0.6");
 		Assert.False (Active ("MainMenu"));
-		Do ("click UIController.ShowLoadingIAP", "key Escape", "wait 0.05");
+		UIController.GetInstance ().ShowLoadingIAP ();
+		Do ("key Escape", "wait 0.05");
 		Assert.False (Active ("LoadingIAP"));
 		Assert.True (Active ("PlayerSelect"));
-		foreach (var (open, panel) in new[] { ("CustomizeButton", "CustomizePanel"), ("ShowUnlockAll", "UnlockAllPopUp"), ("ShowBoost", "BoostPopUp") }) {
-			Do ("click UIPlayerSelect." + open);
+		foreach (var (open, panel) in new[] { ("CustomizeButton", "CustomizePanel"), ("UnlockAllFlag", "UnlockAllPopUp"), ("BoostFlag", "BoostPopUp") }) {
+			Do ("click " + open);
 			Assert.True (Active (panel));
 			Do ("key Escape", "wait 0.05");
 			Assert.False (Active (panel));
@@ -407,7 +413,7 @@ public class ServicesTests : GameTest
 		Do ("key Escape", "wait 0.6");
 		Assert.False (Active ("PlayerSelect"));
 		Assert.True (Active ("MainMenu"));
-		Do ("click UIController.ShowOptions", "click UIController.ShowSkillTutorial", "key Escape", "wait 0.05");
+		Do ("click OptionsButton", "click TutorialButton", "key Escape", "wait 0.05");
 		Assert.False (Active ("SkillTutorial"));
 		Assert.True (Active ("Options"));
 		Assert.False (Active ("Quit"));
@@ -418,7 +424,7 @@ public class ServicesTests : GameTest
 	public void UIController_BackButtonInTheRunPausesResumesEndsAndReloads ()
 	{
 		ToMenu ();
-		Do ("click GameController.StartGame", "wait 0.6", "key Escape", "wait 0.05");
+		Do ("click PlayButton", "wait 0.6", "key Escape", "wait 0.05");
 		Assert.True (Active ("Pause"));
 		Assert.Equal (0f, Time.timeScale);
 		Do ("key Escape", "wait 0.05");
@@ -433,7 +439,7 @@ public class ServicesTests : GameTest
 		Assert.Equal (1, Application.loadedLevel);
 		Assert.NotSame (run, GameController.GetInstance ());
 		RunUntilTackled ();
-		Do ("click UITackled.RetryFree", "key Escape", "wait 0.05");
+		Do ("click RetryFreeButton", "key Escape", "wait 0.05");
 		Assert.Equal ("Back button is not available on this screen", UnityAndroidExtras.instance.lastShown);
 		Assert.True (Active ("Retry"));
 		NoExceptions ();
@@ -443,25 +449,25 @@ public class ServicesTests : GameTest
 	public void ChallangeKickController_StatesIgnoreClicksInFlightAndSpeedUpAfterGoals ()
 	{
 		ToMenu ();
-		Do ("click UIMainMenu.PlayChallange", "wait 0.1");
+		Do ("click ChallangeButton", "wait 0.1");
 		Image power = Bar ("PowerBar");
 		Assert.Equal (1f, Rate (power), 2);
 		for (int goal = 1; goal <= 2; goal++) {
 			WaitUntil (() => power.fillAmount > 0.8f, 3);
-			Do ("click ChallangeKickController.ActionButton");
+			Do ("click ActionButton");
 			WaitUntil (() => Bar ("AimBar").fillAmount > 0.85f, 3);
-			Do ("click ChallangeKickController.ActionButton", "wait 0.3");
+			Do ("click ActionButton", "wait 0.3");
 			// In flight the button does nothing: no new round.
-			Do ("click ChallangeKickController.ActionButton");
+			Do ("click ActionButton");
 			Assert.Equal ("", Info ());
 			Wait (1.2f);
 			Assert.Equal ("GOOD JOB! \nSCORE: " + goal, Info ());
-			Do ("click ChallangeKickController.ActionButton");
+			Do ("click ActionButton");
 			Assert.Equal ("POWER", Info ());
 		}
 		// 1 + 0.3 × 1, then + 0.3 × 2; the aim bar likewise from 2.
 		Assert.Equal (1.9f, Rate (power), 2);
-		Do ("click ChallangeKickController.ActionButton");
+		Do ("click ActionButton");
 		Assert.Equal (2.9f, Rate (Bar ("AimBar")), 2);
 		NoExceptions ();
 	}
@@ -479,7 +485,7 @@ public class ServicesTests : GameTest
 	public void UILoadShopData_SkipsBlankCommentAndShortLinesAndPlacesCardsByPosition ()
 	{
 		ToMenu ();
-		Do ("click UIController.ShowPlayerSelect", "wait 0.1", "set UILoadShopData.clear true", "wait 0.02");
+		Do ("click MainMenu/PlayerSelectButton", "wait 0.1", "set UILoadShopData.clear true", "wait 0.02");
 		// The loader reads <dataPath>/_TDNS/DATA/TDH2SHOP.csv: a data folder with another file.
 		string data = Path.Combine (Application.persistentDataPath, "data");
 		Directory.CreateDirectory (Path.Combine (data, "_TDNS", "DATA"));

@@ -1,5 +1,9 @@
 // Stand-in for UnityEngine.EventSystems (the Unity UI package is not here): UIBehaviour, the base of the UI
-// components, and EventTrigger, a component the scripts only switch on and off (no pointer input reaches it).
+// components, and EventTrigger, which keeps the entries a scene wires (event type and callback); the host's
+// finger on it runs its pointer-down entries while it is enabled.
+using System.Collections.Generic;
+using UnityEngine.Events;
+
 namespace UnityEngine.EventSystems
 {
 	public abstract class UIBehaviour : MonoBehaviour
@@ -10,5 +14,21 @@ namespace UnityEngine.EventSystems
 		public virtual bool IsActive () { return isActiveAndEnabled; }
 	}
 
-	public class EventTrigger : MonoBehaviour { }
+	/// <summary>What an input event hands its listeners (nothing that the scripts read).</summary>
+	public class BaseEventData { }
+
+	public enum EventTriggerType { PointerDown }
+
+	public class EventTrigger : MonoBehaviour
+	{
+		public class TriggerEvent : UnityEvent<BaseEventData> { }
+
+		public class Entry
+		{
+			public EventTriggerType eventID;
+			public TriggerEvent callback = new TriggerEvent ();
+		}
+
+		public List<Entry> triggers = new List<Entry> ();
+	}
 }
