@@ -6,27 +6,16 @@ using UnityEngine;
 
 namespace CodeStage.AntiCheat.ObscuredTypes
 {
-	public struct ObscuredInt : System.IEquatable<ObscuredInt>
+	/// <summary>What the scripts do with one: count it up and read it as an int.</summary>
+	public struct ObscuredInt
 	{
 		readonly int value;
 
 		ObscuredInt (int value) { this.value = value; }
 
-		public static implicit operator ObscuredInt (int value) { return new ObscuredInt (value); }
+		public static implicit operator int (ObscuredInt obscured) { return obscured.value; }
 
-		public static implicit operator int (ObscuredInt value) { return value.value; }
-
-		public static ObscuredInt operator ++ (ObscuredInt input) { return new ObscuredInt (input.value + 1); }
-
-		public static ObscuredInt operator -- (ObscuredInt input) { return new ObscuredInt (input.value - 1); }
-
-		public bool Equals (ObscuredInt other) { return value == other.value; }
-
-		public override bool Equals (object obj) { return obj is ObscuredInt other && Equals (other); }
-
-		public override int GetHashCode () { return value.GetHashCode (); }
-
-		public override string ToString () { return value.ToString (); }
+		public static ObscuredInt operator ++ (ObscuredInt obscured) { return new ObscuredInt (obscured.value + 1); }
 	}
 
 	public static class ObscuredPrefs

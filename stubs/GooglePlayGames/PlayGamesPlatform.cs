@@ -46,17 +46,20 @@ namespace GooglePlayGames
 
 		public void ReportScore (long score, string board, Action<bool> callback)
 		{
-			bool ok = user.authenticated;
-			if (ok && (!scores.TryGetValue (board, out long best) || score > best)) scores[board] = score;
-			Debug.Log ("[PlayGames] ReportScore " + score + " on " + board + (ok ? "" : " refused: not signed in"));
-			if (callback != null) callback (ok);
+			Report (scores, board, score, "ReportScore " + score + " on " + board, callback);
 		}
 
 		public void ReportProgress (string achievementID, double progress, Action<bool> callback)
 		{
+			Report (achievements, achievementID, progress, "ReportProgress " + achievementID + " " + progress, callback);
+		}
+
+		/// <summary>Signed in, keeps the value under the id when it beats the one held; calls back whether it was signed in.</summary>
+		void Report<T> (Dictionary<string, T> best, string id, T value, string line, Action<bool> callback) where T : IComparable<T>
+		{
 			bool ok = user.authenticated;
-			if (ok && (!achievements.TryGetValue (achievementID, out double held) || progress > held)) achievements[achievementID] = progress;
-			Debug.Log ("[PlayGames] ReportProgress " + achievementID + " " + progress + (ok ? "" : " refused: not signed in"));
+			if (ok && (!best.TryGetValue (id, out T held) || value.CompareTo (held) > 0)) best[id] = value;
+			Debug.Log ("[PlayGames] " + line + (ok ? "" : " refused: not signed in"));
 			if (callback != null) callback (ok);
 		}
 

@@ -2,8 +2,8 @@
 // the interstitial, rewarded video and banner ad units. fetch(tag) makes that ad available; show(tag) of an
 // available ad runs its listener through "show", then "incentivized_result_complete" (rewarded only), then
 // "hide", and uses it up; of an unavailable one, "failed". The banner reports "loaded" on show and keeps
-// whether it is shown. The host/test reads isAvailable, AvailableTags, HZBannerAd.IsShown/Position and
-// clears everything with HeyzapAds.Reset.
+// whether it is shown. The host/test reads isAvailable, AvailableTags, HZBannerAd.IsShown and clears
+// everything with HeyzapAds.Reset.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -21,37 +21,42 @@ public static class HeyzapAds
 	/// <summary>For hosts and tests: a fresh SDK (no listeners, no fetched ads, banner hidden).</summary>
 	public static void Reset ()
 	{
-		HZInterstitialAd.slot.Reset ();
-		HZIncentivizedAd.slot.Reset ();
+		HZInterstitialAd.Reset ();
+		HZIncentivizedAd.Reset ();
 		HZBannerAd.Reset ();
 	}
 }
 
-/// <summary>One ad unit's state: its listener and the tags fetched and not yet shown.</summary>
-internal sealed class HZAdSlot
+/// <summary>Holds the listener type that every ad unit takes.</summary>
+public abstract class HZAd
 {
-	readonly string kind;
-	readonly bool rewarded;
-	internal System.Action<string, string> listener;
-	internal readonly HashSet<string> available = new HashSet<string> ();
+	public delegate void AdDisplayListener (string adState, string adTag);
+}
 
-	internal HZAdSlot (string kind, bool rewarded)
-	{
-		this.kind = kind;
-		this.rewarded = rewarded;
-	}
+/// <summary>The code of an ad unit, once for both; each unit (T) has its own listener and the tags fetched and not yet shown.</summary>
+public abstract class HZAdUnit<T> : HZAd
+{
+	static readonly bool rewarded = typeof (T) == typeof (HZIncentivizedAd);
+	static readonly string kind = rewarded ? "rewarded video" : "interstitial";
+	static readonly HashSet<string> available = new HashSet<string> ();
+	static AdDisplayListener listener;
+
+	/// <summary>Tags fetched and not yet shown (readable by the host).</summary>
+	public static IReadOnlyCollection<string> AvailableTags { get { return available; } }
+
+	public static void setDisplayListener (AdDisplayListener displayListener) { listener = displayListener; }
 
 	static string Tag (string tag) { return string.IsNullOrEmpty (tag) ? "default" : tag; }
 
-	internal void Fetch (string tag)
+	public static void fetch (string tag)
 	{
 		available.Add (Tag (tag));
 		Debug.Log ("[Heyzap] " + kind + " fetched, tag " + Tag (tag));
 	}
 
-	internal bool IsAvailable (string tag) { return available.Contains (Tag (tag)); }
+	public static bool isAvailable (string tag) { return available.Contains (Tag (tag)); }
 
-	internal void Show (string tag)
+	public static void show (string tag)
 	{
 		tag = Tag (tag);
 		if (!available.Remove (tag)) {
@@ -65,72 +70,36 @@ internal sealed class HZAdSlot
 		Raise ("hide", tag);
 	}
 
-	void Raise (string state, string tag)
+	static void Raise (string state, string tag)
 	{
 		if (listener != null) listener (state, tag);
 	}
 
-	internal void Reset ()
+	internal static void Reset ()
 	{
 		listener = null;
 		available.Clear ();
 	}
 }
 
-public static class HZInterstitialAd
+public sealed class HZInterstitialAd : HZAdUnit<HZInterstitialAd> { }
+
+public sealed class HZIncentivizedAd : HZAdUnit<HZIncentivizedAd> { }
+
+public sealed class HZBannerAd : HZAd
 {
-	public delegate void AdDisplayListener (string adState, string adTag);
-
-	internal static readonly HZAdSlot slot = new HZAdSlot ("interstitial", false);
-
-	public static void setDisplayListener (AdDisplayListener listener) { slot.listener = listener == null ? null : listener.Invoke; }
-
-	public static void fetch (string tag) { slot.Fetch (tag); }
-
-	public static bool isAvailable (string tag) { return slot.IsAvailable (tag); }
-
-	public static void show (string tag) { slot.Show (tag); }
-
-	/// <summary>Tags fetched and not yet shown (readable by the host).</summary>
-	public static IReadOnlyCollection<string> AvailableTags { get { return slot.available; } }
-}
-
-public static class HZIncentivizedAd
-{
-	public delegate void AdDisplayListener (string adState, string adTag);
-
-	internal static readonly HZAdSlot slot = new HZAdSlot ("rewarded video", true);
-
-	public static void setDisplayListener (AdDisplayListener listener) { slot.listener = listener == null ? null : listener.Invoke; }
-
-	public static void fetch (string tag) { slot.Fetch (tag); }
-
-	public static bool isAvailable (string tag) { return slot.IsAvailable (tag); }
-
-	public static void show (string tag) { slot.Show (tag); }
-
-	/// <summary>Tags fetched and not yet shown (readable by the host).</summary>
-	public static IReadOnlyCollection<string> AvailableTags { get { return slot.available; } }
-}
-
-public static class HZBannerAd
-{
-	public delegate void AdDisplayListener (string adState, string adTag);
-
 	public const string POSITION_BOTTOM = "bottom";
 
 	static AdDisplayListener listener;
 
-	/// <summary>Whether the banner is on screen, and where (readable by the host).</summary>
+	/// <summary>Whether the banner is on screen (readable by the host).</summary>
 	public static bool IsShown { get; private set; }
-	public static string Position { get; private set; }
 
 	public static void setDisplayListener (AdDisplayListener displayListener) { listener = displayListener; }
 
 	public static void show (string position)
 	{
 		IsShown = true;
-		Position = position;
 		Debug.Log ("[Heyzap] banner shown at " + position);
 		if (listener != null) listener ("loaded", "default");
 	}
@@ -145,6 +114,5 @@ public static class HZBannerAd
 	{
 		listener = null;
 		IsShown = false;
-		Position = null;
 	}
 }

@@ -2,8 +2,8 @@
 // events and ShowInterstitial. Adding a handler to hasInterstitialsAvailableForOrientation loads one
 // interstitial, which is reported available ("portrait") on the first frame after the handler was added,
 // by a hidden helper object kept across level loads. ShowInterstitial shows that interstitial (using it
-// up) and raises didCloseInterstitial. The host/test reads IsInterstitialAvailable and InterstitialsShown
-// and clears everything with Reset.
+// up) and raises didCloseInterstitial. The host/test reads InterstitialsShown and clears everything with
+// Reset.
 using System;
 using UnityEngine;
 
@@ -12,6 +12,7 @@ public static class Tapdaq
 	static Action<string> availableHandlers;
 	static TapdaqFrameHelper helper;
 	static int pendingSince = -1;
+	static bool loaded;
 
 	public static event Action didCloseInterstitial;
 	public static event Action didClickInterstitial;
@@ -29,17 +30,16 @@ public static class Tapdaq
 		remove { availableHandlers -= value; }
 	}
 
-	/// <summary>Whether a loaded interstitial waits to be shown, and how many were shown (readable by the host).</summary>
-	public static bool IsInterstitialAvailable { get; private set; }
+	/// <summary>How many interstitials were shown (readable by the host).</summary>
 	public static int InterstitialsShown { get; private set; }
 
 	public static void ShowInterstitial ()
 	{
-		if (!IsInterstitialAvailable) {
+		if (!loaded) {
 			Debug.Log ("[Tapdaq] no interstitial loaded");
 			return;
 		}
-		IsInterstitialAvailable = false;
+		loaded = false;
 		InterstitialsShown++;
 		Debug.Log ("[Tapdaq] interstitial shown (portrait), then closed");
 		if (didCloseInterstitial != null) didCloseInterstitial ();
@@ -50,7 +50,7 @@ public static class Tapdaq
 	{
 		if (pendingSince < 0 || Time.frameCount <= pendingSince) return;
 		pendingSince = -1;
-		IsInterstitialAvailable = true;
+		loaded = true;
 		Debug.Log ("[Tapdaq] interstitial available (portrait)");
 		if (availableHandlers != null) availableHandlers ("portrait");
 	}
@@ -62,7 +62,7 @@ public static class Tapdaq
 		didCloseInterstitial = null;
 		didClickInterstitial = null;
 		pendingSince = -1;
-		IsInterstitialAvailable = false;
+		loaded = false;
 		InterstitialsShown = 0;
 		if (helper != null) UnityEngine.Object.Destroy (helper.gameObject);
 		helper = null;

@@ -11,7 +11,7 @@ using System.Collections.Generic;
 using System.Text.Json;
 using UnityEngine;
 
-public enum UnibillState { SUCCESS, SUCCESS_WITH_ERRORS, CRITICAL_ERROR }
+public enum UnibillState { SUCCESS, CRITICAL_ERROR }
 
 public class PurchasableItem
 {

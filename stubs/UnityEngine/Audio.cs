@@ -31,7 +31,7 @@ namespace UnityEngine
 		public void Play ()
 		{
 			if (!isActiveAndEnabled) {
-				Debug.LogWarning ("Can not play a disabled audio source");
+				Debug.LogWarning ("AudioSource " + name + " is off or on an inactive object: Play does nothing");
 				return;
 			}
 			playing = true;

@@ -14,8 +14,6 @@ namespace UnityEngine
 
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
-		public Component GetComponent (System.Type type) { return gameObject.GetComponent (type); }
-
 		public T GetComponent<T> () { return gameObject.GetComponent<T> (); }
 
 		public T[] GetComponents<T> () { return gameObject.GetComponents<T> (); }
@@ -25,12 +23,6 @@ namespace UnityEngine
 		public T[] GetComponentsInChildren<T> (bool includeInactive = false) { return gameObject.GetComponentsInChildren<T> (includeInactive); }
 
 		public T GetComponentInParent<T> () { return gameObject.GetComponentInParent<T> (); }
-
-		public bool CompareTag (string value) { return gameObject.tag == value; }
-
-		public void SendMessage (string methodName) { gameObject.SendMessage (methodName); }
-
-		public void SendMessage (string methodName, object value, SendMessageOptions options = SendMessageOptions.RequireReceiver) { gameObject.SendMessage (methodName, value, options); }
 	}
 
 	public class Behaviour : Component
@@ -59,20 +51,13 @@ namespace UnityEngine
 
 		public void InvokeRepeating (string methodName, float time, float repeatRate) { Engine.AddInvoke (this, methodName, time, repeatRate); }
 
-		public void CancelInvoke () { Engine.CancelInvoke (this, null); }
-
 		public void CancelInvoke (string methodName) { Engine.CancelInvoke (this, methodName); }
 
-		public bool IsInvoking (string methodName) { return Engine.IsInvoking (this, methodName); }
-
 		public Coroutine StartCoroutine (IEnumerator routine) { return Engine.StartCoroutine (this, routine); }
-
-		public void StopCoroutine (Coroutine routine) { Engine.StopCoroutine (this, routine); }
 	}
 
 	public class Coroutine : YieldInstruction
 	{
-		internal IEnumerator routine;
 		internal MonoBehaviour owner;
 		internal bool done;
 	}

@@ -130,7 +130,7 @@ namespace UnityEngine
 				DestroyNow (d.Key);
 			}
 			foreach (AsyncOperation op in loads.ToArray ()) {
-				op.progress = Mathf.Min (1f, op.progress + 0.25f);
+				op.progress = Math.Min (1f, op.progress + 0.25f);
 				if (op.progress < 1f) continue;
 				op.isDone = true;
 				loads.Remove (op);
@@ -323,7 +323,7 @@ namespace UnityEngine
 
 		internal static Object Instantiate (Object original, Vector3? position, Quaternion? rotation)
 		{
-			if (original == null) throw new ArgumentException ("The Object you want to instantiate is null.");
+			if (original == null) throw new ArgumentException ("Instantiate was given no object to copy");
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object> ();
 			GameObject clone;
@@ -404,11 +404,11 @@ namespace UnityEngine
 			return found;
 		}
 
-		/// <summary>Calls the named method of a script whatever its access; false when it has none.</summary>
-		internal static bool Call (MonoBehaviour mb, string name, object value = null)
+		/// <summary>Calls the named method of a script whatever its access, if it has one.</summary>
+		internal static void Call (MonoBehaviour mb, string name, object value = null)
 		{
 			MethodInfo m = Find (mb.GetType (), name);
-			if (m == null) return false;
+			if (m == null) return;
 			object[] args = m.GetParameters ().Length == 0 ? null : new object[] { value };
 			try {
 				object result = m.Invoke (mb, args);
@@ -417,7 +417,6 @@ namespace UnityEngine
 				Exceptions.Add (e.InnerException);
 				Debug.LogError (e.InnerException.GetType ().Name + ": " + e.InnerException.Message + " (" + mb.GetType ().Name + "." + name + ")\n" + e.InnerException.StackTrace);
 			}
-			return true;
 		}
 
 		// ---- invokes ----
@@ -429,12 +428,7 @@ namespace UnityEngine
 
 		internal static void CancelInvoke (MonoBehaviour target, string method)
 		{
-			invokes.RemoveAll (i => i.target == target && (method == null || i.method == method));
-		}
-
-		internal static bool IsInvoking (MonoBehaviour target, string method)
-		{
-			return invokes.Exists (i => i.target == target && i.method == method);
+			invokes.RemoveAll (i => i.target == target && i.method == method);
 		}
 
 		static void RunInvokes ()
@@ -454,19 +448,14 @@ namespace UnityEngine
 		internal static Coroutine StartCoroutine (MonoBehaviour owner, IEnumerator routine)
 		{
 			if (!owner.gameObject.activeInHierarchy) {
-				Debug.LogError ("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
+				Debug.LogError ("StartCoroutine on " + owner.name + ": its object is not active, so the routine does not run");
 				return null;
 			}
-			Routine r = new Routine { handle = new Coroutine { routine = routine, owner = owner } };
+			Routine r = new Routine { handle = new Coroutine { owner = owner } };
 			r.stack.Push (routine);
 			routines.Add (r);
 			Advance (r);
 			return r.handle;
-		}
-
-		internal static void StopCoroutine (MonoBehaviour owner, Coroutine handle)
-		{
-			routines.RemoveAll (r => r.handle.owner == owner && (handle == null || r.handle == handle));
 		}
 
 		static void Advance (Routine r)

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+	public enum SendMessageOptions { DontRequireReceiver }
 
 	public sealed class GameObject : Object
 	{
@@ -19,8 +19,6 @@ namespace UnityEngine
 		public int layer;
 
 		public Transform transform { get; private set; }
-
-		public GameObject () : this ("New Game Object") { }
 
 		public GameObject (string name, params Type[] componentTypes)
 			: this (name, Array.IndexOf (componentTypes, typeof (RectTransform)) >= 0 ? typeof (RectTransform) : typeof (Transform),
@@ -115,19 +113,13 @@ namespace UnityEngine
 			return default (T);
 		}
 
-		public bool CompareTag (string value) { return tag == value; }
-
-		public void SendMessage (string methodName) { SendMessage (methodName, null, SendMessageOptions.RequireReceiver); }
-
 		public void SendMessage (string methodName, SendMessageOptions options) { SendMessage (methodName, null, options); }
 
-		public void SendMessage (string methodName, object value, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		/// <summary>Calls the named method on every script of the object that has it (the scripts ask for no receiver check).</summary>
+		public void SendMessage (string methodName, object value, SendMessageOptions options)
 		{
-			bool received = false;
 			foreach (Component c in components.ToArray ())
-				if (c is MonoBehaviour mb && !c.destroyed) received |= Engine.Call (mb, methodName, value);
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError ("SendMessage " + methodName + " has no receiver!");
+				if (c is MonoBehaviour mb && !c.destroyed) Engine.Call (mb, methodName, value);
 		}
 
 		public static GameObject Find (string name)

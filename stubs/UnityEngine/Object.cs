@@ -39,8 +39,6 @@ namespace UnityEngine
 			if (go != null) go.transform.root.gameObject.keepOnLoad = true;
 		}
 
-		public static Object Instantiate (Object original) { return Engine.Instantiate (original, null, null); }
-
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) { return Engine.Instantiate (original, position, rotation); }
 
 		public static T Instantiate<T> (T original) where T : Object { return (T)Engine.Instantiate (original, null, null); }

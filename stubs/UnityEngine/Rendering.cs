@@ -26,8 +26,6 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
-		public Color color = Color.white;
-
 		public Material (string name) { this.name = name; }
 	}
 
@@ -38,7 +36,6 @@ namespace UnityEngine
 
 		public bool enabled { get { return isEnabled; } set { isEnabled = value; } }
 
-		public Material material;
 		public string sortingLayerName = "Default";
 	}
 
@@ -77,8 +74,8 @@ namespace UnityEngine
 
 		internal AnimatorStateInfo (string state) { this.state = state ?? ""; }
 
-		/// <summary>True for the state's name, alone or under its layer ("Base Layer.PlayerRun").</summary>
-		public bool IsName (string name) { return name == state || name == "Base Layer." + state; }
+		/// <summary>True for the state's name.</summary>
+		public bool IsName (string name) { return name == state; }
 	}
 
 	public class Texture2D : Object
@@ -102,7 +99,7 @@ namespace UnityEngine
 		{
 			int x0 = (int)source.x, y0 = (int)source.y, w = (int)source.width, h = (int)source.height;
 			if (x0 < 0 || y0 < 0 || x0 + w > Screen.width || y0 + h > Screen.height)
-				Debug.LogError ("Trying to read pixel out of bounds");
+				Debug.LogError ("ReadPixels: the rectangle reaches past the screen");
 			for (int y = 0; y < h; y++) {
 				int sy = y0 + y, ty = destY + y;
 				if (sy < 0 || sy >= Screen.height || ty < 0 || ty >= height) continue;

@@ -23,7 +23,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum KeyCode { None, Escape }
+	public enum KeyCode { Escape }
 
 	public static class Input
 	{
@@ -69,7 +69,7 @@ namespace UnityEngine
 		public static int width = 1080, height = 1920;
 	}
 
-	public enum RuntimePlatform { Android, IPhonePlayer, WindowsEditor, OSXEditor, LinuxPlayer }
+	public enum RuntimePlatform { Android, IPhonePlayer }
 
 	public static class Application
 	{
@@ -81,8 +81,6 @@ namespace UnityEngine
 		public static int loadedLevel { get { return Engine.LoadedLevel; } }
 
 		public static void LoadLevel (int index) { Engine.RequestLoad (index); }
-
-		public static void LoadLevel (string name) { Engine.RequestLoad (Engine.SceneIndex (name)); }
 
 		public static AsyncOperation LoadLevelAsync (string name) { return Engine.RequestLoadAsync (Engine.SceneIndex (name)); }
 
@@ -219,8 +217,6 @@ namespace UnityEngine
 	[AttributeUsage (AttributeTargets.Class)]
 	public sealed class AddComponentMenu : Attribute
 	{
-		public AddComponentMenu (string menuName) { }
-
 		public AddComponentMenu (string menuName, int order) { }
 	}
 

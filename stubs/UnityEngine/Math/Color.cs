@@ -1,49 +1,21 @@
-// Stand-in for UnityEngine.Color (the Unity engine is not here): the maths as Unity defines it.
-using System.Globalization;
-
+// Stand-in for UnityEngine.Color (the Unity engine is not here): red, green, blue and alpha from 0 to 1,
+// the named colours the scripts use and Lerp.
 namespace UnityEngine
 {
 	public struct Color
 	{
-		public float r;
-		public float g;
-		public float b;
-		public float a;
+		public float r, g, b, a;
 
-		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-		public Color(float r, float g, float b) { this.r = r; this.g = g; this.b = b; a = 1f; }
+		public Color (float r, float g, float b, float a) { (this.r, this.g, this.b, this.a) = (r, g, b, a); }
 
-		public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
-		public static Color black { get { return new Color(0f, 0f, 0f, 1f); } }
-		public static Color grey { get { return new Color(0.5f, 0.5f, 0.5f, 1f); } }
-		public static Color clear { get { return new Color(0f, 0f, 0f, 0f); } }
+		public static Color white { get { return new Color (1, 1, 1, 1); } }
+		public static Color black { get { return new Color (0, 0, 0, 1); } }
+		public static Color grey { get { return new Color (0.5f, 0.5f, 0.5f, 1); } }
 
-		public static Color Lerp(Color a, Color b, float t)
+		/// <summary>From a (t 0) to b (t 1), t kept in 0..1.</summary>
+		public static Color Lerp (Color a, Color b, float t)
 		{
-			t = Mathf.Clamp01(t);
-			return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
-		}
-
-		public static Color operator *(Color a, Color b) { return new Color(a.r * b.r, a.g * b.g, a.b * b.b, a.a * b.a); }
-		public static Color operator *(Color a, float d) { return new Color(a.r * d, a.g * d, a.b * d, a.a * d); }
-		public static Color operator *(float d, Color a) { return new Color(a.r * d, a.g * d, a.b * d, a.a * d); }
-
-		// Unity compares colours as 4-vectors: equal when the squared distance is below 1e-5 squared.
-		public static bool operator ==(Color lhs, Color rhs)
-		{
-			float dr = lhs.r - rhs.r, dg = lhs.g - rhs.g, db = lhs.b - rhs.b, da = lhs.a - rhs.a;
-			return dr * dr + dg * dg + db * db + da * da < 9.99999944E-11f;
-		}
-		public static bool operator !=(Color lhs, Color rhs) { return !(lhs == rhs); }
-
-		public override bool Equals(object other)
-		{
-			return other is Color c && r.Equals(c.r) && g.Equals(c.g) && b.Equals(c.b) && a.Equals(c.a);
-		}
-		public override int GetHashCode() { return r.GetHashCode() ^ (g.GetHashCode() << 2) ^ (b.GetHashCode() >> 2) ^ (a.GetHashCode() >> 1); }
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
+			return new Color (Mathf.Lerp (a.r, b.r, t), Mathf.Lerp (a.g, b.g, t), Mathf.Lerp (a.b, b.b, t), Mathf.Lerp (a.a, b.a, t));
 		}
 	}
 }

@@ -1,92 +1,40 @@
-// Stand-in for UnityEngine.Mathf (the Unity engine is not here): the maths as Unity defines it.
+// Stand-in for UnityEngine.Mathf (the Unity engine is not here): the float helpers the scripts call, on
+// top of System.Math.
 using System;
+using System.Linq;
 
 namespace UnityEngine
 {
 	public static class Mathf
 	{
-		public const float PI = (float)Math.PI;
-		public const float Deg2Rad = PI * 2f / 360f;
-		public const float Rad2Deg = 1f / Deg2Rad;
-		public static readonly float Epsilon = float.Epsilon;
+		/// <summary>Degrees in one radian.</summary>
+		public const float Rad2Deg = (float)(180 / Math.PI);
 
-		public static float Abs(float f) { return Math.Abs(f); }
-		public static int Abs(int value) { return Math.Abs(value); }
+		public static float Abs (float f) { return Math.Abs (f); }
 
-		public static float Min(float a, float b) { return a < b ? a : b; }
-		public static int Min(int a, int b) { return a < b ? a : b; }
-		public static float Min(params float[] values)
-		{
-			if (values.Length == 0) return 0f;
-			float m = values[0];
-			for (int i = 1; i < values.Length; i++) if (values[i] < m) m = values[i];
-			return m;
-		}
-		public static int Min(params int[] values)
-		{
-			if (values.Length == 0) return 0;
-			int m = values[0];
-			for (int i = 1; i < values.Length; i++) if (values[i] < m) m = values[i];
-			return m;
-		}
+		/// <summary>The smallest of the values (0 for none).</summary>
+		public static float Min (params float[] values) { return values.Length == 0 ? 0 : values.Min (); }
 
-		public static float Max(float a, float b) { return a > b ? a : b; }
-		public static int Max(int a, int b) { return a > b ? a : b; }
-		public static float Max(params float[] values)
+		public static float Max (float a, float b) { return Math.Max (a, b); }
+		public static int Max (int a, int b) { return Math.Max (a, b); }
+
+		public static float Clamp (float value, float min, float max) { return value < min ? min : value > max ? max : value; }
+		public static float Clamp01 (float value) { return Clamp (value, 0, 1); }
+
+		/// <summary>From a (t 0) to b (t 1), t kept in 0..1.</summary>
+		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01 (t); }
+
+		/// <summary>t wrapped into 0..length, e.g. an angle into 0..360.</summary>
+		public static float Repeat (float t, float length)
 		{
-			if (values.Length == 0) return 0f;
-			float m = values[0];
-			for (int i = 1; i < values.Length; i++) if (values[i] > m) m = values[i];
-			return m;
-		}
-		public static int Max(params int[] values)
-		{
-			if (values.Length == 0) return 0;
-			int m = values[0];
-			for (int i = 1; i < values.Length; i++) if (values[i] > m) m = values[i];
-			return m;
+			float rest = t % length;
+			return rest < 0 ? rest + length : rest;
 		}
 
-		public static float Clamp(float value, float min, float max)
-		{
-			if (value < min) value = min;
-			else if (value > max) value = max;
-			return value;
-		}
-		public static int Clamp(int value, int min, int max)
-		{
-			if (value < min) value = min;
-			else if (value > max) value = max;
-			return value;
-		}
-		public static float Clamp01(float value)
-		{
-			if (value < 0f) return 0f;
-			if (value > 1f) return 1f;
-			return value;
-		}
+		public static float Atan2 (float y, float x) { return (float)Math.Atan2 (y, x); }
+		public static float Sqrt (float f) { return (float)Math.Sqrt (f); }
 
-		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
-		public static float MoveTowards(float current, float target, float maxDelta)
-		{
-			if (Abs(target - current) <= maxDelta) return target;
-			return current + Sign(target - current) * maxDelta;
-		}
-
-		public static float Sin(float f) { return (float)Math.Sin(f); }
-		public static float Cos(float f) { return (float)Math.Cos(f); }
-		public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
-		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
-		public static float Sign(float f) { return f >= 0f ? 1f : -1f; }
-
-		// Math.Round rounds halves to even, as in Unity.
-		public static float Round(float f) { return (float)Math.Round(f); }
-		public static float Floor(float f) { return (float)Math.Floor(f); }
-		public static int RoundToInt(float f) { return (int)Math.Round(f); }
-
-		public static float Repeat(float t, float length)
-		{
-			return Clamp(t - Floor(t / length) * length, 0f, length);
-		}
+		/// <summary>The nearest int, a half going to the even one.</summary>
+		public static int RoundToInt (float f) { return (int)Math.Round (f); }
 	}
 }

@@ -1,135 +1,70 @@
-// Stand-in for UnityEngine.Quaternion (the Unity engine is not here): the maths as Unity defines it.
+// Stand-in for UnityEngine.Quaternion (the Unity engine is not here): a rotation kept as a unit
+// quaternion (x, y, z: the axis times the sine of half the angle; w: its cosine). Euler angles are
+// degrees, turned about z, then x, then y; eulerAngles gives them back, each from 0 to 360.
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
 	public struct Quaternion
 	{
-		const float kEpsilon = 1E-06f;
+		public float x, y, z, w;
 
-		public float x;
-		public float y;
-		public float z;
-		public float w;
+		Quaternion (float x, float y, float z, float w) { (this.x, this.y, this.z, this.w) = (x, y, z, w); }
 
-		public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+		public static Quaternion identity { get { return new Quaternion (0, 0, 0, 1); } }
 
-		public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
-
-		// Angles in degrees; applied about z first, then x, then y (Unity's order): q = qy * qx * qz.
-		public static Quaternion Euler(float x, float y, float z)
+		public static Quaternion AngleAxis (float angle, Vector3 axis)
 		{
-			double hx = x * Math.PI / 360.0, hy = y * Math.PI / 360.0, hz = z * Math.PI / 360.0;
-			double sx = Math.Sin(hx), cx = Math.Cos(hx), sy = Math.Sin(hy), cy = Math.Cos(hy), sz = Math.Sin(hz), cz = Math.Cos(hz);
-			return new Quaternion(
-				(float)(cy * sx * cz + sy * cx * sz),
-				(float)(sy * cx * cz - cy * sx * sz),
-				(float)(cy * cx * sz - sy * sx * cz),
-				(float)(cy * cx * cz + sy * sx * sz));
+			float length = axis.magnitude;
+			if (length == 0) return identity;
+			double half = angle * Math.PI / 360;
+			Vector3 v = axis * ((float)Math.Sin (half) / length);
+			return new Quaternion (v.x, v.y, v.z, (float)Math.Cos (half));
 		}
-		public static Quaternion Euler(Vector3 euler) { return Euler(euler.x, euler.y, euler.z); }
 
-		public Vector3 eulerAngles
+		public static Quaternion Euler (float x, float y, float z)
 		{
-			get
-			{
-				// Rotation-matrix entries of this quaternion, then decomposed as Ry * Rx * Rz.
+			return AngleAxis (y, Vector3.up) * AngleAxis (x, Vector3.right) * AngleAxis (z, Vector3.forward);
+		}
+
+		public Vector3 eulerAngles {
+			get {
+				// From the rotation's matrix: its middle row ends in -sin(about x); the entries beside
+				// give the turns about y and z, unless x is a quarter turn, where y takes the whole turn.
 				double qx = x, qy = y, qz = z, qw = w;
-				double m00 = 1 - 2 * (qy * qy + qz * qz), m02 = 2 * (qx * qz + qw * qy);
-				double m10 = 2 * (qx * qy + qw * qz), m11 = 1 - 2 * (qx * qx + qz * qz), m12 = 2 * (qy * qz - qw * qx);
-				double m20 = 2 * (qx * qz - qw * qy), m22 = 1 - 2 * (qx * qx + qy * qy);
-				double ex, ey, ez;
-				if (m12 < 0.999999 && m12 > -0.999999)
-				{
-					ex = Math.Asin(-m12);
-					ey = Math.Atan2(m02, m22);
-					ez = Math.Atan2(m10, m11);
+				double sinX = 2 * (qw * qx - qy * qz), ax, ay, az = 0;
+				if (Math.Abs (sinX) < 0.999999) {
+					ax = Math.Asin (sinX);
+					ay = Math.Atan2 (2 * (qx * qz + qw * qy), 1 - 2 * (qx * qx + qy * qy));
+					az = Math.Atan2 (2 * (qx * qy + qw * qz), 1 - 2 * (qx * qx + qz * qz));
+				} else {
+					ax = Math.Sign (sinX) * Math.PI / 2;
+					ay = Math.Atan2 (2 * (qw * qy - qx * qz), 1 - 2 * (qy * qy + qz * qz));
 				}
-				else
-				{
-					// Gimbal lock (x = +-90): fold all of the remaining turn into y.
-					ex = m12 < 0 ? Math.PI / 2 : -Math.PI / 2;
-					ey = Math.Atan2(-m20, m00);
-					ez = 0;
-				}
-				const double r2d = 180.0 / Math.PI;
-				return new Vector3(MakePositive((float)(ex * r2d)), MakePositive((float)(ey * r2d)), MakePositive((float)(ez * r2d)));
+				return new Vector3 (Degrees (ax), Degrees (ay), Degrees (az));
 			}
-			set { this = Euler(value); }
 		}
 
-		static float MakePositive(float angle)
+		static float Degrees (double radians) { return Mathf.Repeat ((float)(radians * (180 / Math.PI)), 360); }
+
+		/// <summary>The opposite turn (the quaternion is of unit length).</summary>
+		public static Quaternion Inverse (Quaternion q) { return new Quaternion (-q.x, -q.y, -q.z, q.w); }
+
+		static Vector3 Cross (Vector3 a, Vector3 b) { return new Vector3 (a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
+
+		/// <summary>Turning by b, then by a.</summary>
+		public static Quaternion operator * (Quaternion a, Quaternion b)
 		{
-			const float negativeFlip = -0.0001f * Mathf.Rad2Deg;
-			const float positiveFlip = 360f + negativeFlip;
-			if (angle < negativeFlip) return angle + 360f;
-			if (angle > positiveFlip) return angle - 360f;
-			return angle;
+			Vector3 u = new Vector3 (a.x, a.y, a.z), v = new Vector3 (b.x, b.y, b.z);
+			Vector3 axis = v * a.w + u * b.w + Cross (u, v);
+			return new Quaternion (axis.x, axis.y, axis.z, a.w * b.w - (u.x * v.x + u.y * v.y + u.z * v.z));
 		}
 
-		public static Quaternion AngleAxis(float angle, Vector3 axis)
+		/// <summary>The point turned: p + w t + u × t, with u the axis part and t = 2 u × p.</summary>
+		public static Vector3 operator * (Quaternion q, Vector3 p)
 		{
-			float mag = axis.magnitude;
-			if (mag < 1E-06f) return identity;
-			double half = angle * Math.PI / 360.0;
-			float s = (float)Math.Sin(half) / mag;
-			return new Quaternion(axis.x * s, axis.y * s, axis.z * s, (float)Math.Cos(half));
-		}
-
-		public static Quaternion Inverse(Quaternion rotation)
-		{
-			return new Quaternion(-rotation.x, -rotation.y, -rotation.z, rotation.w);
-		}
-
-		public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
-		{
-			t = Mathf.Clamp01(t);
-			if (Dot(a, b) < 0f) b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
-			return Normalize(new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t));
-		}
-
-		static float Dot(Quaternion a, Quaternion b) { return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w; }
-
-		static Quaternion Normalize(Quaternion q)
-		{
-			float mag = Mathf.Sqrt(Dot(q, q));
-			if (mag < Mathf.Epsilon) return identity;
-			return new Quaternion(q.x / mag, q.y / mag, q.z / mag, q.w / mag);
-		}
-
-		public static Quaternion operator *(Quaternion lhs, Quaternion rhs)
-		{
-			return new Quaternion(
-				lhs.w * rhs.x + lhs.x * rhs.w + lhs.y * rhs.z - lhs.z * rhs.y,
-				lhs.w * rhs.y + lhs.y * rhs.w + lhs.z * rhs.x - lhs.x * rhs.z,
-				lhs.w * rhs.z + lhs.z * rhs.w + lhs.x * rhs.y - lhs.y * rhs.x,
-				lhs.w * rhs.w - lhs.x * rhs.x - lhs.y * rhs.y - lhs.z * rhs.z);
-		}
-
-		public static Vector3 operator *(Quaternion r, Vector3 p)
-		{
-			float xx = r.x * r.x * 2f, yy = r.y * r.y * 2f, zz = r.z * r.z * 2f;
-			float xy = r.x * r.y * 2f, xz = r.x * r.z * 2f, yz = r.y * r.z * 2f;
-			float wx = r.w * r.x * 2f, wy = r.w * r.y * 2f, wz = r.w * r.z * 2f;
-			return new Vector3(
-				(1f - (yy + zz)) * p.x + (xy - wz) * p.y + (xz + wy) * p.z,
-				(xy + wz) * p.x + (1f - (xx + zz)) * p.y + (yz - wx) * p.z,
-				(xz - wy) * p.x + (yz + wx) * p.y + (1f - (xx + yy)) * p.z);
-		}
-
-		// Same rotation within tolerance (q and -q, being different 4-vectors, compare unequal, as in Unity).
-		public static bool operator ==(Quaternion lhs, Quaternion rhs) { return Dot(lhs, rhs) > 1f - kEpsilon; }
-		public static bool operator !=(Quaternion lhs, Quaternion rhs) { return !(lhs == rhs); }
-
-		public override bool Equals(object other)
-		{
-			return other is Quaternion q && x.Equals(q.x) && y.Equals(q.y) && z.Equals(q.z) && w.Equals(q.w);
-		}
-		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2) ^ (w.GetHashCode() >> 1); }
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w);
+			Vector3 u = new Vector3 (q.x, q.y, q.z), t = Cross (u, p) * 2;
+			return p + t * q.w + Cross (u, t);
 		}
 	}
 }

@@ -1,31 +1,22 @@
-// Stand-in for UnityEngine.Random (the Unity engine is not here): Unity's random API, backed by System.Random.
+// Stand-in for UnityEngine.Random (the Unity engine is not here): numbers from a System.Random that
+// InitState reseeds, so a host can make a run repeat itself.
 namespace UnityEngine
 {
 	public static class Random
 	{
-		static System.Random s_Rng = new System.Random();
+		static System.Random source = new System.Random ();
 
-		// Calling InitState restarts the sequence, so a host can make runs repeatable.
-		public static void InitState(int seed)
-		{
-			s_Rng = new System.Random(seed);
-		}
+		public static void InitState (int seed) { source = new System.Random (seed); }
 
-		// In [0, 1], both ends included.
-		public static float value { get { return (float)(s_Rng.Next() / (double)(int.MaxValue - 1)); } }
+		/// <summary>A fraction from 0 to 1, both ends possible.</summary>
+		static double Fraction () { return source.Next () / (double)(int.MaxValue - 1); }
 
-		// min included, max excluded; min when max <= min.
-		public static int Range(int min, int max)
-		{
-			if (max <= min) return min;
-			return (int)s_Rng.NextInt64(min, max);
-		}
+		public static float value { get { return (float)Fraction (); } }
 
-		// Both ends included.
-		public static float Range(float min, float max)
-		{
-			double t = s_Rng.Next() / (double)(int.MaxValue - 1);
-			return (float)(min + ((double)max - min) * t);
-		}
+		/// <summary>From min up to max with max itself left out (min when the range is empty).</summary>
+		public static int Range (int min, int max) { return max <= min ? min : (int)source.NextInt64 (min, max); }
+
+		/// <summary>From min to max, both ends possible.</summary>
+		public static float Range (float min, float max) { return (float)(min + ((double)max - min) * Fraction ()); }
 	}
 }

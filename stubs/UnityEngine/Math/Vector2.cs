@@ -1,60 +1,26 @@
-// Stand-in for UnityEngine.Vector2 (the Unity engine is not here): the maths as Unity defines it.
-using System.Globalization;
-
+// Stand-in for UnityEngine.Vector2 (the Unity engine is not here): a 2D point or direction with the
+// arithmetic the scripts use; it widens to a Vector3 with z 0 and narrows from one by dropping z.
 namespace UnityEngine
 {
 	public struct Vector2
 	{
-		const float kEpsilon = 1E-05f;
+		public float x, y;
 
-		public float x;
-		public float y;
+		public Vector2 (float x, float y) { (this.x, this.y) = (x, y); }
 
-		public Vector2(float x, float y) { this.x = x; this.y = y; }
+		public static Vector2 zero { get { return new Vector2 (0, 0); } }
+		public static Vector2 one { get { return new Vector2 (1, 1); } }
 
-		public static Vector2 zero { get { return new Vector2(0f, 0f); } }
-		public static Vector2 one { get { return new Vector2(1f, 1f); } }
-		public static Vector2 up { get { return new Vector2(0f, 1f); } }
-		public static Vector2 down { get { return new Vector2(0f, -1f); } }
-		public static Vector2 left { get { return new Vector2(-1f, 0f); } }
-		public static Vector2 right { get { return new Vector2(1f, 0f); } }
+		public float magnitude { get { return Mathf.Sqrt (x * x + y * y); } }
 
-		public float sqrMagnitude { get { return x * x + y * y; } }
-		public float magnitude { get { return Mathf.Sqrt(x * x + y * y); } }
-		public Vector2 normalized
-		{
-			get
-			{
-				float mag = magnitude;
-				return mag > kEpsilon ? this / mag : zero;
-			}
-		}
+		public static float Distance (Vector2 a, Vector2 b) { return (a - b).magnitude; }
 
-		public static float Distance(Vector2 a, Vector2 b) { return (a - b).magnitude; }
-		public static float Dot(Vector2 lhs, Vector2 rhs) { return lhs.x * rhs.x + lhs.y * rhs.y; }
-		public static Vector2 Lerp(Vector2 a, Vector2 b, float t)
-		{
-			t = Mathf.Clamp01(t);
-			return new Vector2(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t);
-		}
+		public static Vector2 operator + (Vector2 a, Vector2 b) { return new Vector2 (a.x + b.x, a.y + b.y); }
+		public static Vector2 operator - (Vector2 a, Vector2 b) { return new Vector2 (a.x - b.x, a.y - b.y); }
+		public static Vector2 operator * (Vector2 v, float k) { return new Vector2 (v.x * k, v.y * k); }
+		public static Vector2 operator / (Vector2 v, float k) { return new Vector2 (v.x / k, v.y / k); }
 
-		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
-		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
-		public static Vector2 operator -(Vector2 a) { return new Vector2(-a.x, -a.y); }
-		public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
-		public static Vector2 operator *(float d, Vector2 a) { return new Vector2(a.x * d, a.y * d); }
-		public static Vector2 operator /(Vector2 a, float d) { return new Vector2(a.x / d, a.y / d); }
-		public static bool operator ==(Vector2 lhs, Vector2 rhs) { return (lhs - rhs).sqrMagnitude < kEpsilon * kEpsilon; }
-		public static bool operator !=(Vector2 lhs, Vector2 rhs) { return !(lhs == rhs); }
-
-		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
-
-		public override bool Equals(object other) { return other is Vector2 v && x.Equals(v.x) && y.Equals(v.y); }
-		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2); }
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", x, y);
-		}
+		public static implicit operator Vector2 (Vector3 v) { return new Vector2 (v.x, v.y); }
+		public static implicit operator Vector3 (Vector2 v) { return new Vector3 (v.x, v.y, 0); }
 	}
 }

@@ -1,69 +1,46 @@
-// Stand-in for UnityEngine.Vector3 (the Unity engine is not here): the maths as Unity defines it.
-using System.Globalization;
+// Stand-in for UnityEngine.Vector3 (the Unity engine is not here): a point or direction with the
+// arithmetic the scripts use; == allows a rounding error, and a Debug.Log of one prints "(x, y, z)".
+using System;
 
 namespace UnityEngine
 {
 	public struct Vector3
 	{
-		const float kEpsilon = 1E-05f;
+		public float x, y, z;
 
-		public float x;
-		public float y;
-		public float z;
+		public Vector3 (float x, float y, float z) { (this.x, this.y, this.z) = (x, y, z); }
 
-		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) { this.x = x; this.y = y; z = 0f; }
+		public Vector3 (float x, float y) : this (x, y, 0) { }
 
-		public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
-		public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
-		public static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
-		public static Vector3 down { get { return new Vector3(0f, -1f, 0f); } }
-		public static Vector3 left { get { return new Vector3(-1f, 0f, 0f); } }
-		public static Vector3 right { get { return new Vector3(1f, 0f, 0f); } }
-		public static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
-		public static Vector3 back { get { return new Vector3(0f, 0f, -1f); } }
+		public static Vector3 zero { get { return new Vector3 (0, 0, 0); } }
+		public static Vector3 one { get { return new Vector3 (1, 1, 1); } }
+		public static Vector3 up { get { return new Vector3 (0, 1, 0); } }
+		public static Vector3 down { get { return new Vector3 (0, -1, 0); } }
+		public static Vector3 right { get { return new Vector3 (1, 0, 0); } }
+		public static Vector3 forward { get { return new Vector3 (0, 0, 1); } }
 
-		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
-		public float magnitude { get { return Mathf.Sqrt(x * x + y * y + z * z); } }
-		public Vector3 normalized
-		{
-			get
-			{
-				float mag = magnitude;
-				return mag > kEpsilon ? this / mag : zero;
-			}
-		}
+		public float magnitude { get { return Mathf.Sqrt (x * x + y * y + z * z); } }
 
-		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
-		public static float Dot(Vector3 lhs, Vector3 rhs) { return lhs.x * rhs.x + lhs.y * rhs.y + lhs.z * rhs.z; }
-		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
-		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
-		{
-			t = Mathf.Clamp01(t);
-			return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
-		}
-		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
-		{
-			Vector3 toVector = target - current;
-			float sqDist = toVector.sqrMagnitude;
-			if (sqDist == 0f || (maxDistanceDelta >= 0f && sqDist <= maxDistanceDelta * maxDistanceDelta)) return target;
-			return current + toVector / Mathf.Sqrt(sqDist) * maxDistanceDelta;
-		}
+		public static float Distance (Vector3 a, Vector3 b) { return (a - b).magnitude; }
 
-		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
-		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-		public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
-		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-		public static Vector3 operator *(float d, Vector3 a) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
-		public static bool operator ==(Vector3 lhs, Vector3 rhs) { return (lhs - rhs).sqrMagnitude < kEpsilon * kEpsilon; }
-		public static bool operator !=(Vector3 lhs, Vector3 rhs) { return !(lhs == rhs); }
+		/// <summary>Each axis of a times the same axis of b.</summary>
+		public static Vector3 Scale (Vector3 a, Vector3 b) { return new Vector3 (a.x * b.x, a.y * b.y, a.z * b.z); }
 
-		public override bool Equals(object other) { return other is Vector3 v && x.Equals(v.x) && y.Equals(v.y) && z.Equals(v.z); }
-		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2); }
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z);
-		}
+		/// <summary>From a (t 0) to b (t 1), t kept in 0..1.</summary>
+		public static Vector3 Lerp (Vector3 a, Vector3 b, float t) { return a + (b - a) * Mathf.Clamp01 (t); }
+
+		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
+		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z); }
+		public static Vector3 operator * (Vector3 v, float k) { return new Vector3 (v.x * k, v.y * k, v.z * k); }
+		public static Vector3 operator / (Vector3 v, float k) { return new Vector3 (v.x / k, v.y / k, v.z / k); }
+
+		/// <summary>Equal when less than a hundred-thousandth apart; Equals compares exactly.</summary>
+		public static bool operator == (Vector3 a, Vector3 b) { return Distance (a, b) < 0.00001f; }
+		public static bool operator != (Vector3 a, Vector3 b) { return !(a == b); }
+
+		public override bool Equals (object other) { return other is Vector3 v && x == v.x && y == v.y && z == v.z; }
+		public override int GetHashCode () { return HashCode.Combine (x, y, z); }
+
+		public override string ToString () { return FormattableString.Invariant ($"({x}, {y}, {z})"); }
 	}
 }

@@ -1,7 +1,8 @@
 // Stand-in for Unity UI's controls (the Unity UI package is not here): Selectable, Button, Slider,
 // ScrollRect and CanvasGroup keep their state. A Button's Press (the host's finger on it) invokes onClick
 // when the button is interactable, enabled, active and no CanvasGroup above it blocks interaction;
-// setting a Slider's value clamps it to minValue..maxValue and, when it changes, calls onValueChanged.
+// setting a Slider's value clamps it to minValue..maxValue and, when it changes, calls onValueChanged
+// (min and max are kept as set: the host sets them before any value).
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
@@ -51,41 +52,21 @@ namespace UnityEngine.UI
 	{
 		public class SliderEvent : UnityEvent<float> { }
 
-		float m_MinValue;
-		float m_MaxValue = 1f;
-		float m_Value;
+		float current;
+
+		public float minValue;
+		public float maxValue = 1f;
 
 		public SliderEvent onValueChanged = new SliderEvent ();
 
-		public float minValue {
-			get { return m_MinValue; }
-			set {
-				if (m_MinValue == value) return;
-				m_MinValue = value;
-				Set (m_Value);
-			}
-		}
-
-		public float maxValue {
-			get { return m_MaxValue; }
-			set {
-				if (m_MaxValue == value) return;
-				m_MaxValue = value;
-				Set (m_Value);
-			}
-		}
-
 		public float value {
-			get { return m_Value; }
-			set { Set (value); }
-		}
-
-		void Set (float input)
-		{
-			float v = Mathf.Clamp (input, m_MinValue, m_MaxValue);
-			if (m_Value == v) return;
-			m_Value = v;
-			onValueChanged.Invoke (v);
+			get { return current; }
+			set {
+				value = Mathf.Clamp (value, minValue, maxValue);
+				if (current == value) return;
+				current = value;
+				onValueChanged.Invoke (value);
+			}
 		}
 	}
 
