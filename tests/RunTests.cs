@@ -54,7 +54,7 @@ public class RunTests : GameTest
 		Assert.NotEqual (first, tap.sprite.name);
 		// A button's tap plays the click and does its action.
 		AudioSource click = Sound ("ButtonClick");
-		Assert.True (Named ("OptionsButton").GetComponent<Button> ().Press ());
+		Do ("click OptionsButton");
 		Assert.Equal (1, click.playCount);
 		Assert.True (ui.uiOptions.activeSelf);
 		UIMainMenu.GetInstance ().HideOptionsCanvas ();
