@@ -150,9 +150,6 @@ public class MatchTests : GameTest
 		Assert.Equal (y + 2.5f, Player.transform.position.y, 0.05f);
 		Assert.False (SlowMoController.GetInstance ().CanUseSkill ());
 		Assert.Contains ("Outro", Ui ("SlowMoSkills").GetComponent<Animator> ().pendingTriggers);
-		// With the bar empty the skill button takes no tap.
-		Host.Execute ("click SkillButton");
-		Assert.Equal (1, Audio.skillUsed.playCount);
 		Wait (0.5f);
 		y = Player.transform.position.y;
 		Wait (0.25f);
@@ -161,6 +158,11 @@ public class MatchTests : GameTest
 		Assert.True (Invincible ());
 		Wait (1.1f);
 		Assert.False (Invincible ());
+		// With the bar empty the skill button takes no tap: slow motion stays.
+		Do ("touch 540 700", "wait 0.1", "release", "wait 0.1");
+		Assert.Equal (0.05f, Time.timeScale);
+		Host.Execute ("click SkillButton");
+		Assert.Equal (0.05f, Time.timeScale);
 		NoExceptions ();
 	}
 
