@@ -1,5 +1,5 @@
 // The start: `dotnet run --project example -- example/play.txt` plays a command script (or standard input)
-// on the engine stand-in and saves PlayerPrefs at the end.
+// on the engine stand-in and saves PlayerPrefs at the end; a line it cannot carry out is named, and the script goes on.
 using System;
 using System.IO;
 using UnityEngine;
@@ -15,10 +15,13 @@ public static class Program
 		while ((line = input.ReadLine ()) != null) {
 			lineNumber++;
 			if (line.Trim ().Length > 0 && !line.TrimStart ().StartsWith ("#")) Console.WriteLine ("> " + line.Trim ());
-			if (!Host.Execute (line)) {
-				Console.Error.WriteLine ("line " + lineNumber + ": unknown command: " + line);
-				return 1;
+			string why = null;
+			try {
+				if (!Host.Execute (line)) why = "unknown command";
+			} catch (Exception e) {
+				why = e is IndexOutOfRangeException ? "a value is missing" : e.Message;
 			}
+			if (why != null) Console.WriteLine ("line " + lineNumber + " (" + line.Trim () + "): " + why);
 		}
 		PlayerPrefs.Save ();
 		return 0;

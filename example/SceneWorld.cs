@@ -37,7 +37,7 @@ public static partial class Scenes
 	static void StandardGameWorld ()
 	{
 		GameObject cam = Kit.Go ("Main Camera", null, "MainCamera").At (0, 3, -10);
-		cam.Add<Camera> (c => { c.orthographic = true; c.orthographicSize = 8f; });
+		cam.Add<Camera> (c => c.orthographicSize = 8f);
 		cam.Add<AudioListener> ();
 		cam.Add<Animator> (a => a.currentState = "CameraIdle");
 		cam.Add<CameraAnimation> ();

@@ -104,7 +104,7 @@ public class MatchTests : GameTest
 		Assert.Equal ("3", TextOf ("Retry/CountdownText"));
 		Assert.True (Player.transform.Find ("Body").GetComponent<SpriteRenderer> ().enabled);
 		Assert.Equal (at.y + 3, Camera.main.transform.position.y, 0.001f);
-		Assert.Contains (Engine.SceneObjects (), go => go.name.StartsWith ("RetryDummies") && go.transform.position == at);
+		Assert.Contains (Engine.SceneObjects (), go => go.name.StartsWith ("RetryDummies") && Vector3.Distance (go.transform.position, at) < 0.001f);
 		Assert.Equal (waveColour, Opponents ().Select (Colour).Distinct ().Single ());
 
 		int countdowns = Audio.countdown.playCount;

@@ -240,14 +240,14 @@ public class ProgressTests : GameTest
 		// best 2 of philadelphia, not 4 of washington; total 15 of atlanta (best 5), not 30 of carolina; 25 games of chicago, not 50.
 		Assert.True (Flag ("philadelphia") && Flag ("atlanta") && Flag ("chicago"));
 		Assert.False (Flag ("washington") || Flag ("carolina") || Flag ("newyork2"));
-		// A goal of 0 is no goal: twice-in-a-row teams and tdhero stay locked.
+		// A goal of 0 is no goal: twice-in-a-row teams and the hero team stay locked.
 		Assert.False (Flag ("tampabay") || Flag ("tdhero"));
 		Assert.True (Flag ("chicago_isNew"));
 		NoExceptions ();
 	}
 
 	[Fact]
-	public void Unlocker_TwiceInARowNeedsBothRunsAndTdheroOnlyTheLike ()
+	public void Unlocker_TwiceInARowNeedsBothRunsAndHeroOnlyTheLike ()
 	{
 		ToMenu ();
 		Runs (6, 4);

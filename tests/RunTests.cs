@@ -259,9 +259,9 @@ public class RunTests : GameTest
 	{
 		StartRun ();
 		Vector3 field = FieldSpawner.GetInstance ().GetCurrentField ().transform.position;
-		GameObject inEndZone = Place (field + new Vector3 (1, 62.1f));
-		GameObject behind = Place (new Vector3 (0, Camera.main.transform.position.y - 11));
-		GameObject midfield = Place (field + new Vector3 (1, 30));
+		GameObject inEndZone = Place (field + new Vector3 (1, 62.1f, 0));
+		GameObject behind = Place (new Vector3 (0, Camera.main.transform.position.y - 11, 0));
+		GameObject midfield = Place (field + new Vector3 (1, 30, 0));
 		Wait (0.1f);
 		Assert.False (inEndZone.activeSelf);
 		Assert.False (behind.activeSelf);

@@ -21,7 +21,7 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 	public static class ObscuredPrefs
 	{
 		/// <summary>Prefix of the PlayerPrefs key that holds a bool (as int 1/0) written by SetBool.</summary>
-		public const string BoolPrefix = "ObscuredBool:";
+		const string BoolPrefix = "ObscuredBool:";
 
 		public static int GetInt (string key) { return PlayerPrefs.GetInt (key); }
 

@@ -4,19 +4,17 @@
 // would open. ReadyForRecording(true) is raised at once to each handler as it is added. The host/test reads
 // IsRecording(), RecordingsMade, FaceCamSessionRunning, FaceCamPreviewVisible, Metadata, SharingModalsShown,
 // LastPathShown and clears everything with Reset.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
 public static class Everyplay
 {
-	public delegate void ReadyForRecordingDelegate (bool enabled);
-	public delegate void FaceCamRecordingPermissionDelegate (bool granted);
-
-	static ReadyForRecordingDelegate readyHandlers;
+	static Action<bool> readyHandlers;
 	static bool recording, permissionGranted;
 
-	public static event ReadyForRecordingDelegate ReadyForRecording {
+	public static event Action<bool> ReadyForRecording {
 		add {
 			readyHandlers += value;
 			if (value != null) value (true);
@@ -24,7 +22,7 @@ public static class Everyplay
 		remove { readyHandlers -= value; }
 	}
 
-	public static event FaceCamRecordingPermissionDelegate FaceCamRecordingPermission;
+	public static event Action<bool> FaceCamRecordingPermission;
 
 	/// <summary>What the SDK holds (readable by the host).</summary>
 	public static readonly Dictionary<string, object> Metadata = new Dictionary<string, object> ();

@@ -31,10 +31,10 @@ namespace I2.Loc
 			}
 		}
 
-		/// <summary>The term in the current language; null when the terms file lacks it. FixForRTL has nothing to fix in these languages.</summary>
-		public static string GetTermTranslation (string Term, bool FixForRTL = true)
+		/// <summary>The term in the current language; null when the terms file lacks it. The flag changes nothing in these languages.</summary>
+		public static string GetTermTranslation (string term, bool rightToLeft = true)
 		{
-			if (!Load () || Term == null || !terms.TryGetValue (Term, out string[] row)) return null;
+			if (!Load () || term == null || !terms.TryGetValue (term, out string[] row)) return null;
 			int column = languages.IndexOf (currentLanguage);
 			return column >= 0 && column < row.Length ? row[column] : null;
 		}

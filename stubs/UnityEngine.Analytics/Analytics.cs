@@ -5,20 +5,17 @@ using System.Linq;
 
 namespace UnityEngine.Analytics
 {
-	public enum AnalyticsResult { Ok, InvalidData }
-
 	public static class Analytics
 	{
 		/// <summary>Every event sent so far, oldest first: its name and its data.</summary>
 		public static readonly List<KeyValuePair<string, Dictionary<string, object>>> events = new List<KeyValuePair<string, Dictionary<string, object>>> ();
 
-		public static AnalyticsResult CustomEvent (string customEventName, IDictionary<string, object> eventData)
+		public static void CustomEvent (string name, IDictionary<string, object> values)
 		{
-			if (string.IsNullOrEmpty (customEventName)) return AnalyticsResult.InvalidData;
-			Dictionary<string, object> data = eventData == null ? new Dictionary<string, object> () : new Dictionary<string, object> (eventData);
-			events.Add (new KeyValuePair<string, Dictionary<string, object>> (customEventName, data));
-			Debug.Log ("[Analytics] " + customEventName + " {" + string.Join (", ", data.Select (p => p.Key + "=" + p.Value)) + "}");
-			return AnalyticsResult.Ok;
+			if (string.IsNullOrEmpty (name)) return;
+			Dictionary<string, object> data = values == null ? new Dictionary<string, object> () : new Dictionary<string, object> (values);
+			events.Add (new KeyValuePair<string, Dictionary<string, object>> (name, data));
+			Debug.Log ("[Analytics] " + name + " {" + string.Join (", ", data.Select (p => p.Key + "=" + p.Value)) + "}");
 		}
 	}
 }

@@ -24,22 +24,22 @@ namespace UnityEngine
 
 		public void Call (string methodName, params object[] args) { Log (this + "." + methodName + "(" + Args (args) + ")"); }
 
-		public ReturnType Call<ReturnType> (string methodName, params object[] args)
+		public T Call<T> (string methodName, params object[] args)
 		{
 			Log (this + "." + methodName + "(" + Args (args) + ")");
-			return Result<ReturnType> (methodName, this + "." + methodName + "()");
+			return Result<T> (methodName, this + "." + methodName + "()");
 		}
 
-		public ReturnType CallStatic<ReturnType> (string methodName, params object[] args)
+		public T CallStatic<T> (string methodName, params object[] args)
 		{
 			Log (this + "." + methodName + "(" + Args (args) + ") static");
-			return Result<ReturnType> (methodName, this + "." + methodName + "()");
+			return Result<T> (methodName, this + "." + methodName + "()");
 		}
 
-		public FieldType GetStatic<FieldType> (string fieldName)
+		public T GetStatic<T> (string fieldName)
 		{
 			Log (this + "." + fieldName + " static get");
-			return Result<FieldType> (fieldName, this + "." + fieldName);
+			return Result<T> (fieldName, this + "." + fieldName);
 		}
 
 		public override string ToString () { return description; }

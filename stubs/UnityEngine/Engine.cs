@@ -106,7 +106,6 @@ namespace UnityEngine
 		{
 			Time.frameCount++;
 			Time.unscaledDeltaTime = seconds;
-			Time.unscaledTime += seconds;
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
 			float frameDelta = Time.deltaTime;
@@ -132,7 +131,6 @@ namespace UnityEngine
 			foreach (AsyncOperation op in loads.ToArray ()) {
 				op.progress = Math.Min (1f, op.progress + 0.25f);
 				if (op.progress < 1f) continue;
-				op.isDone = true;
 				loads.Remove (op);
 				pendingLevel = op.level;
 			}

@@ -27,8 +27,6 @@ namespace UnityEngine
 
 		public override int GetHashCode () { return base.GetHashCode (); }
 
-		public override string ToString () { return name + " (" + GetType ().FullName + ")"; }
-
 		public static void Destroy (Object obj, float t = 0f) { Engine.Destroy (obj, t); }
 
 		public static void DestroyImmediate (Object obj) { Engine.DestroyNow (obj); }

@@ -6,15 +6,9 @@ namespace UnityEngine
 {
 	public class Collider2D : Behaviour
 	{
-		public Vector2 offset;
 		public bool isTrigger;
 
-		internal Vector2 Center {
-			get {
-				Vector3 s = transform.lossyScale;
-				return (Vector2)transform.position + new Vector2 (offset.x * s.x, offset.y * s.y);
-			}
-		}
+		internal Vector2 Center { get { return transform.position; } }
 
 		internal bool Active { get { return enabledFlag && !destroyed && gameObject.live && gameObject.activeInHierarchy; } }
 	}
@@ -64,7 +58,6 @@ namespace UnityEngine
 	public class Collision2D
 	{
 		public GameObject gameObject;
-		public Collider2D collider;
 		public ContactPoint2D[] contacts;
 	}
 
@@ -125,8 +118,8 @@ namespace UnityEngine
 							Deliver (b, "OnTriggerEnter2D", a);
 						} else {
 							ContactPoint2D[] contacts = { new ContactPoint2D { point = (a.Center + b.Center) / 2 } };
-							Deliver (a, "OnCollisionEnter2D", new Collision2D { gameObject = Body (b), collider = b, contacts = contacts });
-							Deliver (b, "OnCollisionEnter2D", new Collision2D { gameObject = Body (a), collider = a, contacts = contacts });
+							Deliver (a, "OnCollisionEnter2D", new Collision2D { gameObject = Body (b), contacts = contacts });
+							Deliver (b, "OnCollisionEnter2D", new Collision2D { gameObject = Body (a), contacts = contacts });
 						}
 					} else if (trigger) {
 						Deliver (a, "OnTriggerStay2D", b);

@@ -10,14 +10,14 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		public static float time, deltaTime, unscaledTime, unscaledDeltaTime, fixedTime;
+		public static float time, deltaTime, unscaledDeltaTime, fixedTime;
 		public static float timeScale = 1f;
 		public static float fixedDeltaTime = 0.02f;
 		public static int frameCount;
 
 		internal static void Reset ()
 		{
-			time = deltaTime = unscaledTime = unscaledDeltaTime = fixedTime = 0f;
+			time = deltaTime = unscaledDeltaTime = fixedTime = 0f;
 			timeScale = 1f;
 			frameCount = 0;
 		}
@@ -94,8 +94,6 @@ namespace UnityEngine
 		internal int level;
 
 		public float progress { get; internal set; }
-
-		public bool isDone { get; internal set; }
 	}
 
 	public static class PlayerPrefs
@@ -172,11 +170,11 @@ namespace UnityEngine
 	{
 		public static Object Load (string path) { return Load (path, typeof (Object)); }
 
-		public static Object Load (string path, Type systemTypeInstance)
+		public static Object Load (string path, Type type)
 		{
 			Object prefab = Engine.Prefab (path);
-			if (prefab != null) return systemTypeInstance.IsInstanceOfType (prefab) ? prefab : null;
-			if (!systemTypeInstance.IsAssignableFrom (typeof (TextAsset))) return null;
+			if (prefab != null) return type.IsInstanceOfType (prefab) ? prefab : null;
+			if (!type.IsAssignableFrom (typeof (TextAsset))) return null;
 			string folder = Path.Combine (Application.dataPath, "Resources");
 			string file = Path.Combine (folder, path);
 			if (!File.Exists (file) && Directory.Exists (Path.GetDirectoryName (file)))

@@ -12,8 +12,8 @@ namespace UnityEngine
 
 		public static float Abs (float f) { return Math.Abs (f); }
 
-		/// <summary>The smallest of the values (0 for none).</summary>
-		public static float Min (params float[] values) { return values.Length == 0 ? 0 : values.Min (); }
+		/// <summary>The smallest of the values.</summary>
+		public static float Min (params float[] values) { return values.Min (); }
 
 		public static float Max (float a, float b) { return Math.Max (a, b); }
 		public static int Max (int a, int b) { return Math.Max (a, b); }

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Vector3 (the Unity engine is not here): a point or direction with the
-// arithmetic the scripts use; == allows a rounding error, and a Debug.Log of one prints "(x, y, z)".
+// arithmetic the scripts use; a Debug.Log of one prints "(x, y, z)".
 using System;
 
 namespace UnityEngine
@@ -9,8 +9,6 @@ namespace UnityEngine
 		public float x, y, z;
 
 		public Vector3 (float x, float y, float z) { (this.x, this.y, this.z) = (x, y, z); }
-
-		public Vector3 (float x, float y) : this (x, y, 0) { }
 
 		public static Vector3 zero { get { return new Vector3 (0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3 (1, 1, 1); } }
@@ -33,10 +31,6 @@ namespace UnityEngine
 		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator * (Vector3 v, float k) { return new Vector3 (v.x * k, v.y * k, v.z * k); }
 		public static Vector3 operator / (Vector3 v, float k) { return new Vector3 (v.x / k, v.y / k, v.z / k); }
-
-		/// <summary>Equal when less than a hundred-thousandth apart; Equals compares exactly.</summary>
-		public static bool operator == (Vector3 a, Vector3 b) { return Distance (a, b) < 0.00001f; }
-		public static bool operator != (Vector3 a, Vector3 b) { return !(a == b); }
 
 		public override bool Equals (object other) { return other is Vector3 v && x == v.x && y == v.y && z == v.z; }
 		public override int GetHashCode () { return HashCode.Combine (x, y, z); }

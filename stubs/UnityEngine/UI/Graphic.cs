@@ -15,8 +15,6 @@ namespace UnityEngine
 	public struct UIVertex
 	{
 		public Vector3 position;
-		public Color color;
-		public Vector2 uv0;
 	}
 }
 
@@ -70,10 +68,10 @@ namespace UnityEngine.UI
 
 		protected void AddQuad (List<UIVertex> verts, float left, float top, float width, float height)
 		{
-			verts.Add (new UIVertex { position = new Vector3 (left, top, 0), color = tint, uv0 = new Vector2 (0, 1) });
-			verts.Add (new UIVertex { position = new Vector3 (left + width, top, 0), color = tint, uv0 = new Vector2 (1, 1) });
-			verts.Add (new UIVertex { position = new Vector3 (left + width, top - height, 0), color = tint, uv0 = new Vector2 (1, 0) });
-			verts.Add (new UIVertex { position = new Vector3 (left, top - height, 0), color = tint, uv0 = new Vector2 (0, 0) });
+			verts.Add (new UIVertex { position = new Vector3 (left, top, 0) });
+			verts.Add (new UIVertex { position = new Vector3 (left + width, top, 0) });
+			verts.Add (new UIVertex { position = new Vector3 (left + width, top - height, 0) });
+			verts.Add (new UIVertex { position = new Vector3 (left, top - height, 0) });
 		}
 	}
 
