@@ -59,6 +59,9 @@ public static class Host
 		case "click":
 			Click (words[1]);
 			return true;
+		case "drag":
+			Drag (words[1], float.Parse (words[2], Invariant));
+			return true;
 		case "slide":
 			Slide (words[1], float.Parse (words[2], Invariant));
 			return true;
@@ -114,16 +117,45 @@ public static class Host
 		if (control == null) return;
 		EventTrigger trigger = control as EventTrigger;
 		try {
-			if (trigger == null ? ((Button)control).Press () : trigger.isActiveAndEnabled) {
-				if (trigger != null)
-					foreach (EventTrigger.Entry entry in trigger.triggers)
-						if (entry.eventID == EventTriggerType.PointerDown) entry.callback.Invoke (new BaseEventData ());
-			} else Console.WriteLine (path + ": the control does not take the tap now");
+			if (trigger == null ? ((Button)control).Press () : trigger.isActiveAndEnabled) Fire (trigger, EventTriggerType.PointerDown);
+			else Console.WriteLine (path + ": the control does not take the tap now");
 		} catch (Exception e) {
 			// Unity logs an exception thrown by a control's listener and goes on.
 			Engine.Exceptions.Add (e);
 			Debug.LogError (e.GetType ().Name + ": " + e.Message + " (" + path + ")\n" + e.StackTrace);
 		}
+	}
+
+	static void Fire (EventTrigger trigger, EventTriggerType type)
+	{
+		if (trigger != null)
+			foreach (EventTrigger.Entry entry in trigger.triggers)
+				if (entry.eventID == type) entry.callback.Invoke (new BaseEventData ());
+	}
+
+	/// <summary>A finger drags the active object named NAME by dx canvas units over 10 frames: its EventTrigger's
+	/// begin-drag entries, its ScrollRect's content with the finger, its end-drag entries. Refused where the trigger
+	/// is disabled or a CanvasGroup on or above the object blocks no raycasts.</summary>
+	static void Drag (string path, float dx)
+	{
+		Component control = Control (path, c => c is EventTrigger || c is ScrollRect);
+		if (control == null) return;
+		EventTrigger trigger = control.GetComponent<EventTrigger> ();
+		ScrollRect scroll = control.GetComponent<ScrollRect> ();
+		bool blocked = trigger != null && !trigger.enabled;
+		for (Transform t = control.transform; t != null; t = t.parent)
+			foreach (CanvasGroup group in t.GetComponents<CanvasGroup> ()) blocked |= group.enabled && !group.blocksRaycasts;
+		if (blocked) {
+			Console.WriteLine (path + ": the object does not take the drag now");
+			return;
+		}
+		Fire (trigger, EventTriggerType.BeginDrag);
+		for (int i = 0; i < 10; i++) {
+			if (scroll != null) scroll.Drag (dx / 10);
+			Engine.Step (FrameTime);
+		}
+		if (scroll != null) scroll.Release ();
+		Fire (trigger, EventTriggerType.EndDrag);
 	}
 
 	/// <summary>A finger drags the active slider named NAME to a value (clamped to its range), firing its onValueChanged.</summary>

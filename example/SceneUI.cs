@@ -313,7 +313,8 @@ public static partial class Scenes
 		UiButton ("CloseButton", all, s.HideUnlockAll);
 
 		{
-			s.scrollRect = scroll.Add<ScrollRect> (); s.scrollRectCanvasGroup = scroll.Add<CanvasGroup> ();
+			s.scrollRect = scroll.Add<ScrollRect> (r => r.content = (RectTransform)holder.transform); s.scrollRectCanvasGroup = scroll.Add<CanvasGroup> ();
+			scroll.Add<EventTrigger> (e => e.triggers.AddRange (new[] { Entry (EventTriggerType.BeginDrag, s.BeginDrag), Entry (EventTriggerType.EndDrag, s.EndDrag) }));
 			s.playerHolder = (RectTransform)holder.transform; s.center = center; s.badgeImage = badge; s.newBadgeAway = newAway;
 			s.nameText = name; s.nameTextCustomize = nameCustomize; s.nameTextBoost = nameBoost; s.requirementsText = requirements;
 			s.bestScoreText = best; s.totalText = total; s.customizePanel = custom.gameObject; s.basicButtons = basic.gameObject;
@@ -370,11 +371,17 @@ public static partial class Scenes
 	static CanvasGroup[] UiSkillButton (string side, Transform parent, UnityAction action)
 	{
 		GameObject button = Kit.Picture ("SkillButton", Kit.UI (side, parent).transform, "SkillButton").gameObject;
-		EventTrigger.Entry down = new EventTrigger.Entry { eventID = EventTriggerType.PointerDown };
-		down.callback.AddListener (data => action ());
-		button.Add<EventTrigger> (t => t.triggers.Add (down));
+		button.Add<EventTrigger> (t => t.triggers.Add (Entry (EventTriggerType.PointerDown, action)));
 		GameObject icon = Kit.Picture ("SkillIcon", button.transform, "SkillDash").gameObject;
 		icon.Add<UISkillIconFill> ();
 		return new[] { button.Add<CanvasGroup> (), icon.Add<CanvasGroup> () };
+	}
+
+	/// <summary>An EventTrigger entry calling the action, wired as the inspector wires it.</summary>
+	static EventTrigger.Entry Entry (EventTriggerType type, UnityAction action)
+	{
+		EventTrigger.Entry entry = new EventTrigger.Entry { eventID = type };
+		entry.callback.AddListener (data => action ());
+		return entry;
 	}
 }

@@ -75,7 +75,7 @@ public abstract class GameTest : IDisposable
 			int before = Output.Length;
 			Assert.True (Host.Execute (line), line);
 			string[] words = line.Split (' ');
-			if (words[0] == "click" || words[0] == "slide" || words[0] == "set") Assert.DoesNotContain (words[1] + ": ", Output.Substring (before));
+			if (words[0] == "click" || words[0] == "drag" || words[0] == "slide" || words[0] == "set") Assert.DoesNotContain (words[1] + ": ", Output.Substring (before));
 		}
 	}
 

@@ -50,6 +50,11 @@ public class ProgressTests : GameTest
 		UIPlayerSelect select = UIPlayerSelect.GetInstance ();
 		Assert.Equal ("Team Blue", select.nameText.text);
 		Assert.Equal ("SELECT", select.selectText.text);
+		Do ("click CustomizeButton");
+		Assert.True (Host.Execute ("drag ScrollRect -300"));
+		Assert.Contains ("ScrollRect: the object does not take the drag now", Output);
+		Do ("wait 1", "click DoneButton");
+		Assert.Equal ("Team Blue", select.nameText.text);
 
 		Do ("click ButtonRight", "wait 1");
 		Assert.Equal ("Buffalo", select.nameText.text);
@@ -67,7 +72,12 @@ public class ProgressTests : GameTest
 		Assert.True (select.unlockAllPurchaseButton.interactable);
 		Do ("click UnlockAllPopUp/CloseButton");
 
-		for (int i = 0; i < 32; i++) Do ("click ButtonRight", "wait 0.05");
+		Do ("drag ScrollRect -300", "wait 4");
+		UIFrontPlayerShop swiped = select.playerHolder.GetComponentsInChildren<UIFrontPlayerShop> ().Single (c => c.GetName () == select.nameText.text);
+		Assert.True (swiped.GetPosition () > 3);
+		Assert.Equal (swiped.GetPosition () * -140f, select.playerHolder.anchoredPosition.x, 3);
+
+		for (int i = swiped.GetPosition (); i < 34; i++) Do ("click ButtonRight", "wait 0.05");
 		Do ("wait 0.5");
 		Assert.Equal ("Hero", select.nameText.text);
 		Assert.True (select.likeButton.gameObject.activeSelf);

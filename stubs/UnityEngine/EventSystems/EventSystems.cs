@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.EventSystems (the Unity UI package is not here): UIBehaviour, the base of the UI
 // components, and EventTrigger, which keeps the entries a scene wires (event type and callback); the host's
-// finger on it runs its pointer-down entries while it is enabled.
+// finger on it runs its pointer-down entries, or its begin-drag and end-drag entries, while it is enabled.
 using System.Collections.Generic;
 using UnityEngine.Events;
 
@@ -17,7 +17,7 @@ namespace UnityEngine.EventSystems
 	/// <summary>What an input event hands its listeners (nothing that the scripts read).</summary>
 	public class BaseEventData { }
 
-	public enum EventTriggerType { PointerDown }
+	public enum EventTriggerType { PointerDown, BeginDrag, EndDrag }
 
 	public class EventTrigger : MonoBehaviour
 	{

@@ -1,5 +1,6 @@
 // Stand-in for Unity UI's controls (the Unity UI package is not here): Selectable, Button, Slider,
-// ScrollRect and CanvasGroup keep their state. A Button's Press (the host's finger on it) invokes onClick
+// ScrollRect and CanvasGroup keep their state; a ScrollRect moves its content along x by its velocity each
+// frame, or with the host's finger while it drags. A Button's Press (the host's finger on it) invokes onClick
 // when the button is interactable, enabled, active and no CanvasGroup above it blocks interaction;
 // setting a Slider's value clamps it to minValue..maxValue and, when it changes, calls onValueChanged
 // (min and max are kept as set: the host sets them before any value).
@@ -72,6 +73,24 @@ namespace UnityEngine.UI
 
 	public class ScrollRect : UIBehaviour
 	{
+		public RectTransform content;
 		public Vector2 velocity;
+		bool held;
+
+		/// <summary>The host's finger moves the content by dx this frame; its velocity becomes the finger's.</summary>
+		public void Drag (float dx)
+		{
+			held = true;
+			content.anchoredPosition += new Vector2 (dx, 0);
+			velocity = new Vector2 (dx / Time.unscaledDeltaTime, 0);
+		}
+
+		/// <summary>The host's finger lets go: the content goes on at its velocity.</summary>
+		public void Release () { held = false; }
+
+		void LateUpdate ()
+		{
+			if (!held) content.anchoredPosition += new Vector2 (velocity.x * Time.deltaTime, 0);
+		}
 	}
 }
