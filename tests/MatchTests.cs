@@ -21,7 +21,7 @@ public class MatchTests : GameTest
 	static GameObject Ui (string path)
 	{
 		Transform t = Named ("UI").transform;
-		foreach (string part in path.Split ('/')) t = t.Find (part);
+		foreach (string part in path.Split ('/')) t = t.Cast<Transform> ().First (c => c.name == part);
 		return t.gameObject;
 	}
 
@@ -89,7 +89,7 @@ public class MatchTests : GameTest
 
 		Vector3 at = Player.transform.position;
 		Assert.Equal (at, Named ("Fight").transform.position);
-		Assert.False (Player.transform.Find ("Body").GetComponent<SpriteRenderer> ().enabled);
+		Assert.False (Player.GetComponent<PlayerSkin> ().body.enabled);
 		Assert.Equal (1, Audio.whistle.playCount);
 		Assert.InRange (Camera.main.transform.position.y, at.y + 1.8f, at.y + 2.2f);
 		Assert.True (Shown ("Tackled"));
@@ -102,7 +102,7 @@ public class MatchTests : GameTest
 		Assert.False (Shown ("Tackled"));
 		Assert.True (Shown ("Retry"));
 		Assert.Equal ("3", TextOf ("Retry/CountdownText"));
-		Assert.True (Player.transform.Find ("Body").GetComponent<SpriteRenderer> ().enabled);
+		Assert.True (Player.GetComponent<PlayerSkin> ().body.enabled);
 		Assert.Equal (at.y + 3, Camera.main.transform.position.y, 0.001f);
 		Assert.Contains (Engine.SceneObjects (), go => go.name.StartsWith ("RetryDummies") && Vector3.Distance (go.transform.position, at) < 0.001f);
 		Assert.Equal (waveColour, Opponents ().Select (Colour).Distinct ().Single ());
@@ -129,7 +129,7 @@ public class MatchTests : GameTest
 
 		Assert.Equal (0.05f, Time.timeScale);
 		Assert.Contains ("SlowMo", Camera.main.GetComponent<Animator> ().pendingTriggers);
-		Assert.True (Player.transform.Find ("SkillZones").gameObject.activeSelf);
+		Assert.True (Player.GetComponent<PlayerController> ().skillZones.activeSelf);
 		Assert.True (Named ("SlowMoFader").GetComponent<SpriteRenderer> ().color.a > 0.9f);
 		Assert.Equal (0.5f, Mixer ("SlowMoPitch"));
 		Assert.InRange (Mixer ("SlowMoLowpass"), 1000f, 2500f);
@@ -358,7 +358,7 @@ public class MatchTests : GameTest
 		Do ("wait 0.95");
 		Assert.Equal (1f, Time.timeScale);
 		Assert.False (SlowMoController.GetInstance ().IsSlowMoActive ());
-		Assert.False (Player.transform.Find ("SkillZones").gameObject.activeSelf);
+		Assert.False (Player.GetComponent<PlayerController> ().skillZones.activeSelf);
 		Assert.Contains ("EndSlowMo", Camera.main.GetComponent<Animator> ().pendingTriggers);
 
 		// The dash empties the bar: it drains to 0, then fills again at 1/10 a second.

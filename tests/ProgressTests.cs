@@ -73,7 +73,7 @@ public class ProgressTests : GameTest
 		Do ("click UnlockAllPopUp/CloseButton");
 
 		Do ("drag ScrollRect -300", "wait 4");
-		UIFrontPlayerShop swiped = select.playerHolder.GetComponentsInChildren<UIFrontPlayerShop> ().Single (c => c.GetName () == select.nameText.text);
+		UIFrontPlayerShop swiped = select.playerHolder.gameObject.GetComponentsInChildren<UIFrontPlayerShop> ().Single (c => c.GetName () == select.nameText.text);
 		Assert.True (swiped.GetPosition () > 3);
 		Assert.Equal (swiped.GetPosition () * -140f, select.playerHolder.anchoredPosition.x, 3);
 
@@ -175,7 +175,7 @@ public class ProgressTests : GameTest
 		}
 		Assert.Equal ("English (United States)", I2.Loc.LocalizationManager.CurrentLanguage);
 
-		Text login = Named ("LogInButton").GetComponentInChildren<Text> ();
+		Text login = Named ("LogInButton").GetComponentsInChildren<Text> ()[0];
 		Assert.Equal ("LOG OUT", login.text);
 		Do ("click LogInButton", "wait 0.6");
 		Assert.False (Social.localUser.authenticated);

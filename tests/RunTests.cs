@@ -179,7 +179,7 @@ public class RunTests : GameTest
 		Wait (0.9f);
 		Do ("release", "wait 0.05");
 		Assert.True (Time.timeScale < 1f);
-		GameObject target = wave.Single (o => o.GetComponentInChildren<OpponentTargeted> ().GetComponent<SpriteRenderer> ().enabled);
+		GameObject target = wave.Single (o => o.GetComponentsInChildren<OpponentTargeted> ()[0].GetComponent<SpriteRenderer> ().enabled);
 		// The dash's skill collider knocks it (and any other in the way) away: a sound and a particle each.
 		Do ("touch 540 700");
 		Player.GetComponent<PlayerController> ().UseSkillDash ();
@@ -210,7 +210,7 @@ public class RunTests : GameTest
 		FieldSpawner fields = Find<FieldSpawner> ();
 		Field first = fields.GetCurrentField ();
 		float y = first.transform.position.y;
-		Vector3 trigger = first.GetComponentInChildren<TriggerSpawnNextField> ().transform.position + new Vector3 (3.5f, 0, -1);
+		Vector3 trigger = first.gameObject.GetComponentsInChildren<TriggerSpawnNextField> ()[0].transform.position + new Vector3 (3.5f, 0, -1);
 		int[] order = FieldOrder ();
 		// Six passes: the sections in the scene's shuffled order, the sixth wrapping round to the first section.
 		for (int pass = 1; pass <= 6; pass++) {

@@ -371,16 +371,16 @@ public class ServicesTests : GameTest
 		AdsController.GetInstance ().HandleInterstitials ();
 		Wait (1.1f);
 		Assert.Equal (5, ObscuredPrefs.GetInt ("GamesSinceInterstitial"));
-		Assert.Empty (HZInterstitialAd.AvailableTags);
+		Assert.False (HZInterstitialAd.isAvailable ("default"));
 		Assert.DoesNotContain ("showing interstitial", Output);
 		ObscuredPrefs.SetBool ("AdsRemoved", false);
 		ObscuredPrefs.SetInt ("GamesSinceInterstitial", 0);
 		AdsController.GetInstance ().HandleInterstitials ();
 		Wait (1.1f);
-		Assert.Empty (HZInterstitialAd.AvailableTags);
+		Assert.False (HZInterstitialAd.isAvailable ("default"));
 		AdsController.GetInstance ().HandleInterstitials ();
 		Wait (1.1f);
-		Assert.Contains ("default", HZInterstitialAd.AvailableTags);
+		Assert.True (HZInterstitialAd.isAvailable ("default"));
 		Assert.Equal (2, ObscuredPrefs.GetInt ("GamesSinceInterstitial"));
 		Assert.Equal (0, Count ("[Heyzap] showing interstitial"));
 		int games = 2;
@@ -498,7 +498,7 @@ public class ServicesTests : GameTest
 		} finally {
 			Application.dataPath = shipped;
 		}
-		UIFrontPlayerShop[] cards = Find<UILoadShopData> ().GetComponentsInChildren<UIFrontPlayerShop> ();
+		UIFrontPlayerShop[] cards = Find<UILoadShopData> ().gameObject.GetComponentsInChildren<UIFrontPlayerShop> ();
 		Assert.Equal (new[] { "buffalo", "seattle" }, cards.Select (c => c.GetID ()));
 		Assert.Equal (new[] { 280f, 0f }, cards.Select (c => c.transform.localPosition.x));
 	}

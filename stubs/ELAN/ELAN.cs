@@ -1,7 +1,6 @@
 // Stand-in for ELAN, the Android local notifications plug-in (not here; a device stand-in, nothing is
 // shown): send() puts a copy of the notification on the device's schedule (a notification with the same ID
-// replaces the earlier one, as on Android), cancel() and ELANManager's cancels take them off. The host/test
-// reads ELANManager.Schedule.
+// replaces the earlier one, as on Android), cancel() and ELANManager's cancels take them off.
 using System.Collections.Generic;
 using UnityEngine;
 

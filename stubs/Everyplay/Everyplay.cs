@@ -1,9 +1,7 @@
 // Stand-in for the Everyplay replay-recording SDK (not here; a plain stand-in, nothing is recorded): keeps
 // whether it records, the face-cam session and preview, the microphone permission (asked, then granted:
 // raises FaceCamRecordingPermission(true)) and the metadata; prints the sharing modal and the feed path it
-// would open. ReadyForRecording(true) is raised at once to each handler as it is added. The host/test reads
-// IsRecording(), RecordingsMade, FaceCamSessionRunning, FaceCamPreviewVisible, Metadata, SharingModalsShown,
-// LastPathShown and clears everything with Reset.
+// would open. ReadyForRecording(true) is raised at once to each handler as it is added.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,7 +22,7 @@ public static class Everyplay
 
 	public static event Action<bool> FaceCamRecordingPermission;
 
-	/// <summary>What the SDK holds (readable by the host).</summary>
+	/// <summary>What the SDK holds.</summary>
 	public static readonly Dictionary<string, object> Metadata = new Dictionary<string, object> ();
 	public static int RecordingsMade { get; private set; }
 	public static bool FaceCamSessionRunning { get; private set; }

@@ -2,8 +2,7 @@
 // the interstitial, rewarded video and banner ad units. fetch(tag) makes that ad available; show(tag) of an
 // available ad runs its listener through "show", then "incentivized_result_complete" (rewarded only), then
 // "hide", and uses it up; of an unavailable one, "failed". The banner reports "loaded" on show and keeps
-// whether it is shown. The host/test reads isAvailable, AvailableTags, HZBannerAd.IsShown and clears
-// everything with HeyzapAds.Reset.
+// whether it is shown.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -40,9 +39,6 @@ public abstract class HZAdUnit<T> : HZAd
 	static readonly string kind = rewarded ? "rewarded video" : "interstitial";
 	static readonly HashSet<string> available = new HashSet<string> ();
 	static AdDisplayListener listener;
-
-	/// <summary>Tags fetched and not yet shown (readable by the host).</summary>
-	public static IReadOnlyCollection<string> AvailableTags { get { return available; } }
 
 	public static void setDisplayListener (AdDisplayListener displayListener) { listener = displayListener; }
 
@@ -92,7 +88,7 @@ public sealed class HZBannerAd : HZAd
 
 	static AdDisplayListener listener;
 
-	/// <summary>Whether the banner is on screen (readable by the host).</summary>
+	/// <summary>Whether the banner is on screen.</summary>
 	public static bool IsShown { get; private set; }
 
 	public static void setDisplayListener (AdDisplayListener displayListener) { listener = displayListener; }

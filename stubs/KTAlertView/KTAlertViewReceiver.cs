@@ -1,7 +1,7 @@
 // Stand-in for the iOS native alert plug-in behind KTAlertViewJS (not here; a device stand-in, nothing is
 // drawn): a component on KTAlertViewJS's object that collects the parts sent to it by SendMessage (SetTitle,
 // SetMessage, SetCancelButton, SetButtons, SetTag) and on ShowJSAlertView prints the alert the device
-// would show. The host/test reads lastAlert (null until an alert is shown).
+// would show.
 using UnityEngine;
 
 public class KTAlertViewReceiver : MonoBehaviour

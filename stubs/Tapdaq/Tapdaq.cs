@@ -2,8 +2,7 @@
 // events and ShowInterstitial. Adding a handler to hasInterstitialsAvailableForOrientation loads one
 // interstitial, which is reported available ("portrait") on the first frame after the handler was added,
 // by a hidden helper object kept across level loads. ShowInterstitial shows that interstitial (using it
-// up) and raises didCloseInterstitial. The host/test reads InterstitialsShown and clears everything with
-// Reset.
+// up) and raises didCloseInterstitial.
 using System;
 using UnityEngine;
 
@@ -30,7 +29,7 @@ public static class Tapdaq
 		remove { availableHandlers -= value; }
 	}
 
-	/// <summary>How many interstitials were shown (readable by the host).</summary>
+	/// <summary>How many interstitials were shown.</summary>
 	public static int InterstitialsShown { get; private set; }
 
 	public static void ShowInterstitial ()

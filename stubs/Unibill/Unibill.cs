@@ -4,8 +4,7 @@
 // SetPaidForTest has set that product paid; then onPurchaseCompleteEvent is raised and the product's
 // purchase count rises. restoreTransactions answers on the next frame: it re-raises onPurchaseCompleteEvent
 // for every product the store account owns, then onTransactionsRestored(true); clearTransactions forgets the
-// local receipts (the store account keeps them, as a store does). The host/test reads GetPurchaseCount and AllPurchasableItems and
-// clears everything with Reset.
+// local receipts (the store account keeps them, as a store does).
 using System;
 using System.Collections.Generic;
 using System.Text.Json;

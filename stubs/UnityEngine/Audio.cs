@@ -22,7 +22,7 @@ namespace UnityEngine
 		/// <summary>Set in the scene: the source starts itself when its object wakes (the engine calls Play).</summary>
 		public bool playOnAwake;
 
-		/// <summary>How many times Play started this source (for the host to read).</summary>
+		/// <summary>How many times Play started this source.</summary>
 		public int playCount { get; private set; }
 
 		/// <summary>Playing from Play until Stop (clips have no length here), while the source is enabled on an active object.</summary>

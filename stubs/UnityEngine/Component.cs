@@ -18,10 +18,6 @@ namespace UnityEngine
 
 		public T[] GetComponents<T> () { return gameObject.GetComponents<T> (); }
 
-		public T GetComponentInChildren<T> (bool includeInactive = false) { return gameObject.GetComponentInChildren<T> (includeInactive); }
-
-		public T[] GetComponentsInChildren<T> (bool includeInactive = false) { return gameObject.GetComponentsInChildren<T> (includeInactive); }
-
 		public T GetComponentInParent<T> () { return gameObject.GetComponentInParent<T> (); }
 	}
 
@@ -59,7 +55,6 @@ namespace UnityEngine
 	public class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
-		internal bool done;
 	}
 
 	public class YieldInstruction { }

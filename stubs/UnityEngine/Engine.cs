@@ -20,11 +20,10 @@ namespace UnityEngine
 		class Routine
 		{
 			public Coroutine handle;
-			public Stack<IEnumerator> stack = new Stack<IEnumerator> ();
+			public IEnumerator body;
 			public float waitUntil;
 			public int waitFrame;
 			public bool waitEndOfFrame;
-			public Coroutine waitFor;
 		}
 
 		static readonly List<GameObject> objects = new List<GameObject> ();
@@ -449,8 +448,7 @@ namespace UnityEngine
 				Debug.LogError ("StartCoroutine on " + owner.name + ": its object is not active, so the routine does not run");
 				return null;
 			}
-			Routine r = new Routine { handle = new Coroutine { owner = owner } };
-			r.stack.Push (routine);
+			Routine r = new Routine { handle = new Coroutine { owner = owner }, body = routine };
 			routines.Add (r);
 			Advance (r);
 			return r.handle;
@@ -459,39 +457,20 @@ namespace UnityEngine
 		static void Advance (Routine r)
 		{
 			r.waitEndOfFrame = false;
-			r.waitFor = null;
-			while (true) {
-				if (r.stack.Count == 0) {
-					r.handle.done = true;
-					routines.Remove (r);
-					return;
-				}
-				IEnumerator top = r.stack.Peek ();
-				bool moved;
-				try {
-					moved = top.MoveNext ();
-				} catch (Exception e) {
-					Exceptions.Add (e);
-					Debug.LogError (e.GetType ().Name + ": " + e.Message + "\n" + e.StackTrace);
-					r.handle.done = true;
-					routines.Remove (r);
-					return;
-				}
-				if (!moved) {
-					r.stack.Pop ();
-					continue;
-				}
-				object yielded = top.Current;
-				if (yielded is IEnumerator nested) {
-					r.stack.Push (nested);
-					continue;
-				}
-				if (yielded is WaitForSeconds w) r.waitUntil = Time.time + w.seconds;
-				else if (yielded is WaitForEndOfFrame) r.waitEndOfFrame = true;
-				else if (yielded is Coroutine other) r.waitFor = other;
-				r.waitFrame = Time.frameCount + 1;
+			bool moved = false;
+			try {
+				moved = r.body.MoveNext ();
+			} catch (Exception e) {
+				Exceptions.Add (e);
+				Debug.LogError (e.GetType ().Name + ": " + e.Message + "\n" + e.StackTrace);
+			}
+			if (!moved) {
+				routines.Remove (r);
 				return;
 			}
+			if (r.body.Current is WaitForSeconds w) r.waitUntil = Time.time + w.seconds;
+			else if (r.body.Current is WaitForEndOfFrame) r.waitEndOfFrame = true;
+			r.waitFrame = Time.frameCount + 1;
 		}
 
 		static void RunRoutines (bool endOfFrame)
@@ -499,7 +478,7 @@ namespace UnityEngine
 			foreach (Routine r in routines.ToArray ()) {
 				if (!routines.Contains (r)) continue;
 				if (r.waitEndOfFrame != endOfFrame) continue;
-				if (!endOfFrame && (Time.frameCount < r.waitFrame || Time.time < r.waitUntil || (r.waitFor != null && !r.waitFor.done))) continue;
+				if (!endOfFrame && (Time.frameCount < r.waitFrame || Time.time < r.waitUntil)) continue;
 				Advance (r);
 			}
 		}

@@ -84,12 +84,6 @@ namespace UnityEngine
 			return list.ToArray ();
 		}
 
-		public T GetComponentInChildren<T> (bool includeInactive = false)
-		{
-			T[] all = GetComponentsInChildren<T> (includeInactive);
-			return all.Length > 0 ? all[0] : default (T);
-		}
-
 		public T[] GetComponentsInChildren<T> (bool includeInactive = false)
 		{
 			List<T> list = new List<T> ();

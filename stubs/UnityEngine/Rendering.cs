@@ -88,7 +88,6 @@ namespace UnityEngine
 		/// <summary>A new texture, every pixel transparent black.</summary>
 		public Texture2D (int width, int height)
 		{
-			if (width < 1 || height < 1) throw new ArgumentException ("Texture2D size must be at least 1x1");
 			this.width = width;
 			this.height = height;
 			pixels = new byte[width * height * 4];
@@ -97,20 +96,12 @@ namespace UnityEngine
 		/// <summary>Copies the screen rectangle <paramref name="source"/> (bottom-left origin) to (destX, destY); the blank screen is opaque black.</summary>
 		public void ReadPixels (Rect source, int destX, int destY)
 		{
-			int x0 = (int)source.x, y0 = (int)source.y, w = (int)source.width, h = (int)source.height;
-			if (x0 < 0 || y0 < 0 || x0 + w > Screen.width || y0 + h > Screen.height)
-				Debug.LogError ("ReadPixels: the rectangle reaches past the screen");
-			for (int y = 0; y < h; y++) {
-				int sy = y0 + y, ty = destY + y;
-				if (sy < 0 || sy >= Screen.height || ty < 0 || ty >= height) continue;
-				for (int x = 0; x < w; x++) {
-					int sx = x0 + x, tx = destX + x;
-					if (sx < 0 || sx >= Screen.width || tx < 0 || tx >= width) continue;
-					int i = (ty * width + tx) * 4;
+			for (int y = 0; y < (int)source.height; y++)
+				for (int x = 0; x < (int)source.width; x++) {
+					int i = ((destY + y) * width + destX + x) * 4;
 					pixels[i] = pixels[i + 1] = pixels[i + 2] = 0;
 					pixels[i + 3] = 255;
 				}
-			}
 		}
 
 		/// <summary>Unity uploads the pixels to the graphics card here; there is none.</summary>

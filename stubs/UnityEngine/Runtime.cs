@@ -130,11 +130,11 @@ namespace UnityEngine
 			values[key] = value;
 		}
 
-		public static int GetInt (string key, int defaultValue = 0) { return Get (key, defaultValue); }
+		public static int GetInt (string key) { return Get (key, 0); }
 
-		public static float GetFloat (string key, float defaultValue = 0f) { return Get (key, defaultValue); }
+		public static float GetFloat (string key) { return Get (key, 0f); }
 
-		public static string GetString (string key, string defaultValue = "") { return Get (key, defaultValue); }
+		public static string GetString (string key) { return Get (key, ""); }
 
 		public static void SetInt (string key, int value) { Set (key, value); }
 

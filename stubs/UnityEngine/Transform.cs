@@ -81,12 +81,6 @@ namespace UnityEngine
 		{
 			position += relativeTo == Space.World ? translation : rotation * translation;
 		}
-
-		public Transform Find (string childName)
-		{
-			foreach (Transform child in children) if (child.name == childName) return child;
-			return null;
-		}
 	}
 
 	public class RectTransform : Transform
