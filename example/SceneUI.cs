@@ -74,6 +74,7 @@ public static partial class Scenes
 			d.playerSpritesHeadEuropean = Kit.Sprites ("UIHeadEuropean", 81); d.playerSpritesHeadAfrican = Kit.Sprites ("UIHeadAfrican", 81);
 			d.playerSpritesHeadAsian = Kit.Sprites ("UIHeadAsian", 81); d.playerSpritesHeadLatino = Kit.Sprites ("UIHeadLatino", 81);
 			d.teamColorsMain = Kit.Colors (34); d.teamColorsSupport = Kit.Colors (34);
+			System.Array.Reverse (d.teamColorsSupport); // a team's support colour is not its main one
 		});
 		PlayerUnlocker unlocker = Kit.Go ("PlayerUnlocker").Add<PlayerUnlocker> ();
 		Kit.Go ("SocialController").Add<SocialController> ();

@@ -179,13 +179,14 @@ public class RunTests : GameTest
 		Wait (0.9f);
 		Do ("release", "wait 0.05");
 		Assert.True (Time.timeScale < 1f);
-		GameObject target = wave.Single (o => o.GetComponentsInChildren<OpponentTargeted> ()[0].GetComponent<SpriteRenderer> ().enabled);
+		GameObject[] targets = wave.Where (o => o.GetComponentsInChildren<OpponentTargeted> ()[0].GetComponent<SpriteRenderer> ().enabled).ToArray ();
+		Assert.NotEmpty (targets);
 		// The dash's skill collider knocks it (and any other in the way) away: a sound and a particle each.
 		Do ("touch 540 700");
 		Player.GetComponent<PlayerController> ().UseSkillDash ();
 		Wait (0.5f);
 		GameObject[] hit = wave.Where (o => o.GetComponent<Animator> ().pendingTriggers.Contains ("JumpAway")).ToArray ();
-		Assert.Contains (target, hit);
+		Assert.All (targets, target => Assert.Contains (target, hit));
 		Assert.Equal (hit.Length, Sound ("CollisionSkill").playCount);
 		Assert.Equal (hit.Length, Engine.SceneObjects ().Count (g => g.GetComponent<CollisionParticle> () != null));
 		// A jumper lunged when he came into its trigger.

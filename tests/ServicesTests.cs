@@ -108,6 +108,12 @@ public class ServicesTests : GameTest
 		Find<UIGameOver> ().ShareEveryplay ();
 		Assert.Equal (0, Everyplay.Metadata["Score"]);
 		Assert.Equal ("Team Blue", Everyplay.Metadata["Team"]);
+
+		// With auto record turned off in the options, the next run is not recorded.
+		Do ("click PlayAgainButton", "wait 0.5", "click OptionsButton", "click AutoRecordButton", "click Options/CloseButton", "wait 0.6");
+		Do ("click PlayButton", "wait 1.2");
+		Assert.False (Everyplay.IsRecording ());
+		Assert.Equal (1, Everyplay.RecordingsMade);
 		NoExceptions ();
 	}
 
@@ -316,6 +322,8 @@ public class ServicesTests : GameTest
 		Assert.Equal (data.teamColorsMain[19], data.GetTeamColorMain ("miami_away"));
 		Assert.Equal (data.teamColorsMain[0], data.GetTeamColorMain ("nobody"));
 		Assert.Equal (data.teamColorsSupport[0], data.GetTeamColorSupport ("nobody"));
+		Assert.Equal (data.teamColorsSupport[33], data.GetTeamColorSupport ("tdhero_away"));
+		Assert.NotEqual (data.GetTeamColorMain ("tdhero"), data.GetTeamColorSupport ("tdhero"));
 	}
 
 	[Fact]

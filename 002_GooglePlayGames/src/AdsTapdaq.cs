@@ -19,9 +19,8 @@ public class AdsTapdaq : MonoBehaviour
 
             didTryToShow = true;
 
+            DontDestroyOnLoad (gameObject);
         }
-
-		DontDestroyOnLoad (gameObject);
     }
 
     static bool didTryToShow = false;

@@ -49,7 +49,7 @@ public class ChallangeKickField : MonoBehaviour {
     public void Shuffle<T>(T[] array) {
         int n = array.Length;
         for (int i = (n - 1); i > 0; --i) {
-            int j = Random.Range(0, i);
+            int j = Random.Range(0, i + 1);
             T temp = array[i];
             array[i] = array[j];
             array[j] = temp;

@@ -113,10 +113,10 @@ public class FieldSpawner : MonoBehaviour
 	public void Shuffle<T> (T[] array)
 	{
 		int n = array.Length;
-		// Loop stops at i > 1 and draws from Range(1, i) with an exclusive upper bound, so index 0
-		// never moves and no element swaps with itself.
+		// Draws from Range(1, i + 1), so index 0 never moves and every order of the rest is
+		// equally likely; the loop stops at i > 1, where index 1 could only swap with itself.
 		for (int i = n - 1; i > 1; i--) {
-			int rnd = Random.Range (1, i);
+			int rnd = Random.Range (1, i + 1);
 			var temp = array [i];
 			array [i] = array [rnd];
 			array [rnd] = temp;

@@ -56,7 +56,8 @@ public class GameController : MonoBehaviour
 			AudioManager.GetInstance ().PlayCrowdCheer ();
 			AudioManager.GetInstance ().PlayCrowd ();
 			AdsController.GetInstance ().ShowBannerAd ();
-            EveryplayController.GetInstance().StartRecording(1f);
+            if (!ObscuredPrefs.GetBool("DisableRecording"))
+                EveryplayController.GetInstance().StartRecording(1f);
 
 			// Counted only when a run truly starts, not when a retry resumes play.
 			ObscuredPrefs.SetInt ("GamesPlayed", ObscuredPrefs.GetInt ("GamesPlayed") + 1);  

@@ -118,9 +118,8 @@ public class OpponentSpawner : MonoBehaviour
 	{
 		int n = array.Length;
 		for (int i = n - 1; i > 0; i--) {
-			// Range(0, i) excludes i, so an element never stays put; this gives a cyclic
-			// permutation rather than a uniform shuffle.
-			int rnd = Random.Range (0, i);
+			// Range(0, i + 1) includes i, so an element may stay put: every order is equally likely.
+			int rnd = Random.Range (0, i + 1);
 			var temp = array [i];
 			array [i] = array [rnd];
 			array [rnd] = temp;

@@ -51,6 +51,7 @@ public class Share : MonoBehaviour
         screenshot.Apply();
 
         imgBytes = screenshot.EncodeToPNG();
+        Destroy(screenshot);
         imgLength = (uint)imgBytes.Length;
 
         // The timestamp name gives each share its own file; shares within the same second
@@ -79,7 +80,7 @@ public class Share : MonoBehaviour
             intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_STREAM"), uriObject);
             intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), textForSharing);
             intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), subjectTitle);
-            intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+            intentObject.Call<AndroidJavaObject>("setType", "image/png");
             AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
             AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
             var chooser = intentClass.CallStatic<AndroidJavaObject>("createChooser", intentObject, "HUT HUT HUT!");

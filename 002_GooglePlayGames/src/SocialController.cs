@@ -60,6 +60,7 @@ public class SocialController : MonoBehaviour {
 		//Singleton
 		if (instance != null){
 			Destroy(gameObject);
+			return;
 		} else {
 			instance = this;
 			DontDestroyOnLoad(gameObject);

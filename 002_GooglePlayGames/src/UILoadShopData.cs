@@ -61,6 +61,7 @@ public class UILoadShopData : MonoBehaviour {
             string filePath = Application.dataPath + "/_TDNS/DATA/" + fName;
 
             int entries = 0;
+            load = false;
             if (!File.Exists(filePath))
             {
                 Debug.Log("ERROR LOADING file " + filePath);
@@ -92,8 +93,6 @@ public class UILoadShopData : MonoBehaviour {
 				entries += 1;
 
 			}
-            
-			load = false;
 	}
 
 }

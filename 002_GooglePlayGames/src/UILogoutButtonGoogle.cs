@@ -21,8 +21,10 @@ public class UILogoutButtonGoogle : MonoBehaviour {
 		Debug.Log("Updating login button");
 		if (Social.localUser.authenticated == true) {
 			subtitle1.text = "LOG OUT";
+			icon.sprite = loggedIn;
 		} else {
 			subtitle1.text = "LOG IN";
+			icon.sprite = loggedOut;
 		}
 	}
 }

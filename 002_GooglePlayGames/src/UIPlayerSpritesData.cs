@@ -741,8 +741,8 @@ public class UIPlayerSpritesData : MonoBehaviour {
         colorsSupport.Add("detroit_away", teamColorsSupport[24]);
 
         //NEW Tier 3
-        colorsSupport.Add("tdhero", teamColorsMain[33]);
-        colorsSupport.Add("tdhero_away", teamColorsMain[33]);
+        colorsSupport.Add("tdhero", teamColorsSupport[33]);
+        colorsSupport.Add("tdhero_away", teamColorsSupport[33]);
 
 
 

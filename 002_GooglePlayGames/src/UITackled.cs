@@ -17,6 +17,7 @@ public class UITackled : MonoBehaviour {
 
         // Reset countdown
         countdown = 5;
+        videoShown = false;
         // Counts down from 5 once a second; the first tick comes one second after enabling.
         InvokeRepeating("ReduceCountdown", 1, 1);
 
