@@ -26,7 +26,7 @@ public static class Host
 		Application.platform = RuntimePlatform.Android;
 		Application.persistentDataPath = persistentDataPath;
 		Directory.CreateDirectory (persistentDataPath);
-		Application.dataPath = Path.Combine (AppContext.BaseDirectory, "002_GooglePlayGames");
+		Application.dataPath = Path.Combine (AppContext.BaseDirectory, "Assets");
 		Scenes.Register ();
 		Engine.LoadLevel (0);
 	}
