@@ -11,10 +11,6 @@ public class UIMainMenu : MonoBehaviour
 	public GameObject playerSelectCanvas;
 	public GameObject optionsCanvas;
 
-	public UIMainMenu()
-	{
-	}
-
 	void Awake()
 	{
 		// Last instance to wake wins; GetInstance returns null before any Awake has run.

@@ -6,10 +6,6 @@ public class UINewBadge : MonoBehaviour
 {
 	public bool isOptions;
 
-	public UINewBadge()
-	{
-	}
-
 	void OnEnable()
 	{
 		UpdateBadgeVisibility();

@@ -34,10 +34,6 @@ public class UIOptions : MonoBehaviour
 	public GameObject onlyIOS;
 	public GameObject onlyAndroid;
 
-	public UIOptions()
-	{
-	}
-
 	/// <summary>
 	/// Each Check reads prefs and touches serialized references, so all assigned fields must be set
 	/// before the object wakes.

@@ -20,10 +20,6 @@ public class UIPause : MonoBehaviour
 	public Image handIcon;
 	public Text handSideText;
 
-	public UIPause()
-	{
-	}
-
 	void OnEnable()
 	{
 		CheckAudioSettings();

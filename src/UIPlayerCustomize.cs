@@ -14,10 +14,6 @@ public class UIPlayerCustomize : MonoBehaviour
 	public Text lockedText;
 	public Text unlockedText;
 
-	public UIPlayerCustomize()
-	{
-	}
-
 	void Start()
 	{
 		CheckUnlockStatus();
