@@ -292,7 +292,7 @@ public class OpponentController : MonoBehaviour
 			AudioManager.GetInstance ().PlayCollisionSkill ();  
 
 			Vector3 contactPoint = col.contacts [0].point;  
-			GameObject coll = Instantiate (player.GetComponent<PlayerController> ().collisionParticlePrefab, contactPoint, Quaternion.identity) as GameObject;
+			Instantiate (player.GetComponent<PlayerController> ().collisionParticlePrefab, contactPoint, Quaternion.identity);
 
 			JumpAway ();  
 		}

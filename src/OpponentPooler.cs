@@ -51,7 +51,7 @@ public class OpponentPooler : MonoBehaviour
         {
 			for (int j = 0; j < pooledAmount; j++)
 			{
-				GameObject obj = Instantiate(normalOpponentTypes[i]) as GameObject;
+				GameObject obj = Instantiate(normalOpponentTypes[i]);
 				obj.SetActive(false);
 				obj.transform.SetParent(opponentsParent);
 				poolNormal.Add(obj);
@@ -67,7 +67,7 @@ public class OpponentPooler : MonoBehaviour
         {
 			for (int j = 0; j < pooledAmount; j++)
 			{
-				GameObject obj = Instantiate(bigOpponentTypes[i]) as GameObject;
+				GameObject obj = Instantiate(bigOpponentTypes[i]);
 				obj.SetActive(false);
 				obj.transform.SetParent(opponentsParent);
 				poolBig.Add(obj);

@@ -228,11 +228,10 @@ public class PlayerController : MonoBehaviour
             Vector3 mousePos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
             // Offsets by the full touchDistance, while movement uses half.
             mousePos = mousePos + new Vector3 (0f, touchDistance, 0f);
-            Vector3 mousePosition = mousePos;
-            Vector3 furry = mousePosition - transform.position;
+            Vector3 direction = mousePos - transform.position;
             // Atan2 gives 90 for straight up, so subtracting 90 makes straight ahead zero.
             // Positive angles lean left.
-            float angle = Mathf.Atan2 (furry.y, furry.x) * Mathf.Rad2Deg - 90;
+            float angle = Mathf.Atan2 (direction.y, direction.x) * Mathf.Rad2Deg - 90;
 
             // Max angle on right side = 20
             if (angle < -20f) {
