@@ -56,22 +56,22 @@ public class OpponentSpawner : MonoBehaviour
 		spawnArea = fieldSpawner.GetSpawnedField ().GetSpawnArea ();
 
 		for (int i = 0; i < LevelList.List [waveNo].Enemies.Length; i++) {
-			LevelZone l = LevelList.List [waveNo].Enemies [i];
+			LevelZone zone = LevelList.List [waveNo].Enemies [i];
 
-			for (int j = 0; j < l.en; j++) {
+			for (int j = 0; j < zone.en; j++) {
 				// w1..w2 and h1..h2 are fractions of the area; x is centered on 0, y measured down
 				// from the top. Width 10, fraction 0.3 gives x = -2.
-				float randX = Random.Range (l.w1, l.w2) * spawnArea.width - spawnArea.width / 2f;
-				float randY = Random.Range (l.h1, l.h2) * -spawnArea.height + spawnArea.yMax;
+				float randX = Random.Range (zone.w1, zone.w2) * spawnArea.width - spawnArea.width / 2f;
+				float randY = Random.Range (zone.h1, zone.h2) * -spawnArea.height + spawnArea.yMax;
 
 				GameObject go = opponentPooler.GetNormalOpponent (color);
 				go.transform.position = new Vector3 (randX, randY, 0);
 				go.SetActive (true);
 			}
             
-			for (int j = 0; j < l.eb; j++) {
-				float randX = Random.Range (l.w1, l.w2) * spawnArea.width - spawnArea.width / 2f;
-				float randY = Random.Range (l.h1, l.h2) * -spawnArea.height + spawnArea.yMax;
+			for (int j = 0; j < zone.eb; j++) {
+				float randX = Random.Range (zone.w1, zone.w2) * spawnArea.width - spawnArea.width / 2f;
+				float randY = Random.Range (zone.h1, zone.h2) * -spawnArea.height + spawnArea.yMax;
 
 				GameObject go = opponentPooler.GetBigOpponent (color);
 				go.transform.position = new Vector3 (randX, randY, 0);

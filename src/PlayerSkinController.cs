@@ -332,28 +332,28 @@ public class PlayerSkinController : MonoBehaviour {
 	
 	// RANDOMIZE CHARACTERS
 	public void RandomizeSkin(){
-		List<string> l = new List<string> ();
+		List<string> availablePlayers = new List<string> ();
 		string[] ids = PlayerUnlocker.IDs;
 		// The loop starts at 1, so IDs[0] is never a candidate. Only IDs whose unlock flag is true
 		// are added.
 		for(int i = 1; i < ids.Length; i++){
 			if(ObscuredPrefs.GetBool(ids[i]))
-				l.Add(ids[i]);
+				availablePlayers.Add(ids[i]);
 		}
 
 		// The int overload of Random.Range excludes its upper bound. With 3 unlocked teams it
 		// returns 0, 1 or 2.
-		int random = UnityEngine.Random.Range(0, l.Count);
+		int random = UnityEngine.Random.Range(0, availablePlayers.Count);
 
 		// This gives 0 or 1, a 50% chance of trying the away kit.
-		int rA = UnityEngine.Random.Range(0,2);
+		int away = UnityEngine.Random.Range(0,2);
 		// The away flag is only ever set to true here, and only if that team's away kit is
 		// unlocked. An away flag set earlier stays as it was.
-		if(rA > 0 && ObscuredPrefs.GetBool(l[random] + "_away_unlocked")){
-			ObscuredPrefs.SetBool(l[random] + "_away", true);
+		if(away > 0 && ObscuredPrefs.GetBool(availablePlayers[random] + "_away_unlocked")){
+			ObscuredPrefs.SetBool(availablePlayers[random] + "_away", true);
 		}
 
-		ObscuredPrefs.SetString("CurrentPlayer", l[random]);
+		ObscuredPrefs.SetString("CurrentPlayer", availablePlayers[random]);
 	}
 	
 	/// <summary>

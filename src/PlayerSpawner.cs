@@ -19,8 +19,8 @@ public class PlayerSpawner : MonoBehaviour {
 
 		// Spawn Player
 		string playerName = "Players/Team" + ObscuredPrefs.GetInt ("CurrentPlayer");
-		var inst = Resources.Load<GameObject>(playerName);
-		player = Instantiate(inst, spawnPosition, Quaternion.identity) as GameObject;
+		var prefab = Resources.Load<GameObject>(playerName);
+		player = Instantiate(prefab, spawnPosition, Quaternion.identity) as GameObject;
 	}
 
 	public GameObject GetPlayer()

@@ -74,13 +74,13 @@ public class PlayerUnlocker : MonoBehaviour {
 		//  for twice in a row unlock. For this we need to make sure the previous last score equals last score.
 		if (!ObscuredPrefs.GetBool ("BugfixUnlock")) {
 			//  GET THE HIGHSCORE
-			int i = ObscuredPrefs.GetInt ("HighScore");
+			int highScore = ObscuredPrefs.GetInt ("HighScore");
 
 			//  SET LAST SCORE AND LASTLAST SCORE TO HIGHSCORE
-			ObscuredPrefs.SetInt ("LastRunScore", i);
+			ObscuredPrefs.SetInt ("LastRunScore", highScore);
 			// Both keys must be written before CheckTeamUnlocks, or the in-a-row test reads old or
 			// zero values.
-			ObscuredPrefs.SetInt ("LastLastRunScore", i);
+			ObscuredPrefs.SetInt ("LastLastRunScore", highScore);
 
 			//  Check team unlocks again
 			CheckTeamUnlocks ();

@@ -727,14 +727,14 @@ public class UIPlayerSelect : MonoBehaviour
 				availablePlayers.Add (playersArray [i].GetID ());
 			}
 		}
-		int x = UnityEngine.Random.Range (0, availablePlayers.Count);
+		int random = UnityEngine.Random.Range (0, availablePlayers.Count);
 		int away = UnityEngine.Random.Range (0, 2);
 		// Random.Range with int bounds excludes the max, so away is 0 or 1, a coin flip. It sets
 		// the away kit only when that kit is unlocked and never clears it on the other outcome.
-		if (away > 0 && ObscuredPrefs.GetBool (availablePlayers [x] + "_away_unlocked")) {
-			ObscuredPrefs.SetBool (availablePlayers [x] + "_away", true);
+		if (away > 0 && ObscuredPrefs.GetBool (availablePlayers [random] + "_away_unlocked")) {
+			ObscuredPrefs.SetBool (availablePlayers [random] + "_away", true);
 		}
-		return availablePlayers [x];
+		return availablePlayers [random];
 	}
 
 	public static UIPlayerSelect GetInstance ()
