@@ -13,7 +13,7 @@ public class PlayerController : MonoBehaviour
     /// </summary>
     const float X_POS_LIMIT = 3.9f;
     /// <summary>
-    /// Tilt cap in degrees. The right side uses the literal -20 below, so change both together.
+    /// Tilt cap in degrees, on both sides.
     /// </summary>
     const float ANGLE_LIMIT = 20f;
 
@@ -234,8 +234,8 @@ public class PlayerController : MonoBehaviour
             float angle = Mathf.Atan2 (direction.y, direction.x) * Mathf.Rad2Deg - 90;
 
             // Max angle on right side = 20
-            if (angle < -20f) {
-                angle = -20;
+            if (angle < -ANGLE_LIMIT) {
+                angle = -ANGLE_LIMIT;
             }
 
             // Max angle on left side = 20
