@@ -73,7 +73,7 @@ public class GameController : MonoBehaviour
 	{
 		// Touchdowns within 3 seconds of the last contact are ignored, and the timer resets on
 		// every call, so a player lingering in the zone scores once.
-		if ((Time.time > lastTouchdownTime + 3)) {
+		if (Time.time > lastTouchdownTime + 3) {
 			score++;
 			UIController.GetInstance ().ShowScoreUI ();
 			AudioManager.GetInstance ().PlayTouchdown ();
